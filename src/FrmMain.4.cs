@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 using System.IO.Ports;
-using MeterTool.Properties;
 using System.Security.Cryptography;
 using System.Text;
 

@@ -8,30 +8,7 @@ namespace MeterTool {
 	using System.Text;
 	using System.Windows.Forms;
 	
-	using MeterTool.Config;
-	using Element;
-	using MeterTool.Config.History;
-	using Batch;
-	using Reading.CDS;
-	using Reading.XCode;
-	using Device.M210.Fada;
 	
-	using melnotec.SharedLibrary.Device.VellalixMeter.MelaDevice;
-	using melnotec.SharedLibrary.Device.Commands;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Device;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Parameters;
-	using melnotec.SharedLibrary.Device.VellalixMeter;
-	using melnotec.SharedLibrary.Device;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Exceptions;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Network.Ports;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Archives;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Network;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Network.Messages;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Protocols;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Network.Messages.Transformers;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Device.Commands.Details;
-	using melnotec.SharedLibrary.Device.VellalixMeter.Device.Commands.Transformers;
-	using melnotec.SharedLibrary.Device.Commands.Details;
 
 
 	public partial class FrmMain:Form {

@@ -8,7 +8,6 @@ namespace MeterTool
     using System.IO.Ports;
     using System.Media;
     using System.Windows.Forms;
-    using MeterTool.Properties;
 
     public partial class FrmMain: Form
     {
@@ -45,10 +44,10 @@ namespace MeterTool
             }
 
             // задаем внешний вид контекстного меню
-            this.toolStripStLightSet.Text = this.english_language ? "Set switching time" : "Задать время переключения";
-            this.toolStripStLightOn.Text = this.english_language ? "Light on" : "Включить освещение";
-            this.toolStripStLightOff.Text = this.english_language ? "Light off" : "Выключить освещение";
-            this.toolStripStLightClear.Text = this.english_language ? "Remove switch" : "Убрать переключение";
+            this.toolStripStLightSet.Text = english_language ? "Set switching time" : "Задать время переключения";
+            this.toolStripStLightOn.Text = english_language ? "Light on" : "Включить освещение";
+            this.toolStripStLightOff.Text = english_language ? "Light off" : "Выключить освещение";
+            this.toolStripStLightClear.Text = english_language ? "Remove switch" : "Убрать переключение";
 
             // устанавливаем соответствия кнопок определенным требуемым функциям
             this.toolStripStLightSet.Click += new EventHandler( this.toolStripStLightSet_Click );
@@ -75,7 +74,7 @@ namespace MeterTool
             }
 
             // заполняем
-            for ( day_index = 0; day_index < this.st_light_year_schedule_size; day_index++ )
+            for ( day_index = 0; day_index < st_light_year_schedule_size; day_index++ )
             {
                 Int32[] Months31SchedulerCheck = new Int32[] { 1, 3, 5, 8, 10 };
                 // The whole year for both outputs starts as 0xFF, which is shown and saved as an
@@ -143,21 +142,21 @@ namespace MeterTool
                         {
                             // Only the two bytes of zone 1 are cleared for each missing day. Zones
                             // 2 to 8 of those days keep whatever they held.
-                            this.st_light_A[month_index * this.st_light_month_schedule_size + 464] = 0;
-                            this.st_light_A[month_index * this.st_light_month_schedule_size + 464 + 1] = 0;
-                            this.st_light_A[month_index * this.st_light_month_schedule_size + 480] = 0;
-                            this.st_light_A[month_index * this.st_light_month_schedule_size + 480 + 1] = 0;
-                            this.st_light_R[month_index * this.st_light_month_schedule_size + 464] = 0;
-                            this.st_light_R[month_index * this.st_light_month_schedule_size + 464 + 1] = 0;
-                            this.st_light_R[month_index * this.st_light_month_schedule_size + 480] = 0;
-                            this.st_light_R[month_index * this.st_light_month_schedule_size + 480 + 1] = 0;
+                            this.st_light_A[month_index * st_light_month_schedule_size + 464] = 0;
+                            this.st_light_A[month_index * st_light_month_schedule_size + 464 + 1] = 0;
+                            this.st_light_A[month_index * st_light_month_schedule_size + 480] = 0;
+                            this.st_light_A[month_index * st_light_month_schedule_size + 480 + 1] = 0;
+                            this.st_light_R[month_index * st_light_month_schedule_size + 464] = 0;
+                            this.st_light_R[month_index * st_light_month_schedule_size + 464 + 1] = 0;
+                            this.st_light_R[month_index * st_light_month_schedule_size + 480] = 0;
+                            this.st_light_R[month_index * st_light_month_schedule_size + 480 + 1] = 0;
                         }
                         else
                         {
-                            this.st_light_A[month_index * this.st_light_month_schedule_size + 480] = 0;
-                            this.st_light_A[month_index * this.st_light_month_schedule_size + 480 + 1] = 0;
-                            this.st_light_R[month_index * this.st_light_month_schedule_size + 480] = 0;
-                            this.st_light_R[month_index * this.st_light_month_schedule_size + 480 + 1] = 0;
+                            this.st_light_A[month_index * st_light_month_schedule_size + 480] = 0;
+                            this.st_light_A[month_index * st_light_month_schedule_size + 480 + 1] = 0;
+                            this.st_light_R[month_index * st_light_month_schedule_size + 480] = 0;
+                            this.st_light_R[month_index * st_light_month_schedule_size + 480 + 1] = 0;
                         }
                         break;
                     }
@@ -168,14 +167,14 @@ namespace MeterTool
         {
             // This copies one month slice of the year array, starting at month ×
             // st_light_month_schedule_size.
-            Byte[] data_to_parse = new Byte[this.st_light_month_schedule_size];
+            Byte[] data_to_parse = new Byte[st_light_month_schedule_size];
             if ( pulse_output == 0 )
             {
-                Array.Copy( this.st_light_A, ( month * this.st_light_month_schedule_size ), data_to_parse, 0, this.st_light_month_schedule_size );
+                Array.Copy( this.st_light_A, ( month * st_light_month_schedule_size ), data_to_parse, 0, st_light_month_schedule_size );
             }
             else
             {
-                Array.Copy( this.st_light_R, ( month * this.st_light_month_schedule_size ), data_to_parse, 0, this.st_light_month_schedule_size );
+                Array.Copy( this.st_light_R, ( month * st_light_month_schedule_size ), data_to_parse, 0, st_light_month_schedule_size );
             }
             this.gridTableStreetLights_Set( data_to_parse );
         }
@@ -286,11 +285,11 @@ namespace MeterTool
             Byte[] New_Data = this.gridTableStreetLights_Get();
             if ( this.cboStreetLightsPulseOutput.SelectedIndex == 0 )
             {
-                Array.Copy( New_Data, 0, this.st_light_A, ( this.cboMonthStreetLights.SelectedIndex * this.st_light_month_schedule_size ), this.st_light_month_schedule_size );
+                Array.Copy( New_Data, 0, this.st_light_A, ( this.cboMonthStreetLights.SelectedIndex * st_light_month_schedule_size ), st_light_month_schedule_size );
             }
             else
             {
-                Array.Copy( New_Data, 0, this.st_light_R, ( this.cboMonthStreetLights.SelectedIndex * this.st_light_month_schedule_size ), this.st_light_month_schedule_size );
+                Array.Copy( New_Data, 0, this.st_light_R, ( this.cboMonthStreetLights.SelectedIndex * st_light_month_schedule_size ), st_light_month_schedule_size );
             }
             // The padding correction is applied again because the grid can write values into days
             // the month does not have.
@@ -409,7 +408,7 @@ namespace MeterTool
             this.get_next_time_zone( this.gridTableStreetLights.SelectedCells );
 
             StLightInputTime form_StLightInputTime = new StLightInputTime();
-            form_StLightInputTime.set_parameters( 0x00, 0x00, this.english_language );
+            form_StLightInputTime.set_parameters( 0x00, 0x00, english_language );
             
             if ( form_StLightInputTime.ShowDialog() == DialogResult.OK )
             {
@@ -512,7 +511,7 @@ namespace MeterTool
             // Meters without every-day street-light support are refused before anything is queued.
             if ( !this.every_day_st_light_enable )
             {
-                MessageBox.Show( this.english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
+                MessageBox.Show( english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
             // Device operations go ahead only if AssertEmptyQueue returns true, so frames from
@@ -531,7 +530,7 @@ namespace MeterTool
                     // The schedule is sent in 124-byte parts, and the part numbers run from month
                     // × size / 124 to (month + 1) × size / 124. Part i covers bytes i × 124 up to
                     // i × 124 + 123 of the year array.
-                    for ( Int32 i = ( this.cboMonthStreetLights.SelectedIndex * this.st_light_month_schedule_size ) / 124; i < ( ( this.cboMonthStreetLights.SelectedIndex + 1 ) * this.st_light_month_schedule_size ) / 124; i++ )
+                    for ( Int32 i = ( this.cboMonthStreetLights.SelectedIndex * st_light_month_schedule_size ) / 124; i < ( ( this.cboMonthStreetLights.SelectedIndex + 1 ) * st_light_month_schedule_size ) / 124; i++ )
                     {
                         // 0-я секция считается начальной
                         request[0] = (Byte)i;   // номер части расписания
@@ -552,7 +551,7 @@ namespace MeterTool
                 }
                 else
                 {
-                    for ( Int32 i = ( this.cboMonthStreetLights.SelectedIndex * this.st_light_month_schedule_size ) / 124; i < ( ( this.cboMonthStreetLights.SelectedIndex + 1 ) * this.st_light_month_schedule_size ) / 124; i++ )
+                    for ( Int32 i = ( this.cboMonthStreetLights.SelectedIndex * st_light_month_schedule_size ) / 124; i < ( ( this.cboMonthStreetLights.SelectedIndex + 1 ) * st_light_month_schedule_size ) / 124; i++ )
                     {
                         // 0-я секция считается начальной
                         request[0] = (Byte)i;   // номер части расписания
@@ -580,7 +579,7 @@ namespace MeterTool
         {
             if ( !this.every_day_st_light_enable )
             {
-                MessageBox.Show( this.english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
+                MessageBox.Show( english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
             if ( !this.AssertEmptyQueue() )
@@ -638,7 +637,7 @@ namespace MeterTool
             try
             {
                 // The default name is placed in the folder of the previous save.
-                this.saveFileDialog.FileName = Path.Combine( Path.GetDirectoryName( this.saveFileDialog.FileName ), ( this.english_language ? "Street light schedule.mlr" : "Расписание освещения.mlr" ) );
+                this.saveFileDialog.FileName = Path.Combine( Path.GetDirectoryName( this.saveFileDialog.FileName ), ( english_language ? "Street light schedule.mlr" : "Расписание освещения.mlr" ) );
                 if ( this.saveFileDialog.ShowDialog() != DialogResult.OK )
                 {
                     return;
@@ -646,11 +645,11 @@ namespace MeterTool
 
                 // The output holds one line per row, and all rows are written in a single call, so
                 // the file is only created once every row has been built.
-                String[] str = new String[this.st_light_file_rows_number];
+                String[] str = new String[st_light_file_rows_number];
                 Byte day_idx = 0;
                 Byte month_idx = 0;
 
-                for ( Int32 i = 0; i < this.st_light_file_rows_number; i++ )
+                for ( Int32 i = 0; i < st_light_file_rows_number; i++ )
                 {
                     // Each row starts with "dd.mm; " and then gets eight " hh:mm-m;" slots.
                     // Example: "01.01;  00:00-1; 18:30-0; xx:xx-x;..."
@@ -665,15 +664,15 @@ namespace MeterTool
                             // Slot byte 0 packs the mode in bits 7..6 and the hours in bits 5..0;
                             // byte 1 holds the minutes. Example: 0x52, 0x1E gives mode 1, 18
                             // hours, 30 minutes, written as "18:30-1".
-                            mode = (Byte)( ( this.st_light_A[( month_idx * this.st_light_month_schedule_size ) + ( ( day_idx * 16/*8 зон по 2 байта*/ ) + j * 2 )] & 0xC0 ) >> 6 );
-                            hours = (Byte)( this.st_light_A[( month_idx * this.st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 )] & 0x3F );
-                            minutes = this.st_light_A[( month_idx * this.st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 + 1 )];
+                            mode = (Byte)( ( this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16/*8 зон по 2 байта*/ ) + j * 2 )] & 0xC0 ) >> 6 );
+                            hours = (Byte)( this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 )] & 0x3F );
+                            minutes = this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 + 1 )];
                         }
                         else
                         {
-                            mode = (Byte)( ( this.st_light_R[( month_idx * this.st_light_month_schedule_size ) + ( ( day_idx * 16/*8 зон по 2 байта*/ ) + j * 2 )] & 0xC0 ) >> 6 );
-                            hours = (Byte)( this.st_light_R[( month_idx * this.st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 )] & 0x3F );
-                            minutes = this.st_light_R[( month_idx * this.st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 + 1 )];
+                            mode = (Byte)( ( this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16/*8 зон по 2 байта*/ ) + j * 2 )] & 0xC0 ) >> 6 );
+                            hours = (Byte)( this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 )] & 0x3F );
+                            minutes = this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 + 1 )];
                         }
                         // A slot counts as empty if the mode is 3, the hours are 63 or the minutes
                         // are 255. An all-0xFF slot meets all three and is written as "xx:xx-x".
@@ -709,7 +708,7 @@ namespace MeterTool
             }
             catch ( Exception e )
             {
-                MessageBox.Show( ( this.english_language ? "Could not save street light schedule: " : "Не удалось сохранить расписание освещения: " ) + e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                MessageBox.Show( ( english_language ? "Could not save street light schedule: " : "Не удалось сохранить расписание освещения: " ) + e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
             }
         }
 
@@ -718,7 +717,7 @@ namespace MeterTool
         {
             if ( !this.every_day_st_light_enable )
             {
-                MessageBox.Show( this.english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
+                MessageBox.Show( english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
             if ( !this.AssertEmptyQueue() )
@@ -728,7 +727,7 @@ namespace MeterTool
 
             // These are the same part numbers as the current-month write, so a read and a write of
             // one month touch the same parts.
-            for ( Int32 i = ( this.cboMonthStreetLights.SelectedIndex * this.st_light_month_schedule_size ) / 124; i < ( ( this.cboMonthStreetLights.SelectedIndex + 1 ) * this.st_light_month_schedule_size ) / 124; i++ )
+            for ( Int32 i = ( this.cboMonthStreetLights.SelectedIndex * st_light_month_schedule_size ) / 124; i < ( ( this.cboMonthStreetLights.SelectedIndex + 1 ) * st_light_month_schedule_size ) / 124; i++ )
             {
                 if ( this.cboStreetLightsPulseOutput.SelectedIndex == 0 )
                 {
@@ -756,7 +755,7 @@ namespace MeterTool
         {
             if ( !this.every_day_st_light_enable )
             {
-                MessageBox.Show( this.english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
+                MessageBox.Show( english_language ? "This function is not supported for this version of the device" : "В этой версии счетчика данная функция не поддерживается", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
                 return;
             }
             if ( !this.AssertEmptyQueue() )
@@ -796,7 +795,7 @@ namespace MeterTool
             {
                 // The open dialog starts in the folder of the previous file with the default
                 // schedule name.
-                this.openFileDialog.FileName = Path.Combine( Path.GetDirectoryName( this.openFileDialog.FileName ), ( this.english_language ? "Street light schedule.mlr" : "Расписание освещения.mlr" ) );
+                this.openFileDialog.FileName = Path.Combine( Path.GetDirectoryName( this.openFileDialog.FileName ), ( english_language ? "Street light schedule.mlr" : "Расписание освещения.mlr" ) );
                 if ( this.openFileDialog.ShowDialog() != DialogResult.OK )
                 {
                     return;
@@ -806,22 +805,22 @@ namespace MeterTool
 
                 // The file must have exactly st_light_file_rows_number lines, the same count that
                 // the save writes. Any other count rejects the whole file before anything changes.
-                if ( str.Length != this.st_light_file_rows_number )
+                if ( str.Length != st_light_file_rows_number )
                 {
-                    MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect number of lines." : "Не удалось загрузить расписание освещения. Некорректное кол-во строк в файле.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                    MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect number of lines." : "Не удалось загрузить расписание освещения. Некорректное кол-во строк в файле.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                     return;
                 }
 
                 // Rows are written into the array as they are parsed. A failure partway through
                 // leaves the earlier rows already changed.
-                for ( Int32 i = 0; i < this.st_light_file_rows_number; i++ )
+                for ( Int32 i = 0; i < st_light_file_rows_number; i++ )
                 {
                     // RemoveEmptyEntries drops the piece after the trailing ';', so a well-formed
                     // row gives 9 pieces: the date plus 8 slots.
                     String[] temp_str = str[i].Split( new Char[] { ';' }, StringSplitOptions.RemoveEmptyEntries );
                     if ( temp_str.Length != 9 )
                     {
-                        MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect row structure on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректный формат строки " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                        MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect row structure on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректный формат строки " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                         return;
                     }
                     Byte Month = 1;
@@ -836,14 +835,14 @@ namespace MeterTool
                             // catch.
                             if ( !Byte.TryParse( temp_str[j].Replace( " ", "" ).Substring( 0, 2 ), out Day ) )
                             {
-                                MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect day value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение дня в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                                MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect day value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение дня в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                                 return;
                             }
                             else
                             {
                                 if ( !Byte.TryParse( temp_str[j].Replace( " ", "" ).Substring( 3, 2 ), out Month ) )
                                 {
-                                    MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect month value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение месяца в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                                    MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect month value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение месяца в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                                     return;
                                 }
                                 else
@@ -869,13 +868,13 @@ namespace MeterTool
                             {
                                 if ( this.cboStreetLightsPulseOutput.SelectedIndex == 0 )
                                 {
-                                    this.st_light_A[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = 0xFF;
-                                    this.st_light_A[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = 0xFF;
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
                                 }
                                 else
                                 {
-                                    this.st_light_R[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = 0xFF;
-                                    this.st_light_R[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = 0xFF;
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
                                 }
                             }
                             else
@@ -883,13 +882,13 @@ namespace MeterTool
                                 Byte Hours;
                                 if ( !Byte.TryParse( temp_str[j].Substring( 0, 2 ), out Hours ) )
                                 {
-                                    MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect hours value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение часов в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                                    MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect hours value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение часов в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                                     return;
                                 }
                                 Byte Minutes;
                                 if ( !Byte.TryParse( temp_str[j].Substring( 3, 2 ), out Minutes ) )
                                 {
-                                    MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect minutes value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение минут в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                                    MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect minutes value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение минут в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                                     return;
                                 }
                                 Boolean Mode;
@@ -908,7 +907,7 @@ namespace MeterTool
                                 {
                                     if ( ( Hours != 0 ) || ( Minutes != 0 ) )
                                     {
-                                        MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect time value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение времени в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                                        MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect time value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение времени в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                                         return;
                                     }
                                 }
@@ -916,7 +915,7 @@ namespace MeterTool
                                 {
                                     if ( ( Hours == 0 ) && ( Minutes == 0 ) )
                                     {
-                                        MessageBox.Show( this.english_language ? "Unable to load street lighting schedule. The file has an incorrect time value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение времени в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                                        MessageBox.Show( english_language ? "Unable to load street lighting schedule. The file has an incorrect time value on the line " + ( i + 1 ).ToString() : "Не удалось загрузить расписание освещения. Некорректное значение времени в строке " + ( i + 1 ).ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
                                         return;
                                     }
                                 }
@@ -926,13 +925,13 @@ namespace MeterTool
                                     // An "on" slot sets bit 0x40, which is mode 1 in bits 7..6, so
                                     // saving and loading the file round-trips. The hours are
                                     // stored as parsed and are not checked against 23.
-                                    this.st_light_A[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
-                                    this.st_light_A[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
                                 }
                                 else
                                 {
-                                    this.st_light_R[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
-                                    this.st_light_R[( Month * this.st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
                                 }
                             }
                         }
@@ -945,7 +944,7 @@ namespace MeterTool
             }
             catch ( Exception e )
             {
-                MessageBox.Show( ( this.english_language ? "Could not load street light schedule: " : "Не удалось загрузить расписание освещения: " ) + e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+                MessageBox.Show( ( english_language ? "Could not load street light schedule: " : "Не удалось загрузить расписание освещения: " ) + e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
             }
         }
     }

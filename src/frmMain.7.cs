@@ -32,9 +32,9 @@ namespace MeterTool
             // Gray marks the pulse output state as unknown until it is read again from the meter.
             // The tooltip text matches this.
             this.pctboxPulseOutputStateA.BackColor = Color.Gray;
-            this.toolTip.SetToolTip(this.pctboxPulseOutputStateA, this.english_language ? "The current state of the pulse output is unknown" : "Текущее состояние импульсного выхода неизвестно");
+            this.toolTip.SetToolTip(this.pctboxPulseOutputStateA, english_language ? "The current state of the pulse output is unknown" : "Текущее состояние импульсного выхода неизвестно");
             this.pctboxRelayState.BackColor = Color.Gray;
-            this.toolTip.SetToolTip(this.pctboxRelayState, this.english_language ? "The current state of the built-in relay is unknown" : "Текущее состояние встроенного реле неизвестно");
+            this.toolTip.SetToolTip(this.pctboxRelayState, english_language ? "The current state of the built-in relay is unknown" : "Текущее состояние встроенного реле неизвестно");
             // Every control changed in one branch should also be set in the other. Otherwise a
             // state left over from the previous session would persist.
             if (this.grpSession.Tag != null)
@@ -47,9 +47,9 @@ namespace MeterTool
                 this.btnReadEnta.Enabled = true;
                 // Billing date needs both an S meter and write access to edit. Reading it needs
                 // only an S meter.
-                this.numBillingDate.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.meterInfo.S;
-                this.btnBillingDateRead.Enabled = this.meterInfo.S;
-                this.btnBillingDateWrite.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.meterInfo.S;
+                this.numBillingDate.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
+                this.btnBillingDateRead.Enabled = meterInfo.S;
+                this.btnBillingDateWrite.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
                 // Initialising or exporting energy data needs a selection other than index 0 in
                 // cboEnta. Initialising also needs write access.
                 this.btnInitEnta.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.cboEnta.SelectedIndex != 0;
@@ -63,12 +63,12 @@ namespace MeterTool
                 this.btnTimeSet.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 this.btnTimeDstSet.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 this.btnCalibrateReadClock.Enabled = this.cboSessionAccess.SelectedIndex > 0;
-                this.udnSmoothCorrectionSec.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.meterInfo.S;
-                this.udnIntervalCorrectionMin.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.meterInfo.S;
+                this.udnSmoothCorrectionSec.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
+                this.udnIntervalCorrectionMin.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
                 // Applying a smooth correction of zero seconds would do nothing, so the button
                 // stays disabled until a nonzero value is entered.
-                this.btnSmoothCorrectionApply.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.udnSmoothCorrectionSec.Value != new Decimal(0) && this.meterInfo.S;
-                this.btnRoundToMinute.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.meterInfo.S;
+                this.btnSmoothCorrectionApply.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.udnSmoothCorrectionSec.Value != new Decimal(0) && meterInfo.S;
+                this.btnRoundToMinute.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
                 this.btnParametersSerialRead.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 // Writing serial parameters needs rows in gridSerial to send. The Tag check
                 // repeats the branch condition.
@@ -91,9 +91,9 @@ namespace MeterTool
                 this.cboAddressType.Enabled = true;
                 // Answer delay is offered only for single-phase meters. Any other type leaves
                 // these controls disabled.
-                this.cboAnswerDelay.Enabled = this.meterInfo.meterType == MeterType.SinglePhase;
-                this.btnWriteAnswerDelay.Enabled = this.meterInfo.meterType == MeterType.SinglePhase && this.cboSessionAccess.SelectedIndex > 0;
-                this.btnReadAnswerDelay.Enabled = this.meterInfo.meterType == MeterType.SinglePhase;
+                this.cboAnswerDelay.Enabled = meterInfo.meterType == MeterType.SinglePhase;
+                this.btnWriteAnswerDelay.Enabled = meterInfo.meterType == MeterType.SinglePhase && this.cboSessionAccess.SelectedIndex > 0;
+                this.btnReadAnswerDelay.Enabled = meterInfo.meterType == MeterType.SinglePhase;
                 // Max tariffs stays disabled even while a session is open. It is the same in both
                 // branches.
                 this.cboMaxTariffs.Enabled = false;
@@ -103,8 +103,8 @@ namespace MeterTool
                 // flag1 shows the transformation ratio group for S meters with access above 0.
                 // flag2 lets its values be edited only with access above 1, so a lower level sees
                 // the ratio but cannot change it.
-                bool flag1 = this.meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
-                bool flag2 = this.meterInfo.S && this.cboSessionAccess.SelectedIndex > 1;
+                bool flag1 = meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
+                bool flag2 = meterInfo.S && this.cboSessionAccess.SelectedIndex > 1;
                 this.lblCoeffTransformRatio.Visible = flag1;
                 this.lblTransformationCurrent.Visible = flag1;
                 this.lblTransformationRatioVoltage.Visible = flag1;
@@ -120,7 +120,7 @@ namespace MeterTool
                 // ranges. For example, 15000 and 21300 qualify, but 20000 does not. Outside these
                 // ranges, nothing in this method enables the controls, so they keep whatever state
                 // they had before.
-                if (this.meterInfo.meterType == MeterType.ThreePhase && !this.meterInfo.S && (this.meterInfo.version >= 11300 && this.meterInfo.version <= 19900 || this.meterInfo.version >= 21300))
+                if (meterInfo.meterType == MeterType.ThreePhase && !meterInfo.S && (meterInfo.version >= 11300 && meterInfo.version <= 19900 || meterInfo.version >= 21300))
                     flag3 = true;
                 if (flag3)
                 {
@@ -132,17 +132,17 @@ namespace MeterTool
                 // allowed for 12300 to 19900 and for 22300 and above. Any other meter type never
                 // sets flag4.
                 bool flag4 = false;
-                switch (this.meterInfo.meterType)
+                switch (meterInfo.meterType)
                 {
                     case MeterType.SinglePhase:
-                        if (this.meterInfo.version >= 509)
+                        if (meterInfo.version >= 509)
                         {
                             flag4 = true;
                             break;
                         }
                         break;
                     case MeterType.ThreePhase:
-                        if (this.meterInfo.version >= 12300 && this.meterInfo.version <= 19900 || this.meterInfo.version >= 22300)
+                        if (meterInfo.version >= 12300 && meterInfo.version <= 19900 || meterInfo.version >= 22300)
                         {
                             flag4 = true;
                             break;
@@ -161,12 +161,12 @@ namespace MeterTool
                 this.cboLimitsMode.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 // S meters use gridLimits and the others use gridLimits_Standard. Exactly one of
                 // the two is shown at a time.
-                this.gridLimits.Visible = this.gridLimits.Enabled = this.meterInfo.S;
-                this.gridLimits_Standard.Visible = this.gridLimits_Standard.Enabled = !this.meterInfo.S;
-                this.txtLimitsTreshold.Enabled = !this.meterInfo.S;
+                this.gridLimits.Visible = this.gridLimits.Enabled = meterInfo.S;
+                this.gridLimits_Standard.Visible = this.gridLimits_Standard.Enabled = !meterInfo.S;
+                this.txtLimitsTreshold.Enabled = !meterInfo.S;
                 // This chained assignment also sets gridLimits.Enabled again. For an S meter with
                 // access level 0, the grid is visible but disabled.
-                this.grpContolModeRelay.Visible = this.gridLimits.Enabled = this.meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
+                this.grpContolModeRelay.Visible = this.gridLimits.Enabled = meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
                 this.cboLimitsMode.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 this.cboLimitsPolarityA.Enabled = true;
                 this.cboLimitsPolarityR.Enabled = true;
@@ -181,7 +181,7 @@ namespace MeterTool
                 this.cboControlModeRelay.Enabled = this.cboSessionAccess.SelectedIndex > 1;
                 // The pulse output group and relay indicator are shown for meters with a relay, or
                 // for three-phase S meters. The else branch hides them again.
-                if (this.meterInfo.relay || this.meterInfo.meterType == MeterType.ThreePhase && this.meterInfo.S)
+                if (meterInfo.relay || meterInfo.meterType == MeterType.ThreePhase && meterInfo.S)
                 {
                     this.grpPulseOutput.Visible = this.grpPulseOutput.Enabled = true;
                     this.pctboxRelayState.Visible = this.pctboxRelayState.Enabled = true;
@@ -189,7 +189,7 @@ namespace MeterTool
                 // The trailing !S makes the S part of the inner condition ineffective. In practice
                 // the block runs for non-S meters that have a relay, or three-phase models whose
                 // str_model contains ".12" or ".11".
-                if ((this.meterInfo.relay || this.meterInfo.meterType == MeterType.ThreePhase && (this.meterInfo.S || this.str_model.Contains(".12") || this.str_model.Contains(".11"))) && !this.meterInfo.S)
+                if ((meterInfo.relay || meterInfo.meterType == MeterType.ThreePhase && (meterInfo.S || this.str_model.Contains(".12") || this.str_model.Contains(".11"))) && !meterInfo.S)
                 {
                     // The flexible load control controls are shown but left disabled. The write
                     // button is both shown and enabled only with access above 0.
@@ -224,7 +224,7 @@ namespace MeterTool
                 }
                 this.btnProfileRead.Enabled = true;
                 this.btnProfileClearMeter.Enabled = this.cboSessionAccess.SelectedIndex > 0;
-                this.cboProfileType.Enabled = this.lblProfileType.Enabled = this.meterInfo.S;
+                this.cboProfileType.Enabled = this.lblProfileType.Enabled = meterInfo.S;
                 // The profile type, PWI tariff and service command selectors go back to index 0.
                 // This requires each combo box to hold at least one item, or the assignment
                 // throws.
@@ -241,7 +241,7 @@ namespace MeterTool
                 this.SetEventsCheckBoxEnable();
                 // On S meters events can be read without any check box ticked. Initialising always
                 // needs them checked plus write access.
-                this.btnEventsRead.Enabled = this.GetAllEventsChecked() || this.meterInfo.S;
+                this.btnEventsRead.Enabled = this.GetAllEventsChecked() || meterInfo.S;
                 this.btnEventsInit.Enabled = this.GetAllEventsChecked() && this.cboSessionAccess.SelectedIndex > 0;
                 this.btnClearTimeMagneticField.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 this.btnReadTimeMagneticField.Enabled = true;
@@ -252,33 +252,33 @@ namespace MeterTool
                 // Software jumper support comes from flag5 (non-S) or flag6 (S), each by meter
                 // type and a strict version floor. For example, single-phase non-S needs version
                 // 603 or higher, and S needs 805 or higher.
-                bool flag5 = !this.meterInfo.S && (this.meterInfo.meterType == MeterType.SinglePhase && this.meterInfo.version > 602 || this.meterInfo.meterType == MeterType.ThreePhase && this.meterInfo.version > 30400);
-                bool flag6 = this.meterInfo.S && (this.meterInfo.meterType == MeterType.SinglePhase && this.meterInfo.version > 804 || this.meterInfo.meterType == MeterType.ThreePhase && this.meterInfo.version > 100400);
+                bool flag5 = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 602 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
+                bool flag6 = meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 804 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 100400);
                 this.btnActivateSWJumper.Visible = this.btnActivateSWJumper.Enabled = flag5 | flag6;
                 this.btnDeactivateSWJumper.Visible = this.btnDeactivateSWJumper.Enabled = flag5 | flag6;
                 this.lblSWJumper.Visible = this.lblSWJumper.Enabled = flag5 | flag6;
                 // The relay activation floors differ from the jumper floors. For example,
                 // single-phase non-S needs above 607 rather than above 602, and three-phase S
                 // needs above 100500 rather than above 100400.
-                bool flag7 = !this.meterInfo.S && (this.meterInfo.meterType == MeterType.SinglePhase && this.meterInfo.version > 607 || this.meterInfo.meterType == MeterType.ThreePhase && this.meterInfo.version > 30400);
-                bool flag8 = this.meterInfo.S && (this.meterInfo.meterType == MeterType.SinglePhase && this.meterInfo.version > 805 || this.meterInfo.meterType == MeterType.ThreePhase && this.meterInfo.version > 100500);
+                bool flag7 = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 607 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
+                bool flag8 = meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 805 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 100500);
                 this.btnActivateRelay.Visible = this.btnActivateRelay.Enabled = flag7 | flag8;
                 this.btnDeactivateRelay.Visible = this.btnDeactivateRelay.Enabled = flag7 | flag8;
                 this.lblRelay.Visible = this.lblRelay.Enabled = flag7 | flag8;
-                this.txtCalibrationDate.Enabled = this.cboSessionAccess.SelectedIndex > 1 && this.meterInfo.S;
-                this.btnReadDateCalibration.Enabled = this.cboSessionAccess.SelectedIndex > 1 && this.meterInfo.S;
-                this.dtDateOfManufacture.Enabled = this.cboSessionAccess.SelectedIndex > 1 && this.meterInfo.S;
-                this.btnSetDateOfManufacture.Enabled = this.cboSessionAccess.SelectedIndex > 1 && this.meterInfo.S;
-                this.lblServiceCmdLabel.Enabled = this.meterInfo.S;
+                this.txtCalibrationDate.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
+                this.btnReadDateCalibration.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
+                this.dtDateOfManufacture.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
+                this.btnSetDateOfManufacture.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
+                this.lblServiceCmdLabel.Enabled = meterInfo.S;
                 this.lblServiceCmdPrefixLabel.Enabled = false;
                 this.lblServiceCmdMin.Enabled = false;
                 // The service command timer and its prefix and minutes labels start disabled here.
                 // Only the disable selector and the read and write buttons depend on S.
-                this.cboServiceCmdDisable.Enabled = this.meterInfo.S;
+                this.cboServiceCmdDisable.Enabled = meterInfo.S;
                 this.cboServiceCmdDisable.SelectedIndex = 0;
                 this.udnServiceCmdTime.Enabled = false;
-                this.btnServiceCmdRead.Enabled = this.meterInfo.S;
-                this.btnServiceCmdWrite.Enabled = this.meterInfo.S;
+                this.btnServiceCmdRead.Enabled = meterInfo.S;
+                this.btnServiceCmdWrite.Enabled = meterInfo.S;
                 // All controls on tabPKE1 are enabled here. The lines below then narrow some of
                 // them again, so this loop must run first.
                 foreach (System.Windows.Forms.Control control in this.tabPKE1.Controls)
@@ -288,9 +288,9 @@ namespace MeterTool
                     this.gridAsimmetry.Enabled = false;
                 this.btnWriteEPQVoltageThresholds.Enabled = this.cboSessionAccess.SelectedIndex > 1;
                 this.btnWritePKEParameters.Enabled = this.cboSessionAccess.SelectedIndex > 0;
-                this.btnReadVpp.Enabled = this.meterInfo.S;
+                this.btnReadVpp.Enabled = meterInfo.S;
                 this.btnWriteVpp.Enabled = false;
-                this.gridVpp.Enabled = this.meterInfo.S;
+                this.gridVpp.Enabled = meterInfo.S;
                 this.btnWriteControlDiscreteIO.Enabled = this.cboSessionAccess.SelectedIndex > 1;
                 // Diagrams_Init and FWUpdateControlHandle take the session state as a flag: true
                 // with write access here, false in the closed branch.
@@ -521,7 +521,7 @@ namespace MeterTool
                     // message and nothing is queued.
                     if (this.cboCorp.SelectedIndex == 8 && this.cboSessionAccess.SelectedIndex < 2)
                     {
-                        MessageBox.Show(this.english_language ? "Insufficient access level" : "Недостаточный уровень доступа ", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(english_language ? "Insufficient access level" : "Недостаточный уровень доступа ", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     else
                     {
@@ -544,7 +544,7 @@ namespace MeterTool
                         if (this.cboCorp.SelectedIndex + 1 == 1 || this.cboCorp.SelectedIndex + 1 == 7)
                         {
                             this.cmdInfo.procedure_init = true;
-                            if (this.meterInfo.S)
+                            if (meterInfo.S)
                                 this.changeCurrentInterval();
                         }
                         // SendNext runs after the flags and interval are set, so the queued frame
@@ -555,7 +555,7 @@ namespace MeterTool
             }
             catch (Exception)
             {
-                MessageBox.Show(this.english_language ? "Error occurred while sending request. Check the connection" : "Ошибка отправки запроса. Проверьте соединение", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(english_language ? "Error occurred while sending request. Check the connection" : "Ошибка отправки запроса. Проверьте соединение", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         /// <summary>

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Data;
@@ -6,9 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.IO.Ports;
-using MeterTool.Miscellaneous;
-using MeterTool.Repository;
-using MeterTool.Export_Files;
 
 namespace MeterTool
 {
@@ -918,6 +915,19 @@ namespace MeterTool
             /// Реактивная энергия R- в тарифах
             /// </summary>
             public float[] eReactive_Exp_Tarrifs;
+
+            public int index_row;
+            public pwimax_tariff_t tariff_1, tariff_2, tariff_3, tariff_4;
+        }
+
+        /// <summary>
+        /// Максимум мощности в одном тарифе и время, когда он зафиксирован.
+        /// </summary>
+        public struct pwimax_tariff_t
+        {
+            public DateTime time;
+            public double active_power;
+            public double reactive_power;
         }
 
         /// <summary>
