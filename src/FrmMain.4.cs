@@ -106,10 +106,10 @@ namespace MeterTool
                             // 13-byte frame is not taken as an ID reply.
                             special_command_was_sent = false;
 
-                            // With 4-byte addressing, and during modem dialling or hang-up, the
+                            // With 1-byte addressing, and during modem dialling or hang-up, the
                             // frame is used as received. The modem text has no meter framing to
                             // strip.
-                            if (meterInfo.addressType == AddressType.Bytes4 || gsm_connection_running == true || gsm_disconnection_running == true)
+                            if (meterInfo.addressType == AddressType.OneByte || gsm_connection_running == true || gsm_disconnection_running == true)
                             {
                                 data = new byte[data_input.Length];
                                 for (int i = 0; i < data_input.Length; i++)
@@ -515,7 +515,7 @@ namespace MeterTool
                                 // address is taken from byte 3 of the request at the head of the
                                 // queue. Every later queued frame is rebuilt with MakeFrame, so it
                                 // carries the new address.
-                                if (data[2] == 41 && meterInfo.addressType == AddressType.Bytes4) //device address
+                                if (data[2] == 41 && meterInfo.addressType == AddressType.OneByte) //device address
                                 {
                                     udnAddr.Value = queue.Peek()[3];
                                     udnSessionAddr.Value = udnAddr.Value;
@@ -1007,7 +1007,7 @@ namespace MeterTool
                                         // The record index is read back from the queued request.
                                         // It is at offset 3 with 4-byte addressing and at offset 6
                                         // otherwise, so the reply does not have to repeat it.
-                                        indx1 = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.Bytes4 ? 3 : 6);
+                                        indx1 = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
 
                                         // A day or month of 0 would make the DateTime constructor
                                         // throw. Such a record aborts the queue and ends
@@ -1304,7 +1304,7 @@ namespace MeterTool
                                         if (data[2] == 16 || data[2] == 12)
                                         {
                                             int indx1;
-                                            indx1 = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.Bytes4 ? 3 : 6);
+                                            indx1 = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
 
                                             if (data[7] == 0 || data[6] == 0)
                                             {
@@ -1774,7 +1774,7 @@ namespace MeterTool
                                             case MeterModel.Milandr105:
                                             case MeterModel.Milandr107:
                                             case MeterModel.Milandr107S:
-                                                pwimax_row.index_row = meterInfo.addressType == AddressType.Bytes4 ?
+                                                pwimax_row.index_row = meterInfo.addressType == AddressType.OneByte ?
                                                     BitConverter.ToUInt16(queue.Peek(), 3) : BitConverter.ToUInt16(queue.Peek(), 6);
                                                 pwimax_row.tariff_1.time = new DateTime(2000 + data[8], data[7], data[6],
                                                     data[5], data[4], 0, DateTimeKind.Local);
@@ -1853,7 +1853,7 @@ namespace MeterTool
                                             {
                                                 string Mtype;
                                                 int Llv200;
-                                                int reader1 = meterInfo.addressType == AddressType.Bytes4 ? 3 : 6;
+                                                int reader1 = meterInfo.addressType == AddressType.OneByte ? 3 : 6;
                                                 switch (data[2])
                                                 {
                                                     // The record label is a journal prefix followed by
@@ -2109,7 +2109,7 @@ namespace MeterTool
                                             try
                                             {
                                                 int count_index;
-                                                int reader5 = meterInfo.addressType == AddressType.Bytes4 ? 3 : 6;
+                                                int reader5 = meterInfo.addressType == AddressType.OneByte ? 3 : 6;
                                                 count_index = BitConverter.ToUInt16(queue.Peek(), reader5);
                                                 DateTime dt_time;
 
@@ -2220,7 +2220,7 @@ namespace MeterTool
                                     {
                                         if (data[2] == 54 || data[2] == 55)
                                         {
-                                            if (data[4] == (meterInfo.addressType == AddressType.Bytes4 ? queue.Peek()[3] : queue.Peek()[6]))
+                                            if (data[4] == (meterInfo.addressType == AddressType.OneByte ? queue.Peek()[3] : queue.Peek()[6]))
                                             {
                                                 try
                                                 {

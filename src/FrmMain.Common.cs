@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace MeterTool
@@ -67,7 +68,8 @@ namespace MeterTool
                     text.Append(c);
             }
             rtfLog.Select(rtfLog.TextLength, 0);
-            rtfLog.SelectedRtf = "{\\rtf1\\ansi" + LogColorTable + " " + text + "\\par}";
+            // Пробелы и переводы строк внутри таблицы цветов RTF-разборщик Mono не принимает.
+            rtfLog.SelectedRtf = "{\\rtf1\\ansi" + Regex.Replace(LogColorTable, @"\s", "") + text + "\\par}";
             if (mnuLogFollow.Checked)
                 rtfLog.ScrollToCaret();
         }
@@ -115,6 +117,7 @@ namespace MeterTool
         private void FrmMain_Load(object sender, EventArgs e)
         {
             UISessionClosed();
+            StartMonoPortPolling();
         }
 
         private void FrmMain_Shown(object sender, EventArgs e)

@@ -12,9 +12,15 @@ namespace MeterTool
             // issue 5
         }
 
+        /// <summary>
+        /// Адрес сеанса: 1 байт (поле адреса) или 4 байта серийного номера (поле серийного номера).
+        /// </summary>
         private void cboAddressLength_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // issue 5
+            bool serial = cboAddressLength.SelectedIndex == 1;
+            meterInfo.addressType = serial ? AddressType.Bytes4 : AddressType.OneByte;
+            udnSessionAddr.Visible = !serial;
+            txtUdnSerialNumber.Visible = serial;
         }
 
         private void cboSessionAccess_SelectedIndexChanged(object sender, EventArgs e)
@@ -92,9 +98,14 @@ namespace MeterTool
             // issue 5
         }
 
+        /// <summary>
+        /// Четырёхбайтовый адрес - серийный номер счётчика из 15 цифр.
+        /// </summary>
         private void txtUdnSerialNumber_TextChanged(object sender, EventArgs e)
         {
-            // issue 5
+            uint serial;
+            if (uint.TryParse(txtUdnSerialNumber.Text, out serial))
+                ex_address = serial;
         }
     }
 }

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace MeterTool.Tests
+{
+    public class LinkTests
+    {
+        [Fact]
+        public void SessionOpensWithThePasswordAndShowsTheMeter()
+        {
+            using (Rig rig = new Rig())
+            {
+                rig.OpenSession(0, "111111");
+                Assert.Equal("Милур 107.22-R-1L-D", rig.Get<TextBox>("txtMeterModel").Text.TrimEnd('\0'));
+                Assert.Equal("6.18", rig.Get<TextBox>("txtFWVersion").Text);
+                Assert.Equal(22, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
+                Assert.Equal(0, rig.Meter.SessionLevel);
+            }
+        }
+    }
+}
