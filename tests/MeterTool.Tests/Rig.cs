@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -24,6 +25,12 @@ namespace MeterTool.Tests
         public readonly FrmMain Form;
         public readonly string PortPath;
         public readonly List<string> Messages = new List<string>();
+
+        /// <summary>The file a file dialog is given when it opens; null - the dialog is cancelled.</summary>
+        public string FileToChoose;
+
+        /// <summary>Answers another modal window as a user would; true when it did.</summary>
+        public Func<System.Windows.Forms.Form, bool> Answer;
         private readonly Server server;
         private readonly Process socat;
         private readonly System.Windows.Forms.Timer dialogCloser = new System.Windows.Forms.Timer { Interval = 50 };
@@ -41,15 +48,37 @@ namespace MeterTool.Tests
             Form.Get<ToolStripComboBox>("cboSerialPort").Text = PortPath;
             dialogCloser.Tick += (s, e) =>
             {
-                foreach (System.Windows.Forms.Form open in Application.OpenForms)
+                foreach (System.Windows.Forms.Form open in new ArrayList(Application.OpenForms))
                     if (open != Form && open.Modal)
                     {
+                        if (Answer != null && Answer(open))
+                            return;
+                        if (open.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && FileToChoose != null)
+                        {
+                            // A file dialog: the file name is typed into its name box and Open or Save is pressed.
+                            All(open, typeof(ComboBox))[1].Text = FileToChoose;
+                            ((Button)All(open, typeof(Button))[1]).PerformClick();
+                            return;
+                        }
                         Messages.Add(DialogText(open));
                         open.Close();
                         return;
                     }
             };
             dialogCloser.Start();
+        }
+
+        /// <summary>The controls of a type inside a parent, depth first.</summary>
+        public static List<Control> All(Control parent, Type type)
+        {
+            List<Control> found = new List<Control>();
+            foreach (Control child in parent.Controls)
+            {
+                if (child.GetType() == type)
+                    found.Add(child);
+                found.AddRange(All(child, type));
+            }
+            return found;
         }
 
         private static string DialogText(Control control)
