@@ -1755,11 +1755,10 @@ namespace MeterTool
                                     // block drops the whole record without a message.
                                     if (queue.Count > 0 && data[2] == 52)
                                     {
-                                        // These offsets apply to the 36-byte layout. For the
-                                        // 1-byte layout of 305/306/307, data holds only 7 bytes,
-                                        // so reading data[15] throws.
-                                        if (data[7] == 0 || data[6] == 0 || data[15] == 0 || data[16] == 0
-                                            || data[24] == 0 || data[25] == 0 || data[33] == 0 || data[34] == 0)
+                                        // These offsets apply to the 36-byte layout only; the
+                                        // 1-byte layout of 305/306/307 holds no dates.
+                                        if (data3count == 36 && (data[7] == 0 || data[6] == 0 || data[15] == 0 || data[16] == 0
+                                            || data[24] == 0 || data[25] == 0 || data[33] == 0 || data[34] == 0))
                                         {
                                             return;
                                         }
