@@ -50,11 +50,11 @@ namespace MeterSim
         {
             Settings["profile-hours"] = v => ProfileHours = int.Parse(v);
             Settings["search-ms"] = v => SearchTime = TimeSpan.FromMilliseconds(int.Parse(v));
-            Chain(6, r => ProfileList(r) < 0 ? null : ProfileCount(r));
-            Chain(7, r => ProfileList(r) < 0 ? null : ProfileRecordReply(r));
-            Chain(13, r => ProfileList(r) < 0 ? null : ProfileRecordReply(r));
-            Chain(16, r => ProfileList(r) < 0 ? null : ProfileSearch(r));
-            Chain(18, r => r.Length < 2 || r[1] != 52 ? null : PowerMaximumReply(r));
+            ChainProfile(6, r => ProfileList(r) < 0 ? null : ProfileCount(r));
+            ChainProfile(7, r => ProfileList(r) < 0 ? null : ProfileRecordReply(r));
+            ChainProfile(13, r => ProfileList(r) < 0 ? null : ProfileRecordReply(r));
+            ChainProfile(16, r => ProfileList(r) < 0 ? null : ProfileSearch(r));
+            ChainProfile(18, r => r.Length < 2 || r[1] != 52 ? null : PowerMaximumReply(r));
             foreach (byte list in new byte[] { 16, 12 })
             {
                 byte id = list;
@@ -79,7 +79,7 @@ namespace MeterSim
         /// Puts a command before the one another part gave the same code; a handler returning
         /// null leaves the request to the other one.
         /// </summary>
-        private void Chain(byte code, Func<byte[], byte[]> handler)
+        private void ChainProfile(byte code, Func<byte[], byte[]> handler)
         {
             Func<byte[], byte[]> other;
             Commands.TryGetValue(code, out other);
@@ -146,7 +146,7 @@ namespace MeterSim
                     profileRecorded[list] = last.AddHours(-ProfileHours);
                 for (DateTime end = profileRecorded[list].Value + span; end <= last; end += span)
                 {
-                    double active = IntervalEnergy(end, span);
+                    double active = ProfileIntervalEnergy(end, span);
                     Profiles[list].Add(new ProfileRecord
                     {
                         End = end,
@@ -165,7 +165,7 @@ namespace MeterSim
         }
 
         /// <summary>Active energy, kWh, of the interval that ends at the time: the phase voltages swing as PhaseVoltage tells.</summary>
-        private double IntervalEnergy(DateTime end, TimeSpan span)
+        private double ProfileIntervalEnergy(DateTime end, TimeSpan span)
         {
             DateTime start = end - span;
             double s0 = (start - start.Date).TotalSeconds, s1 = s0 + span.TotalSeconds, wattSeconds = 0;
@@ -245,7 +245,7 @@ namespace MeterSim
             return Join(new byte[] { cmd, request[1], (byte)payload.Length }, payload);
         }
 
-        private static DateTime? SearchDate(byte[] b, int at)
+        private static DateTime? ProfileSearchDate(byte[] b, int at)
         {
             try
             {
@@ -263,7 +263,7 @@ namespace MeterSim
         /// </summary>
         private byte[] ProfileSearch(byte[] request)
         {
-            DateTime? begin = request.Length == 12 ? SearchDate(request, 2) : null, end = request.Length == 12 ? SearchDate(request, 7) : null;
+            DateTime? begin = request.Length == 12 ? ProfileSearchDate(request, 2) : null, end = request.Length == 12 ? ProfileSearchDate(request, 7) : null;
             if (begin == null || end == null)
                 return Error(16, ErrData);
             UpdateProfile();
