@@ -161,9 +161,9 @@ namespace MeterTool.Tests
         /// fill four channels and show gridProfile307.
         /// </summary>
         [Theory]
-        [InlineData("107S.22-R-1L-D", "8.23", "gridProfile", 2)]
-        [InlineData("307S.12-R-1", "1015", "gridProfile307", 3)]
-        public void HalfHourProfileOfSMeters(string model, string version, string grid, int decimals)
+        [InlineData("107S.22-R-1L-D", "8.23", "gridProfile", 2, "№;Время;A,кВт*ч;R,квар*ч;Неполн.интервал;")]
+        [InlineData("307S.12-R-1", "1015", "gridProfile307", 3, "№;Время;AI,кВт*ч;AE,кВт*ч;RI,квар*ч;RE,квар*ч;Неполн.интервал;")]
+        public void HalfHourProfileOfSMeters(string model, string version, string grid, int decimals, string header)
         {
             using (Rig rig = new Rig(model, version))
             {
@@ -174,6 +174,11 @@ namespace MeterTool.Tests
                 AssertRows(rig, 1, 5, 2, decimals);
                 Assert.Equal(30, (rig.Meter.Profiles[1][6].End - rig.Meter.Profiles[1][5].End).TotalMinutes);
                 Assert.True(Shown(rig, "tabProfile", grid));
+                rig.FileToChoose = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N") + ".csv");
+                rig.Do("cmdPWIExport_Click");
+                string[] lines = File.ReadAllLines(rig.FileToChoose);
+                File.Delete(rig.FileToChoose);
+                Assert.Equal(header, lines[4]);
             }
         }
 
