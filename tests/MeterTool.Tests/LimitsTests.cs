@@ -295,6 +295,30 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void ProtectiveShutdownOfAThreePhaseMeterReadsItsCauseFromASecondObject()
+        {
+            using (Rig rig = new Rig("307.12-R-1", "0317"))
+            {
+                byte[] config = new byte[25];
+                BitConverter.GetBytes(190000).CopyTo(config, 3);
+                config[22] = 20;
+                config[23] = 0x02;
+                rig.Meter.Objects[169] = config;
+                rig.Meter.Objects[170] = new byte[] { 0x08, 0x00 };
+                rig.OpenSession(1, "222222");
+                rig.Do("btnReleReadLimits_Click");
+                rig.WaitIdle();
+                DataTable rele = rig.Get<DataTable>("rele");
+                Assert.Equal(11, rele.Rows.Count);
+                Assert.Equal("190", rele.Rows[1]["Value"]);
+                Assert.Equal("20", rele.Rows[9]["Value"]);
+                Assert.Equal(true, rele.Rows[1]["activity"]);
+                Assert.Equal(true, rele.Rows[3]["Case"]);
+                Assert.Equal(false, rele.Rows[1]["Case"]);
+            }
+        }
+
+        [Fact]
         public void EditingRulesKeepValuesWithinWhatTheMeterTakes()
         {
             using (FrmMain form = new FrmMain(new string[0]))
