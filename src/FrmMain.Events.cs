@@ -14,6 +14,7 @@ namespace MeterTool
         // meters without S and messages on the others.
         private readonly byte[] event_objects = { 18, 45, 60, 46, 47, 48, 59, 45, 58, 203, 201, 215, 202, 211 };
 
+        // True when any journal is chosen.
         private bool GetAllEventsChecked()
         {
             foreach (CheckBox chkbox in event_chkboxes)
