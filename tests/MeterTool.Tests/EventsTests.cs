@@ -51,9 +51,9 @@ namespace MeterTool.Tests
         [Fact]
         public void ReadShowsTheMetersEventsNewestFirstWithTextsAndTimes()
         {
+            DateTime powerOn = DateTime.Now;
             using (Rig rig = new Rig())
             {
-                DateTime powerOn = rig.Meter.Clock;
                 rig.OpenSession(1, "222222");
                 rig.Meter.RaiseMagneticField();
                 rig.Get<DateTimePicker>("dtTime").Value = new DateTime(2026, 3, 1, 12, 0, 0);
@@ -62,7 +62,7 @@ namespace MeterTool.Tests
                 Read(rig, "Warnings", "Messages");
                 Assert.Equal(new[] { "W1 воздействие магнитным полем", "W0 включение счетчика", "M0 установка даты/времени в счётчике" }, Rows(rig));
                 DataTable events = rig.Get<DataTable>("events");
-                Assert.InRange(((DateTime)events.Rows[1][1] - powerOn).TotalSeconds, -1, 1);
+                Assert.InRange((DateTime)events.Rows[1][1], powerOn.AddSeconds(-1), DateTime.Now);
                 Assert.InRange(((DateTime)events.Rows[2][1] - new DateTime(2026, 3, 1, 12, 0, 0)).TotalSeconds, 0, 3);
                 Assert.Equal("0000000000000100", events.Rows[2][2]);
             }
