@@ -2603,6 +2603,7 @@ namespace MeterTool
                                     gsm_connection_active = true; //connected
                                     gsm_connection_running = false;
                                     gsm_disconnection_running = false;
+                                    drop_Command = true; // ATD, на которую пришёл CONNECT, снимается с очереди
                                 }
                                 if (gsm_command.ATH0 == gsm_current_command && answer.Contains("RELEASED"))
                                 {

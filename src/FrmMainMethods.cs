@@ -265,8 +265,9 @@ namespace MeterTool
                 this.Invoke(new MethodInvoker(() =>
                 {
                     // Loops because more bytes can arrive while the current chunk is read. Each
-                    // pass gets what is buffered at that moment.
-                    while (port.BytesToRead > 0)
+                    // pass gets what is buffered at that moment. Bytes from the TCP server are already
+                    // in data, and the serial port may then be closed.
+                    while (port.IsOpen && port.BytesToRead > 0)
                     {
                         byte[] tmp = new byte[port.BytesToRead];
                         port.Read(tmp, 0, tmp.Length);
