@@ -32,7 +32,7 @@ namespace MeterSim
 
         private byte[] ModemReceive(byte[] received)
         {
-            if (!Modem)
+            if (!Modem || serverRelay)
                 return null;
             if (ModemOnline)
             {

@@ -25,6 +25,10 @@ namespace MeterSim
 
         private TcpListener serverListener;
 
+        /// <summary>Set on the server's client threads: their frames reach the meter past the modem of the serial link.</summary>
+        [ThreadStatic]
+        private static bool serverRelay;
+
         private void InitTcpServer()
         {
             Settings["server-port"] = v => StartTcpServer(int.Parse(v));
@@ -66,6 +70,7 @@ namespace MeterSim
 
         private void ServeClient(TcpClient client)
         {
+            serverRelay = true;
             using (client)
             {
                 NetworkStream stream = client.GetStream();
