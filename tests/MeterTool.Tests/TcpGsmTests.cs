@@ -7,21 +7,30 @@ using Xunit;
 
 namespace MeterTool.Tests
 {
-    public class TcpGsmTests
+    public class TcpGsmTests : IDisposable
     {
         private static readonly string AccountFile = Path.Combine(Directory.GetCurrentDirectory(), "meter.usr");
+        private MeterSim.Meter serverMeter;
+
+        public void Dispose()
+        {
+            if (serverMeter != null)
+                serverMeter.StopTcpServer();
+            File.Delete(AccountFile);
+        }
 
         /// <summary>Writes the account file, starts the meter's server and types its address into tabGSM.</summary>
-        private static void PrepareTcp(Rig rig, string password)
+        private void PrepareTcp(Rig rig, string password)
         {
             File.WriteAllLines(AccountFile, new[] { "user", password });
+            serverMeter = rig.Meter;
             if (rig.Meter.ServerPort == 0)
                 rig.Meter.StartTcpServer(0);
             rig.Get<ComboBox>("cboServerIP").Text = "127.0.0.1";
             rig.Get<ComboBox>("cboServerPort").Text = rig.Meter.ServerPort.ToString();
         }
 
-        private static void ConnectTcp(Rig rig)
+        private void ConnectTcp(Rig rig)
         {
             PrepareTcp(rig, "password");
             rig.Do("btnTCPConnect_Click");
