@@ -1027,6 +1027,8 @@ namespace MeterTool
 
                     break;
             }
+            foreach (MtrObject obj in list_energy_objects)
+                queue.Enqueue(MakeFrame(new object[] { (byte)0x01, obj.Id }));
             SendNext();
         }
 
