@@ -73,7 +73,11 @@ namespace MeterSim
             // The archives catch up with the clock before any request is answered, so a record
             // holds the counters at the start of its period.
             RawHandlers.Add(received => { AdvanceArchives(); return null; });
-            Commands[6] = request => ArchiveReply(request, 2, (r, archive) => BitConverter.GetBytes((ushort)archive.Records.Count));
+            // Counts of other lists (journals, profiles) are left to the part that keeps them.
+            Func<byte[], byte[]> otherCount;
+            Commands.TryGetValue(6, out otherCount);
+            Commands[6] = request => otherCount != null && request.Length > 1 && !Archives.ContainsKey(request[1]) ? otherCount(request) :
+                ArchiveReply(request, 2, (r, archive) => BitConverter.GetBytes((ushort)archive.Records.Count));
             Commands[15] = request => !Ring ? Error(15, ErrMethod) :
                 ArchiveReply(request, 2, (r, archive) => BitConverter.GetBytes((ushort)((archive.Written + archive.Capacity - 1) % archive.Capacity)));
             Commands[12] = request => ArchiveReply(request, 4, ArchiveRecord);

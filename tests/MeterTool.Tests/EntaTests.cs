@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using MeterSim;
@@ -17,6 +18,10 @@ namespace MeterTool.Tests
 
         private Rig Start(string model, string version, int level = 0)
         {
+            // meterInfo is static: the window starts as in a new process, not with the meter type
+            // an earlier test left in it.
+            FieldInfo info = typeof(FrmMain).GetField("meterInfo", BindingFlags.Static | BindingFlags.NonPublic);
+            info.SetValue(null, Activator.CreateInstance(info.FieldType, true));
             Rig rig = new Rig(model, version);
             rig.Meter.Now = () => now;
             rig.OpenSession(level, new[] { "111111", "222222" }[level]);
@@ -149,7 +154,10 @@ namespace MeterTool.Tests
                 Assert.True(rig.WaitIdle());
                 Assert.Contains(rig.Messages, m => m.Contains("уровень доступа недостаточен"));
                 Assert.Single(rig.Meter.Archives[66].Records);
-                rig.Meter.Archives[66].Records.Clear();
+                rig.OpenSession(1, "222222");
+                rig.Get<ComboBox>("cboEnta").SelectedIndex = 1;
+                rig.Do("btnInitEnta_Click");
+                Assert.True(rig.WaitIdle());
                 Assert.Equal(0, Read(rig, 1).Rows.Count);
                 Assert.Contains("Список пуст", rig.Log);
             }
@@ -210,6 +218,7 @@ namespace MeterTool.Tests
                 DataTable totals = (DataTable)rig.Get<DataGridView>("gridEnergyTotal_1Phase").DataSource;
                 Assert.Equal(Math.Round(rig.Meter.ActiveImport[0], 2), double.Parse((string)totals.Rows[0][1]), 6);
                 Assert.Equal(Math.Round(rig.Meter.ReactiveImport[0], 2), double.Parse((string)totals.Rows[5][1]), 6);
+                Assert.Equal("0", totals.Rows[9][1]);
                 now = now.AddHours(5);
                 Read(rig, 0);
                 Assert.Equal(Math.Round(rig.Meter.ActiveImport[0], 2), double.Parse((string)totals.Rows[0][1]), 6);
