@@ -9,8 +9,9 @@ namespace MeterSim
     // (67; it starts on the billing date, object 212, so on the 1st it is the start of the month),
     // of each year (200), and the increment of each month (17). A record is made from the meter's
     // own counters each time its clock passes the start of a period; the first look at the clock
-    // makes the record of the period it is in. Single-phase lists drop their oldest record when
-    // full; the 307 lists are rings written round, and tell the slot of their newest record.
+    // makes the record of the period it is in. A full list drops its oldest record, but the lists
+    // of 307 meters are rings written round; three-phase meters tell where the newest record is.
+    // Writing a list object without data clears the list.
     public partial class Meter
     {
         public sealed class Archive
@@ -78,8 +79,9 @@ namespace MeterSim
             Commands.TryGetValue(6, out otherCount);
             Commands[6] = request => otherCount != null && request.Length > 1 && !Archives.ContainsKey(request[1]) ? otherCount(request) :
                 ArchiveReply(request, 2, (r, archive) => BitConverter.GetBytes((ushort)archive.Records.Count));
-            Commands[15] = request => !Ring ? Error(15, ErrMethod) :
-                ArchiveReply(request, 2, (r, archive) => BitConverter.GetBytes((ushort)((archive.Written + archive.Capacity - 1) % archive.Capacity)));
+            // Index of the newest record, asked by the program of three-phase meters.
+            Commands[15] = request => !ThreePhase ? Error(15, ErrMethod) :
+                ArchiveReply(request, 2, (r, archive) => BitConverter.GetBytes((ushort)(Ring ? (archive.Written + archive.Capacity - 1) % archive.Capacity : archive.Records.Count - 1)));
             Commands[12] = request => ArchiveReply(request, 4, ArchiveRecord);
         }
 
