@@ -18,10 +18,6 @@ namespace MeterTool.Tests
 
         private Rig Start(string model, string version, int level = 0)
         {
-            // meterInfo is static: the window starts as in a new process, not with the meter type
-            // an earlier test left in it.
-            FieldInfo info = typeof(FrmMain).GetField("meterInfo", BindingFlags.Static | BindingFlags.NonPublic);
-            info.SetValue(null, Activator.CreateInstance(info.FieldType, true));
             Rig rig = new Rig(model, version);
             rig.Meter.Now = () => now;
             rig.OpenSession(level, new[] { "111111", "222222" }[level]);

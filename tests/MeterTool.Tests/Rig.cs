@@ -43,6 +43,10 @@ namespace MeterTool.Tests
             socat = Process.Start(new ProcessStartInfo("socat", "pty,link=" + PortPath + ",raw,echo=0 tcp:127.0.0.1:" + server.Port) { UseShellExecute = false });
             for (int i = 0; i < 100 && !File.Exists(PortPath); i++)
                 Thread.Sleep(20);
+            // meterInfo is static: the window starts as in a new process, not with the meter an
+            // earlier test left in it.
+            FieldInfo info = typeof(FrmMain).GetField("meterInfo", BindingFlags.Static | BindingFlags.NonPublic);
+            info.SetValue(null, Activator.CreateInstance(info.FieldType, true));
             Form = new FrmMain(args);
             Form.Show();
             Form.Get<ToolStripComboBox>("cboSerialPort").Text = PortPath;
