@@ -1328,6 +1328,7 @@ namespace MeterTool
                         break;
                 }
             }
+            appKeys_Init();
 
             // The script box starts with the default factory script path set on the dialog above.
             txtFactoryScript.Text = openFileDialogScript.FileName;

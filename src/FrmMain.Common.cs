@@ -60,7 +60,8 @@ namespace MeterTool
         private void LogAppendRtf(string rtf)
         {
             StringBuilder text = new StringBuilder();
-            foreach (char c in DateTime.Now.ToString("HH:mm:ss.fff ") + rtf)
+            string time = DateTime.Now.ToString("HH:mm:ss.fff ");
+            foreach (char c in time + rtf)
             {
                 if (c > 127)
                     text.Append("\\u" + (int)(short)c + "?");
@@ -72,6 +73,8 @@ namespace MeterTool
             rtfLog.SelectedRtf = "{\\rtf1\\ansi" + Regex.Replace(LogColorTable, @"\s", "") + text + "\\par}";
             if (mnuLogFollow.Checked)
                 rtfLog.ScrollToCaret();
+            if (mnuLogToFile.Checked)
+                LogAppendFile(time + rtf);
         }
 
         private void LogAppendSpacing()

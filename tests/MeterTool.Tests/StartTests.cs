@@ -13,7 +13,7 @@ namespace MeterTool.Tests
                 TabControl tabs = form.Get<TabControl>("tabConfiguration");
                 Assert.Equal(2, tabs.TabPages.Count);
                 form.Call("setTabControlsInvisible", false);
-                Assert.Equal(22, tabs.TabPages.Count);
+                Assert.Equal(20, tabs.TabPages.Count);    // all but firmware update (/update) and factory (/c)
                 Assert.Same(form.Get<TabPage>("tabLog"), tabs.TabPages[0]);
             }
         }
