@@ -65,6 +65,7 @@ namespace MeterTool
               cboSerialPort.BackColor = Color.White;
             if (cboSerialSettings.BackColor != Color.Pink)
               cboSerialSettings.BackColor = Color.White;
+            port.Close();
             mnuSettingsOpenPort.Checked = false;
             LogAppendRtf((FrmMain.english_language ? "Closed " : "Закрыт ") + port.PortName);
             return false;

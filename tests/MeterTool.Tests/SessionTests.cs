@@ -119,6 +119,33 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void PortFollowsTheSettingsItemsAndTheListKeepsTheTypedPort()
+        {
+            using (Rig rig = new Rig())
+            {
+                System.IO.Ports.SerialPort port = rig.Get<System.IO.Ports.SerialPort>("port");
+                ToolStripComboBox ports = rig.Get<ToolStripComboBox>("cboSerialPort");
+                ports.Items.Add("/dev/gone");
+                rig.Do("m_timerCOM_refresh_Tick");
+                Assert.DoesNotContain("/dev/gone", ports.Items.Cast<string>());
+                Assert.Equal(rig.PortPath, ports.Text);
+
+                // After an exchange the port closes by itself, unless that item is unticked.
+                rig.OpenSession(0, "111111");
+                Assert.True(rig.WaitFor(() => !port.IsOpen, 3000));
+                Assert.False(rig.Get<ToolStripMenuItem>("mnuSettingsOpenPort").Checked);
+                Click(rig, "mnuSettingsOpenPort");
+                Assert.True(port.IsOpen);
+                Click(rig, "mnuSettingsCloseAutomatically");
+                rig.Do("btnSessionClose_Click");
+                rig.WaitIdle();
+                Assert.False(rig.WaitFor(() => !port.IsOpen, 1000));
+                Click(rig, "mnuSettingsOpenPort");
+                Assert.False(port.IsOpen);
+            }
+        }
+
+        [Fact]
         public void DeveloperKeyReachesTheLevelAboveAdministrator()
         {
             using (Rig rig = new Rig("107.22-R-1L-D", "6.18", "/developer"))
