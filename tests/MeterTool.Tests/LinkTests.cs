@@ -20,7 +20,7 @@ namespace MeterTool.Tests
                 rig.OpenSession(1, "222222");
                 Assert.Equal("Милур 107.22-R-1L-D", rig.Get<TextBox>("txtMeterModel").Text.TrimEnd('\0'));
                 Assert.Equal("6.18", rig.Get<TextBox>("txtFWVersion").Text);
-                Assert.Equal(22, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
+                Assert.Equal(20, rig.Get<TabControl>("tabConfiguration").TabPages.Count);    // all but firmware update (/update) and factory (/c)
                 Assert.Equal(1, rig.Meter.SessionLevel);
 
                 rig.Do("btnSessionClose_Click");
