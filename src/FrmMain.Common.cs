@@ -68,9 +68,12 @@ namespace MeterTool
                 else
                     text.Append(c);
             }
+            // Перевод строки добавляется текстом: \par в конце вставки Mono не показывает как новую строку,
+            // а пробелы и переводы строк внутри таблицы цветов его RTF-разборщик не принимает.
+            if (rtfLog.TextLength > 0)
+                rtfLog.AppendText("\n");
             rtfLog.Select(rtfLog.TextLength, 0);
-            // Пробелы и переводы строк внутри таблицы цветов RTF-разборщик Mono не принимает.
-            rtfLog.SelectedRtf = "{\\rtf1\\ansi" + Regex.Replace(LogColorTable, @"\s", "") + text + "\\par}";
+            rtfLog.SelectedRtf = "{\\rtf1\\ansi" + Regex.Replace(LogColorTable, @"\s", "") + text + "}";
             if (mnuLogFollow.Checked)
                 rtfLog.ScrollToCaret();
             if (mnuLogToFile.Checked)
