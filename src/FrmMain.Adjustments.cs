@@ -237,6 +237,9 @@ namespace MeterTool
                 else
                     coefficient.Value0 = v;
                 e.Value = v.ToString();
+                // Коэффициент часов записывается отдельно, как только он задан.
+                if (e.RowIndex == 0)
+                    btnAdjustmentsWriteClock.Enabled = true;
             }
             else
             {
@@ -272,6 +275,7 @@ namespace MeterTool
         /// <summary>
         /// Коэффициенты 1.. по 4 байта (Int32) с начала объекта; объект 81 - второй столбец
         /// (канал I3). Коэффициенты, которым не хватило байтов, и пустой объект показываются "-".
+        /// Записать таблицу можно после того, как она прочитана.
         /// </summary>
         private void gridAdjustments_Set(MtrObject obj)
         {
@@ -295,6 +299,8 @@ namespace MeterTool
                     calibrate.GetCoefficientObj(i).Value0 = v;
                 table.Rows[i][column] = v.ToString();
             }
+            if (data != null)
+                btnAdjustmentsWrite.Enabled = true;
         }
 
         /// <summary>

@@ -63,7 +63,10 @@ namespace MeterTool.Tests
             using (Rig rig = Open(model, version))
             {
                 DataGridView grid = rig.Get<DataGridView>("gridAdjustments");
+                // The table can be written once it has been read.
+                Assert.False(rig.Get<Button>("btnAdjustmentsWrite").Enabled);
                 Do(rig, "btnAdjustmentsRead_Click");
+                Assert.True(rig.Get<Button>("btnAdjustmentsWrite").Enabled);
                 Assert.Equal(rows, grid.Rows.Count);
                 Assert.Equal(Word(rig.Meter.Objects[table], 4).ToString(), grid[1, 5].Value);
                 Edit(rig, grid, 5, 1, "-12345");
@@ -92,7 +95,9 @@ namespace MeterTool.Tests
                 rig.Meter.Objects[34] = BitConverter.GetBytes((ushort)1234);
                 Do(rig, "btnAdjustmentsReadClock_Click");
                 Assert.Equal(1234, BitConverter.ToUInt16(rig.Form.Get<MtrObject[]>("MtrObjects")[34].AsBytes, 0));
+                Assert.False(rig.Get<Button>("btnAdjustmentsWriteClock").Enabled);
                 Edit(rig, rig.Get<DataGridView>("gridAdjustments"), 0, 1, "65000");
+                Assert.True(rig.Get<Button>("btnAdjustmentsWriteClock").Enabled);
                 Do(rig, "btnAdjustmentsWriteClock_Click");
                 Assert.Equal(65000, BitConverter.ToUInt16(rig.Meter.Objects[34], 0));
             }
@@ -114,6 +119,7 @@ namespace MeterTool.Tests
                 Assert.Equal(4, rig.Messages.Count(m => m.Contains("Значение вне допустимого диапазона")));
                 Assert.Equal(before, grid[1, 2].Value);
                 Assert.Equal("-", grid[1, 0].Value);
+                Assert.False(rig.Get<Button>("btnAdjustmentsWriteClock").Enabled);
                 Do(rig, "btnAdjustmentsWrite_Click");
                 Assert.Equal(before, Word(rig.Meter.Objects[70], 1).ToString());
             }
