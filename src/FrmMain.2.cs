@@ -1175,9 +1175,9 @@ namespace MeterTool
             MtrObjects[70].Change += obj => gridAdjustments_Set(obj);
             MtrObjects[81].Change += obj => gridAdjustments_Set(obj);
             MtrObjects[15].Change += obj => gridHolidays_Set(obj.AsBytes);
-            // Only values below 7 are shown as read; anything larger, including a 255 filler byte,
-            // selects index 0.
-            MtrObjects[19].Change += obj => cboMaxTariffs.SelectedIndex = obj.AsInt < 7 ? obj.AsInt : 0;
+            // Only values the list holds are shown as read; anything larger, including a 255 filler
+            // byte, selects index 0.
+            MtrObjects[19].Change += obj => cboMaxTariffs.SelectedIndex = obj.AsInt < cboMaxTariffs.Items.Count ? obj.AsInt : 0;
             for (int i = 0; i < 12; i++)
             {
                 // The month is taken from obj.Id rather than the loop variable, so the lambda does
