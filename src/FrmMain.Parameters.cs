@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -22,7 +21,8 @@ namespace MeterTool
         private static readonly int[] SerialBaudRates = { 300, 600, 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
 
         /// <summary>
-        /// Defaults of object 41 (address 1 unless one was read, 9600 bit/s, 120 s, 10 ms) and of object 11.
+        /// Defaults of object 41 (address 1 unless one was read, 9600 bit/s, 120 s, 10 ms) and of
+        /// object 11 (its fourth byte only with the LCD parameter).
         /// </summary>
         private static readonly byte[] SerialStandard = { 1, 5, 120, 0, 10 };
         private static readonly byte[] IndicationStandard = { 10, 30, 30, 5 };
@@ -45,7 +45,6 @@ namespace MeterTool
 
         private void btnApplyNewPassword_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             if (cboAccessLevel.SelectedIndex < 1)
@@ -84,7 +83,6 @@ namespace MeterTool
 
         private void btnParametersIndicationRead_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 11));
@@ -93,14 +91,12 @@ namespace MeterTool
 
         private void btnParametersIndicationStandard_Click(object sender, EventArgs e)
         {
-
             // Defaults only fill the grid; nothing is sent until the parameters are written.
-            gridIndication_Set(meterInfo.isLCDparameter ? IndicationStandard : IndicationStandard.Take(3).ToArray());
+            gridIndication_Set(IndicationStandard);
         }
 
         private void btnParametersIndicationWrite_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             gridIndication.EndEdit();
@@ -114,7 +110,6 @@ namespace MeterTool
 
         private void btnParametersSerialRead_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 41));
@@ -123,7 +118,6 @@ namespace MeterTool
 
         private void btnParametersSerialStandard_Click(object sender, EventArgs e)
         {
-
             // Defaults only fill the grid; the network address stays as it is, so the meter keeps
             // answering at the address in use.
             byte[] data = (byte[])SerialStandard.Clone();
@@ -134,7 +128,6 @@ namespace MeterTool
 
         private void btnParametersSerialWrite_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             gridSerial.EndEdit();
@@ -157,7 +150,6 @@ namespace MeterTool
 
         private void btnReadAddressType_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 85));
@@ -166,7 +158,6 @@ namespace MeterTool
 
         private void btnReadAnswerDelay_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 69));
@@ -175,7 +166,6 @@ namespace MeterTool
 
         private void btnReadMaxTariffs_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 19));
@@ -184,7 +174,6 @@ namespace MeterTool
 
         private void btnReadNightRestart_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 90));
@@ -193,7 +182,6 @@ namespace MeterTool
 
         private void btnReadRetranslateEnable_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 88));
@@ -202,7 +190,6 @@ namespace MeterTool
 
         private void btnReadSerialNumberPCB_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 71));
@@ -211,7 +198,6 @@ namespace MeterTool
 
         private void btnReadSerialNumber_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 68));
@@ -220,14 +206,12 @@ namespace MeterTool
 
         private void btnRun_Click(object sender, EventArgs e)
         {
-
             // The menu opens under the button.
             RunStrip.Show(btnRun, 0, btnRun.Height);
         }
 
         private void btnTimerEPQRead_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 213));
@@ -236,7 +220,6 @@ namespace MeterTool
 
         private void btnTimerEPQWrite_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             ushort hours;
@@ -252,7 +235,6 @@ namespace MeterTool
 
         private void btnTransformationRatioRead_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             queue.Enqueue(MakeFrame((byte)1, 216));
@@ -261,7 +243,6 @@ namespace MeterTool
 
         private void btnTransformationRatioWrite_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             // Current ratio first, then voltage ratio, as object 216 is shown.
@@ -272,7 +253,6 @@ namespace MeterTool
 
         private void btnWriteAddressType_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             if (cboAddressType.SelectedIndex == -1)
@@ -284,7 +264,6 @@ namespace MeterTool
 
         private void btnWriteAnswerDelay_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             if (cboAnswerDelay.SelectedIndex == -1)
@@ -296,7 +275,6 @@ namespace MeterTool
 
         private void btnWriteMaxTariffs_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             if (cboMaxTariffs.SelectedIndex == -1)
@@ -309,7 +287,6 @@ namespace MeterTool
 
         private void btnWriteNightRestart_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             if (cboNightRestart.SelectedIndex == -1)
@@ -321,7 +298,6 @@ namespace MeterTool
 
         private void btnWriteRetranslateEnable_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             if (cboRetranslateEnable.SelectedIndex == -1)
@@ -333,7 +309,6 @@ namespace MeterTool
 
         private void btnWriteSerialNumberPCB_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             byte[] data = SerialNumberBytes(txtSerialNumberPCB.Text);
@@ -346,7 +321,6 @@ namespace MeterTool
 
         private void btnWriteSerialNumber_Click(object sender, EventArgs e)
         {
-
             if (!AssertEmptyQueue())
                 return;
             byte[] data = SerialNumberBytes(txtSerialNumber.Text);
@@ -360,7 +334,6 @@ namespace MeterTool
 
         private void cboAccessLevel_SelectedIndexChanged(object sender, EventArgs e)
         {
-
             // Passwords typed for another level are not kept.
             foreach (MaskedTextBox box in new MaskedTextBox[] { txtOldPassword, txtNewPassword, txtConfirmNewPassword })
             {
@@ -371,7 +344,6 @@ namespace MeterTool
 
         private void gridIndication_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
         {
-
             // A value is one byte; anything else keeps the value the cell had.
             byte value;
             if (byte.TryParse(e.Value == null ? "" : e.Value.ToString(), out value))
@@ -383,7 +355,6 @@ namespace MeterTool
 
         private void gridIndication_Init()
         {
-
             if (indicationParameters == null)
             {
                 indicationParameters = new DataTable();
@@ -399,13 +370,11 @@ namespace MeterTool
 
         private void gridIndication_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-
             btnParametersIndicationWrite.Enabled = cboSessionAccess.SelectedIndex > 0 && grpSession.Tag != null;
         }
 
         private void gridIndication_Set(byte[] data)
         {
-
             indicationParameters.Rows.Clear();
             if (data == null)
                 return;
@@ -417,18 +386,17 @@ namespace MeterTool
             int count = Math.Min(data.Length, meterInfo.isLCDparameter ? 4 : 3);
             for (int i = 0; i < count; i++)
                 indicationParameters.Rows.Add(i, names[i], (int)data[i]);
+            // As on gridSerial: Mono raises no RowsAdded for bound rows.
             gridIndication_RowsAdded(gridIndication, null);
         }
 
         private void gridIndication_Validated(object sender, EventArgs e)
         {
-
             gridIndication.ClearSelection();
         }
 
         private void gridSerial_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-
             // The rate is kept as its number in the list of rates and shown in bits per second.
             if (e.ColumnIndex == colSerialValue.Index && e.RowIndex >= 0 && e.RowIndex < serialParameters.Rows.Count && (int)serialParameters.Rows[e.RowIndex]["Index"] == 1 && e.Value is int)
             {
@@ -440,7 +408,6 @@ namespace MeterTool
 
         private void gridSerial_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
         {
-
             // A value that does not fit its row keeps the value the cell had: the address is 1..254,
             // the rate one of the list, the timeout two bytes, the pause one byte.
             int value;
@@ -460,7 +427,6 @@ namespace MeterTool
 
         private void gridSerial_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-
             TextBox box = e.Control as TextBox;
             if (box == null)
                 return;
@@ -470,7 +436,6 @@ namespace MeterTool
 
         private void gridSerial_Init()
         {
-
             if (serialParameters == null)
             {
                 serialParameters = new DataTable();
@@ -493,7 +458,6 @@ namespace MeterTool
 
         private void gridSerial_Set(byte[] data)
         {
-
             // Object 41: network address, number of the rate, session timeout in seconds (two
             // bytes), pause before an answer in milliseconds.
             serialParameters.Rows.Clear();
@@ -509,20 +473,17 @@ namespace MeterTool
 
         private void gridSerial_Validated(object sender, EventArgs e)
         {
-
             gridSerial.ClearSelection();
         }
 
         private void txtSerialNumberPCB_KeyPress(object sender, KeyPressEventArgs e)
         {
-
             // The board number may hold Latin letters as well as digits.
             e.Handled = !char.IsControl(e.KeyChar) && !(e.KeyChar < 128 && char.IsLetterOrDigit(e.KeyChar));
         }
 
         private void txtTimerEPQ_TextChanged(object sender, EventArgs e)
         {
-
             // Pink marks a value that does not fit into its two bytes; such a value is not written.
             ushort value;
             txtTimerEPQ.BackColor = txtTimerEPQ.Text.Length == 0 || UInt16.TryParse(txtTimerEPQ.Text, out value) ? System.Drawing.SystemColors.Window : System.Drawing.Color.Pink;
