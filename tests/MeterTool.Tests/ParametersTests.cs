@@ -273,6 +273,14 @@ namespace MeterTool.Tests
                 Assert.Equal(5, Cell(rig, "gridSerial", 1, "12345"));
                 Assert.Equal(1, Cell(rig, "gridSerial", 0, "255"));
 
+                // The board number takes Latin letters and digits only.
+                foreach (char c in "B7-Ж")
+                {
+                    KeyPressEventArgs key = new KeyPressEventArgs(c);
+                    rig.Form.Call("txtSerialNumberPCB_KeyPress", rig.Get<TextBox>("txtSerialNumberPCB"), key);
+                    Assert.Equal(c == '-' || c == 'Ж', key.Handled);
+                }
+
                 // An empty serial number is not written.
                 rig.Get<TextBox>("txtSerialNumber").Text = "";
                 rig.Do("btnWriteSerialNumber_Click");
