@@ -66,11 +66,6 @@ namespace MeterSim
             }
             Requested += request => SampleQuality();
             Settings["frequency"] = v => Frequency = double.Parse(v, CultureInfo.InvariantCulture);
-
-            // The broadcast ID request, answered with the serial number, the 1-byte address and
-            // the address type.
-            byte[] idRequest = { 0xFF, 0xFF, 0xFF, 0xFF, 0x0F, 0x31, 0xC4 };
-            RawHandlers.Add(received => received.SequenceEqual(idRequest) ? WithCrc(idRequest.Take(5).Concat(BitConverter.GetBytes(SerialAddress)).Concat(new byte[] { Address, (byte)AddressType }).ToArray()) : null);
         }
 
         private uint NominalVoltage()
