@@ -1299,6 +1299,7 @@ namespace MeterTool
             AllControls_Init();
             cboProfileType.SelectedIndex = 0;
             initVPP();
+            st_light_init();
 
             // Ключи запуска
             appKeys.app_start_level = null;

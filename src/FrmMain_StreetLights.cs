@@ -937,10 +937,10 @@ namespace MeterTool
                         }
                     }
                 }
-                // The data is re-parsed and then redrawn from the array, so the grid shows the
+                // The loaded month is drawn from the array and then re-parsed, so the grid shows the
                 // loaded month for the pulse output that is currently selected.
-                this.gridTableStreetLights_CellParsing();
                 this.gridTableStreetLights_Show( this.cboMonthStreetLights.SelectedIndex, this.cboStreetLightsPulseOutput.SelectedIndex );
+                this.gridTableStreetLights_CellParsing();
             }
             catch ( Exception e )
             {
