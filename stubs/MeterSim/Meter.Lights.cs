@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Jalsanor.Components;
 
 namespace MeterSim
 {
@@ -22,25 +21,6 @@ namespace MeterSim
                     schedule[i] = 0xFF;
             ChainLights(0x12, LightsRead);
             ChainLights(0x13, LightsWrite);
-            RawHandlers.Add(LightsWriteFrame);
-        }
-
-        /// <summary>
-        /// A schedule write has a length of its own; the frame is taken whole, as the meter knows
-        /// it, before a shorter prefix of it whose CRC happens to match is taken for a frame.
-        /// </summary>
-        private byte[] LightsWriteFrame(byte[] received)
-        {
-            int a = AddressType == 0 ? 1 : 4;
-            int length = a + 3 + LightPartSize + 2;
-            if (received.Length != length || received[a] != 0x13 || (received[a + 1] != 54 && received[a + 1] != 55)
-                || Hasher.Crc16(received, length - 2) != BitConverter.ToUInt16(received, length - 2))
-                return null;
-            byte[] address = received.Take(a).ToArray();
-            bool mine = a == 1 ? address[0] == Address || address[0] == 0xFF : BitConverter.ToUInt32(address, 0) == SerialAddress;
-            if (!mine)
-                return new byte[0];
-            return WithCrc(address.Concat(Handle(received.Skip(a).Take(length - a - 2).ToArray())).ToArray());
         }
 
         /// <summary>Puts a command before the one another part gave the same code; null passes the request on.</summary>

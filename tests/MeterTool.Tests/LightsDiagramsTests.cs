@@ -191,6 +191,8 @@ namespace MeterTool.Tests
         {
             using (Rig rig = new Rig())
             {
+                DateTime moment = DateTime.Now;
+                rig.Meter.Now = () => moment;
                 rig.OpenSession(0, "111111");
                 rig.Do("btnGetDiagramData_Click");
                 Assert.True(rig.WaitIdle());
@@ -222,6 +224,8 @@ namespace MeterTool.Tests
         {
             using (Rig rig = new Rig(ThreePhase, ThreePhaseVersion))
             {
+                DateTime moment = DateTime.Now;
+                rig.Meter.Now = () => moment;
                 int requests = 0;
                 rig.Meter.Requested += r => { if (r[0] == 17 && r[1] == 9) requests++; };
                 rig.OpenSession(0, "111111");
@@ -242,8 +246,9 @@ namespace MeterTool.Tests
                 int radius = rig.Get<int>("PointCount");
                 // Phase B lags A by 120°: its voltage points to 330°, down and to the right.
                 Point b = End(rig, 1, 1);
-                Assert.Equal(origin.X + radius * Math.Cos(Math.PI / 6), b.X, 0);
-                Assert.Equal(origin.Y + radius * Math.Sin(Math.PI / 6), b.Y, 0);
+                // Its length follows its voltage, which is a little below the largest one.
+                Assert.InRange(b.X, origin.X + radius * Math.Cos(Math.PI / 6) - 2, origin.X + radius * Math.Cos(Math.PI / 6) + 1);
+                Assert.InRange(b.Y, origin.Y + radius * Math.Sin(Math.PI / 6) - 2, origin.Y + radius * Math.Sin(Math.PI / 6) + 1);
             }
         }
 
