@@ -88,7 +88,8 @@ namespace MeterTool
         }
 
         /// <summary>
-        /// Без сеанса видны только журнал и вкладка подключения по TCP/GSM.
+        /// Без сеанса видны только журнал, вкладка подключения по TCP/GSM и вкладка ВПО
+        /// (групповое обновление ВПО само открывает сеансы).
         /// </summary>
         private void setTabControlsInvisible(bool invisible)
         {
@@ -105,7 +106,7 @@ namespace MeterTool
             tabConfiguration.SuspendLayout();
             foreach (TabPage page in allTabPages)
             {
-                bool show = !invisible || page == tabLog || page == tabGSM;
+                bool show = !invisible || page == tabLog || page == tabGSM || page == tabFirmwareUpdate;
                 if (show && !tabConfiguration.TabPages.Contains(page))
                     tabConfiguration.TabPages.Insert(Math.Min(Array.IndexOf(allTabPages, page), tabConfiguration.TabPages.Count), page);
                 else if (!show && tabConfiguration.TabPages.Contains(page))

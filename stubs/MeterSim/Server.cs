@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -7,17 +8,18 @@ namespace MeterSim
 {
     /// <summary>
     /// Serves the meter's link on a TCP port: a serial line reaches it through socat, which joins a
-    /// pseudo-terminal to the port. One connection at a time, as on a serial line.
+    /// pseudo-terminal to the port. One connection at a time, as on a serial line; more meters may
+    /// share the line, each answering the frames addressed to it.
     /// </summary>
     public class Server : IDisposable
     {
         private readonly TcpListener listener;
-        private readonly Meter meter;
+        private readonly Meter[] meters;
         private volatile bool stopped;
 
-        public Server(Meter meter, IPAddress host, int port)
+        public Server(Meter meter, IPAddress host, int port, params Meter[] others)
         {
-            this.meter = meter;
+            meters = new[] { meter }.Concat(others).ToArray();
             listener = new TcpListener(host, port);
             listener.Start();
             new Thread(AcceptLoop) { IsBackground = true }.Start();
@@ -50,9 +52,12 @@ namespace MeterSim
             {
                 byte[] received = new byte[n];
                 Array.Copy(chunk, received, n);
-                byte[] reply = meter.Receive(received);
-                if (reply.Length > 0)
-                    stream.Write(reply, 0, reply.Length);
+                foreach (Meter meter in meters)
+                {
+                    byte[] reply = meter.Receive(received);
+                    if (reply.Length > 0)
+                        stream.Write(reply, 0, reply.Length);
+                }
             }
         }
 

@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using MeterSim;
+using Xunit;
+
+namespace MeterTool.Tests
+{
+    public class FirmwareTests
+    {
+        /// <summary>A firmware file as the program reads it: type at 4185, version at 4180, project version at 4176.</summary>
+        static string Image(byte type, string version, uint project, int length = 5000)
+        {
+            byte[] data = new byte[length];
+            for (int i = 0; i < data.Length; i++)
+                data[i] = (byte)(i * 13 + 5);
+            if (length > 4186)
+            {
+                Encoding.ASCII.GetBytes(version).CopyTo(data, 4180);
+                BitConverter.GetBytes(project).CopyTo(data, 4176);
+                data[4185] = type;
+            }
+            string path = Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".bin");
+            File.WriteAllBytes(path, data);
+            return path;
+        }
+
+        /// <summary>Answers Yes to the program's question; other boxes are closed by the rig.</summary>
+        static bool Yes(System.Windows.Forms.Form box)
+        {
+            Button yes = Rig.All(box, typeof(Button)).Cast<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes" || b.Text.Replace("&", "") == "Да");
+            if (yes == null)
+                return false;
+            yes.PerformClick();
+            return true;
+        }
+
+        /// <summary>
+        /// The program's progress events are static and keep the handlers of windows of earlier
+        /// tests; a program runs one window, so they are emptied before a test's window opens.
+        /// </summary>
+        static Rig NewRig()
+        {
+            Type firmware = typeof(FrmMain).Assembly.GetType("MeterTool.FirmwareUpdate");
+            foreach (string name in new[] { "FWProgressBarValueChange", "FWProgressBarErrorChange" })
+                firmware.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            return new Rig();
+        }
+
+        static Rig SessionWithFile(byte type, string version, out string file, int length = 5000)
+        {
+            Rig rig = NewRig();
+            rig.OpenSession(1, "222222");
+            file = Image(type, version, rig.Meter.FwCurrent.ProjectVersion, length);
+            rig.FileToChoose = file;
+            rig.Do("btnOpenBinaryFile_Click");
+            rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+            rig.Answer = Yes;
+            return rig;
+        }
+
+        static string Value(Rig rig, int row)
+        {
+            return (string)((DataTable)rig.Get<DataGridView>("gridFWParameters").DataSource).Rows[row]["FWCurrentValue"];
+        }
+
+        [Fact]
+        public void ModelIsChosenAndWrittenIntoTheMeter()
+        {
+            using (Rig rig = NewRig())
+            {
+                rig.OpenSession(1, "222222");
+                ComboBox type = rig.Get<ComboBox>("cboMeterType");
+                type.SelectedIndex = type.Items.IndexOf("107.22");
+                DataGridView models = rig.Get<DataGridView>("gridMeterModelList");
+                Assert.True(models.RowCount > 1);
+                Assert.True(rig.Get<Button>("btnSetModel").Enabled);
+                models.CurrentCell = models.Rows[1].Cells[0];
+                string model = (string)models.Rows[1].Cells[0].Value;
+                rig.Do("btnSetModel_Click");
+                rig.WaitIdle();
+                Assert.Equal(model, rig.Meter.Model);
+                Assert.Contains(BitConverter.ToString(Encoding.ASCII.GetBytes(model)).Replace('-', ' '), rig.Log);
+            }
+        }
+
+        [Fact]
+        public void FileAndMeterFirmwareParametersAreShown()
+        {
+            string file;
+            using (Rig rig = SessionWithFile(2, "7.01", out file))
+            {
+                Assert.Equal("7.01", rig.Get<Label>("lblFWUpdateVersionValue").Text);
+                Assert.Equal("40", rig.Get<Label>("lblDatablockCountValue").Text);
+                Assert.Equal("0x" + Meter.Crc32(File.ReadAllBytes(file)).ToString("X2"), rig.Get<Label>("lblFWUpdateCRC32Value").Text);
+                rig.Get<ComboBox>("cboFWUpdateDataLengthValue").SelectedIndex = 0;
+                Assert.Equal("157", rig.Get<Label>("lblDatablockCountValue").Text);
+
+                rig.Do("btnGetFWParameters_Click");
+                rig.WaitIdle();
+                Assert.Equal("6.18", Value(rig, 3));
+                Assert.Equal("Заводское", Value(rig, 0));
+                Assert.Equal("2.1.3", rig.Get<Label>("lblBootloaderVersionValue").Text);
+                rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 2;
+                Assert.Equal("ВПО не загружено", Value(rig, 0));
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void UpdateLoadsTheFileAndReportsTheNewVersion()
+        {
+            string file;
+            using (Rig rig = SessionWithFile(2, "7.01", out file))
+            {
+                ProgressBar bar = rig.Get<ProgressBar>("progressBarFwUpdate");
+                int seen = 0;
+                rig.Do("btnFWUpdate_Click");
+                Assert.True(rig.WaitFor(() => { seen = Math.Max(seen, bar.Value); return rig.Messages.Any(m => m.Contains("Версия ВПО: 7.01")); }));
+                Assert.True(seen > 0);
+                Assert.Equal(3 + 40 + 1, bar.Maximum);
+                Assert.Equal(bar.Maximum, bar.Value);
+                Assert.Equal("7.01", rig.Meter.FwSlots[2].Version);
+                Assert.Equal(File.ReadAllBytes(file), rig.Meter.FwSlots[2].Data);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void StoppedUpdateGoesOnFromTheFirstBlockNotLoaded()
+        {
+            string file;
+            using (Rig rig = SessionWithFile(3, "7.02", out file))
+            {
+                rig.Do("btnFWUpdate_Click");
+                Assert.True(rig.WaitFor(() => rig.Meter.FwBlocksLoaded >= 5));
+                rig.Do("btnFWUpdate_Click");
+                Assert.Contains(rig.Messages, m => m.Contains("Обновление ВПО прервано"));
+                rig.WaitFor(() => false, 500);
+                int loaded = rig.Meter.FwBlocksLoaded;
+                Assert.InRange(loaded, 5, 39);
+                Assert.Null(rig.Meter.FwSlots[3]);
+
+                List<int> blocks = new List<int>();
+                rig.Meter.Requested += r => { if (r[0] == 0x15 && r[1] == 8) blocks.Add(BitConverter.ToUInt16(r, 7)); };
+                rig.Do("btnFWUpdate_Click");
+                Assert.True(rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Версия ВПО: 7.02"))));
+                Assert.Equal(loaded + 1, blocks[0]);
+                Assert.Equal(File.ReadAllBytes(file), rig.Meter.FwSlots[3].Data);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void FirmwareIsSwitchedAndSavedAsFactory()
+        {
+            using (Rig rig = NewRig())
+            {
+                Meter.FwImage modbus = rig.Meter.FwCurrent.Copy(2);
+                modbus.Version = "7.05";
+                rig.Meter.FwSlots[2] = modbus;
+                rig.OpenSession(1, "222222");
+                rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+                rig.Do("btnGetFWParameters_Click");
+                rig.WaitIdle();
+                rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 2;
+                Assert.True(rig.Get<Button>("btnSwitchFW").Enabled);
+                rig.Do("btnSwitchFW_Click");
+                rig.WaitIdle();
+                Assert.Contains(rig.Messages, m => m.Contains("Переключение ВПО: успешно"));
+                Assert.Equal("7.05", rig.Meter.Version);
+
+                rig.Do("btnGetFWParameters_Click");
+                rig.WaitIdle();
+                Assert.StartsWith("Переключение успешно", rig.Get<Label>("lblFWSwitchStatusValue").Text);
+                Assert.True(rig.Get<Button>("btnFWUpdateSaveAsManufacture").Enabled);
+                rig.Do("btnFWUpdateSaveAsManufacture_Click");
+                rig.WaitIdle();
+                Assert.Contains(rig.Messages, m => m.Contains("Текущее ВПО сохранено как заводское"));
+                Assert.Equal("7.05", rig.Meter.FwSlots[1].Version);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordDamagedFileAndDamagedImageAreReported()
+        {
+            string file;
+            using (Rig rig = SessionWithFile(2, "7.01", out file, 4100))
+            {
+                Assert.Single(rig.Messages);
+                Assert.Equal("-", rig.Get<Label>("lblFWUpdateVersionValue").Text);
+                Assert.False(rig.Get<Button>("btnFWUpdate").Enabled);
+
+                Meter.FwImage damaged = rig.Meter.FwCurrent.Copy(3);
+                damaged.Data = damaged.Data.Take(4000).ToArray();
+                rig.Meter.FwSlots[3] = damaged;
+                rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 3;
+                rig.Get<TextBox>("txtPasswordFWUpdate").Text = "wrong";
+                rig.Do("btnSwitchFW_Click");
+                rig.WaitIdle();
+                Assert.Contains("Неверный пароль", rig.Messages[1]);
+                rig.Get<TextBox>("txtPasswordFWUpdate").Text = "";
+                rig.Do("btnSwitchFW_Click");
+                Assert.Contains("Некорректный пароль", rig.Messages[2]);
+                rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+                rig.Do("btnSwitchFW_Click");
+                rig.WaitIdle();
+                Assert.Contains("неуспешно. Неверная контрольная сумма", rig.Messages[3]);
+                Assert.Equal("6.18", rig.Meter.Version);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void GroupOfMetersOnOneLineIsUpdatedAndTheSilentOneMarked()
+        {
+            using (Rig rig = NewRig())
+            {
+                Meter second = new Meter("107.22-R-1L-D", "6.18", "000000012345679") { Address = 2 };
+                string port = "/dev/ttyUSB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                string list = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+                string file = Image(2, "7.03", rig.Meter.FwCurrent.ProjectVersion);
+                using (Server server = new Server(rig.Meter, IPAddress.Loopback, 0, second))
+                using (System.Diagnostics.Process socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
+                    "pty,link=" + port + ",raw,echo=0 tcp:127.0.0.1:" + server.Port) { UseShellExecute = false }))
+                {
+                    rig.WaitFor(() => File.Exists(port), 2000);
+                    File.WriteAllLines(list, new[] { port + ";1", port + ";3", port + ";2" });
+                    rig.FileToChoose = list;
+                    rig.Do("btnOpenListGroupUpdate_Click");
+                    Assert.Equal(3, rig.Get<DataGridView>("gridGroupFWUpdate").RowCount);
+                    rig.FileToChoose = file;
+                    rig.Do("btnOpenBinaryFile_Click");
+                    rig.Get<ComboBox>("cboSessionAccess").SelectedIndex = 1;
+                    rig.Get<MaskedTextBox>("txtSessionPasswordDigital").Text = "222222";
+                    rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+                    rig.Answer = Yes;
+                    rig.Do("btnFWUpdateGroup_Click");
+                    Assert.Equal("Остановить все", rig.Get<Button>("btnFWUpdateGroup").Text);
+                    Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 40000));
+                    socat.Kill();
+                    File.Delete(port);
+                }
+                DataGridView grid = rig.Get<DataGridView>("gridGroupFWUpdate");
+                Assert.Equal(new[] { "Successful", "Failed", "Successful" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
+                Assert.Equal("Устройство не отвечает", grid.Rows[1].Cells["colState"].ToolTipText);
+                Assert.Equal("7.03", rig.Meter.FwSlots[2].Version);
+                Assert.Equal("7.03", second.FwSlots[2].Version);
+                File.Delete(list);
+                File.Delete(file);
+            }
+        }
+    }
+}
