@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 
 namespace MeterTool
@@ -14,6 +16,8 @@ namespace MeterTool
         /// </summary>
         private void FWGroupUpdateNextDevice()
         {
+            // При подключении по TCP закрытие порта таймер не останавливает.
+            timerClosePort.Stop();
             int order = fwUpdateObj.fwUpdateStruct.order_device_number;
             if (order >= 0)
             {
@@ -505,6 +509,29 @@ namespace MeterTool
             cboAddressLength.SelectedIndex = row.serial.Length == 15 ? 1 : 0;
             if (row.ip_address == null)
                 cboSerialPort.Text = row.com_port;
+            else if (client_items.tcp_connection_status != tcp_connection_state.connect || !new IPEndPoint(row.ip_address, row.ip_port).Equals(server_end_point))
+            {
+                // Подключение к серверу устройства; сеанс открывается, когда сервер принял вход.
+                if (client_items.server != null && client_items.tcp_connection_status == tcp_connection_state.connect)
+                {
+                    client_items.tcp_connection_status = tcp_connection_state.disconnect;
+                    client_items.server.Close();
+                }
+                cboServerIP.Text = row.ip_address.ToString();
+                cboServerPort.Text = row.ip_port.ToString();
+                Socket before = client_items.server;
+                btnTCPConnect_Click(this, EventArgs.Empty);
+                for (int wait = 0; wait < 200 && client_items.server != before && connection_thread != null && client_items.tcp_connection_status != tcp_connection_state.connect; wait++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                if (client_items.tcp_connection_status != tcp_connection_state.connect)
+                {
+                    FWGroupUpdateDeviceNotAnswer();
+                    return;
+                }
+            }
             FWUpdateStopRequest = false;
             btnSessionOpen_Click(this, EventArgs.Empty);
             if (queue.Count == 0 && FWGroupUpdateDeviceNotAnswer != null)

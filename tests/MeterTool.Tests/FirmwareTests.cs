@@ -218,6 +218,23 @@ namespace MeterTool.Tests
             }
         }
 
+        /// <summary>Opens the list of meters and the firmware file, and updates all of them with the session level 1.</summary>
+        static void UpdateGroup(Rig rig, string list, string file, params string[] meters)
+        {
+            File.WriteAllLines(list, meters);
+            rig.FileToChoose = list;
+            rig.Do("btnOpenListGroupUpdate_Click");
+            rig.FileToChoose = file;
+            rig.Do("btnOpenBinaryFile_Click");
+            rig.Get<ComboBox>("cboSessionAccess").SelectedIndex = 1;
+            rig.Get<MaskedTextBox>("txtSessionPasswordDigital").Text = "222222";
+            rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+            rig.Answer = Yes;
+            rig.Do("btnFWUpdateGroup_Click");
+            Assert.Equal("Остановить все", rig.Get<Button>("btnFWUpdateGroup").Text);
+            Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 40000));
+        }
+
         [Fact]
         public void GroupOfMetersOnOneLineIsUpdatedAndTheSilentOneMarked()
         {
@@ -232,29 +249,54 @@ namespace MeterTool.Tests
                     "pty,link=" + port + ",raw,echo=0 tcp:127.0.0.1:" + server.Port) { UseShellExecute = false }))
                 {
                     rig.WaitFor(() => File.Exists(port), 2000);
-                    File.WriteAllLines(list, new[] { port + ";1", port + ";3", port + ";2" });
-                    rig.FileToChoose = list;
-                    rig.Do("btnOpenListGroupUpdate_Click");
+                    UpdateGroup(rig, list, file, port + ";1", port + ";3", port + ";2");
                     Assert.Equal(3, rig.Get<DataGridView>("gridGroupFWUpdate").RowCount);
-                    rig.FileToChoose = file;
-                    rig.Do("btnOpenBinaryFile_Click");
-                    rig.Get<ComboBox>("cboSessionAccess").SelectedIndex = 1;
-                    rig.Get<MaskedTextBox>("txtSessionPasswordDigital").Text = "222222";
-                    rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
-                    rig.Answer = Yes;
-                    rig.Do("btnFWUpdateGroup_Click");
-                    Assert.Equal("Остановить все", rig.Get<Button>("btnFWUpdateGroup").Text);
-                    Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 40000));
+                    DataGridView grid = rig.Get<DataGridView>("gridGroupFWUpdate");
+                    Assert.Equal(new[] { "Successful", "Failed", "Successful" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
+                    Assert.Equal("Устройство не отвечает", grid.Rows[1].Cells["colState"].ToolTipText);
+                    Assert.Equal("7.03", rig.Meter.FwSlots[2].Version);
+                    Assert.Equal("7.03", second.FwSlots[2].Version);
+
+                    // The silent meter is taken off the list; all others are switched to the new firmware.
+                    grid.Rows[1].Cells["colRun"].Value = false;
+                    rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 2;
+                    rig.Do("btnSwitchFWGroup_Click");
+                    Assert.True(rig.WaitFor(() => rig.Log.Split('\n').Count(l => l.Contains("Групповая операция с ВПО завершена")) == 2, 20000));
+                    Assert.Equal("7.03", rig.Meter.Version);
+                    Assert.Equal("7.03", second.Version);
+                    Assert.Equal(4, rig.Log.Split('\n').Count(l => l.Contains("-> 03 08")));
                     socat.Kill();
                     File.Delete(port);
                 }
-                DataGridView grid = rig.Get<DataGridView>("gridGroupFWUpdate");
-                Assert.Equal(new[] { "Successful", "Failed", "Successful" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
-                Assert.Equal("Устройство не отвечает", grid.Rows[1].Cells["colState"].ToolTipText);
-                Assert.Equal("7.03", rig.Meter.FwSlots[2].Version);
-                Assert.Equal("7.03", second.FwSlots[2].Version);
                 File.Delete(list);
                 File.Delete(file);
+            }
+        }
+        [Fact]
+        public void GroupUpdateReachesAMeterThroughItsTcpServer()
+        {
+            string account = Path.Combine(Directory.GetCurrentDirectory(), "meter.usr");
+            using (Rig rig = NewRig())
+            {
+                File.WriteAllLines(account, new[] { "user", "password" });
+                rig.Meter.AddressType = 1;
+                rig.Meter.StartTcpServer(0);
+                string list = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+                string file = Image(3, "7.04", rig.Meter.FwCurrent.ProjectVersion);
+                try
+                {
+                    UpdateGroup(rig, list, file, "127.0.0.1;" + rig.Meter.ServerPort + ";" + rig.Meter.Serial);
+                    Assert.Equal("Successful", rig.Get<DataGridView>("gridGroupFWUpdate").Rows[0].Cells["colState"].Value);
+                    Assert.Equal("7.04", rig.Meter.FwSlots[3].Version);
+                    Assert.False(rig.Get<System.IO.Ports.SerialPort>("port").IsOpen);
+                }
+                finally
+                {
+                    rig.Meter.StopTcpServer();
+                    File.Delete(account);
+                    File.Delete(list);
+                    File.Delete(file);
+                }
             }
         }
     }
