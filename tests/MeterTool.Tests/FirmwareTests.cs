@@ -218,8 +218,36 @@ namespace MeterTool.Tests
             }
         }
 
-        /// <summary>Opens the list of meters and the firmware file, and updates all of them with the session level 1.</summary>
-        static void UpdateGroup(Rig rig, string list, string file, params string[] meters)
+        /// <summary>
+        /// A serial line to meters that share it, named as the machine lists its serial ports,
+        /// so a list file may give it.
+        /// </summary>
+        sealed class Line : IDisposable
+        {
+            public readonly string Port = "/dev/ttyUSB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            private readonly Server server;
+            private readonly System.Diagnostics.Process socat;
+
+            public Line(Meter meter, params Meter[] others)
+            {
+                server = new Server(meter, IPAddress.Loopback, 0, others);
+                socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
+                    "pty,link=" + Port + ",raw,echo=0 tcp:127.0.0.1:" + server.Port) { UseShellExecute = false });
+                for (int i = 0; i < 100 && !File.Exists(Port); i++)
+                    Thread.Sleep(20);
+            }
+
+            public void Dispose()
+            {
+                socat.Kill();
+                socat.WaitForExit();
+                server.Dispose();
+                File.Delete(Port);
+            }
+        }
+
+        /// <summary>Opens the list of meters and the firmware file, and starts updating all of them with the session level 1.</summary>
+        static void StartGroup(Rig rig, string list, string file, params string[] meters)
         {
             File.WriteAllLines(list, meters);
             rig.FileToChoose = list;
@@ -232,7 +260,6 @@ namespace MeterTool.Tests
             rig.Answer = Yes;
             rig.Do("btnFWUpdateGroup_Click");
             Assert.Equal("Остановить все", rig.Get<Button>("btnFWUpdateGroup").Text);
-            Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 40000));
         }
 
         [Fact]
@@ -241,16 +268,12 @@ namespace MeterTool.Tests
             using (Rig rig = NewRig())
             {
                 Meter second = new Meter("107.22-R-1L-D", "6.18", "000000012345679") { Address = 2 };
-                string port = "/dev/ttyUSB" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 string list = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
                 string file = Image(2, "7.03", rig.Meter.FwCurrent.ProjectVersion);
-                using (Server server = new Server(rig.Meter, IPAddress.Loopback, 0, second))
-                using (System.Diagnostics.Process socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
-                    "pty,link=" + port + ",raw,echo=0 tcp:127.0.0.1:" + server.Port) { UseShellExecute = false }))
+                using (Line line = new Line(rig.Meter, second))
                 {
-                    rig.WaitFor(() => File.Exists(port), 2000);
-                    UpdateGroup(rig, list, file, port + ";1", port + ";3", port + ";2");
-                    Assert.Equal(3, rig.Get<DataGridView>("gridGroupFWUpdate").RowCount);
+                    StartGroup(rig, list, file, line.Port + ";1", line.Port + ";3", line.Port + ";2");
+                    Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 40000));
                     DataGridView grid = rig.Get<DataGridView>("gridGroupFWUpdate");
                     Assert.Equal(new[] { "Successful", "Failed", "Successful" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
                     Assert.Equal("Устройство не отвечает", grid.Rows[1].Cells["colState"].ToolTipText);
@@ -265,8 +288,6 @@ namespace MeterTool.Tests
                     Assert.Equal("7.03", rig.Meter.Version);
                     Assert.Equal("7.03", second.Version);
                     Assert.Equal(4, rig.Log.Split('\n').Count(l => l.Contains("-> 03 08")));
-                    socat.Kill();
-                    File.Delete(port);
                 }
                 File.Delete(list);
                 File.Delete(file);
@@ -285,7 +306,8 @@ namespace MeterTool.Tests
                 string file = Image(3, "7.04", rig.Meter.FwCurrent.ProjectVersion);
                 try
                 {
-                    UpdateGroup(rig, list, file, "127.0.0.1;" + rig.Meter.ServerPort + ";" + rig.Meter.Serial);
+                    StartGroup(rig, list, file, "127.0.0.1;" + rig.Meter.ServerPort + ";" + rig.Meter.Serial);
+                    Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 20000));
                     Assert.Equal("Successful", rig.Get<DataGridView>("gridGroupFWUpdate").Rows[0].Cells["colState"].Value);
                     Assert.Equal("7.04", rig.Meter.FwSlots[3].Version);
                     Assert.False(rig.Get<System.IO.Ports.SerialPort>("port").IsOpen);
@@ -297,6 +319,25 @@ namespace MeterTool.Tests
                     File.Delete(list);
                     File.Delete(file);
                 }
+            }
+        }
+        [Fact]
+        public void StopAllAbortsTheMeterInProgressAndLeavesTheRest()
+        {
+            using (Rig rig = NewRig())
+            using (Line line = new Line(rig.Meter))
+            {
+                string list = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+                string file = Image(2, "7.06", rig.Meter.FwCurrent.ProjectVersion);
+                StartGroup(rig, list, file, line.Port + ";1", line.Port + ";1");
+                Assert.True(rig.WaitFor(() => rig.Meter.FwBlocksLoaded >= 3));
+                rig.Do("btnFWUpdateGroup_Click");
+                Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 5000));
+                Assert.Equal(new[] { "Aborted", "Waiting" }, rig.Get<DataGridView>("gridGroupFWUpdate").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
+                Assert.Null(rig.Meter.FwSlots[2]);
+                Assert.Empty(rig.Get<Queue<byte[]>>("queue"));
+                File.Delete(list);
+                File.Delete(file);
             }
         }
     }
