@@ -189,6 +189,32 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void UploadedButUnsavedFirmwareIsSaved()
+        {
+            using (Rig rig = NewRig())
+            {
+                Meter.FwImage upload = rig.Meter.FwCurrent.Copy(3);
+                upload.Version = "7.07";
+                rig.Meter.FwUpload = upload;
+                rig.Meter.FwBlockSize = 128;
+                rig.Meter.FwBlockCount = rig.Meter.FwBlocksLoaded = 40;
+                rig.OpenSession(1, "222222");
+                rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+                Assert.False(rig.Get<Button>("btnFWUpdateSave").Enabled);
+                rig.Do("btnGetFWParameters_Click");
+                rig.WaitIdle();
+                Assert.Equal("40", rig.Get<Label>("lblReadBlocksLoadedValue").Text);
+                Assert.True(rig.Get<Button>("btnFWUpdateSave").Enabled);
+                rig.Do("btnFWUpdateSave_Click");
+                rig.WaitIdle();
+                Assert.Contains(rig.Messages, m => m.Contains("ВПО сохранено"));
+                Assert.Equal("7.07", rig.Meter.FwSlots[3].Version);
+                rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 3;
+                Assert.Equal("7.07", Value(rig, 3));
+            }
+        }
+
+        [Fact]
         public void WrongPasswordDamagedFileAndDamagedImageAreReported()
         {
             string file;
