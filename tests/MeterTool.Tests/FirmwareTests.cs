@@ -54,6 +54,13 @@ namespace MeterTool.Tests
             return new Rig();
         }
 
+        /// <summary>Runs a handler and waits until its requests are answered.</summary>
+        static void Run(Rig rig, string handler)
+        {
+            rig.Do(handler);
+            rig.WaitIdle();
+        }
+
         static Rig SessionWithFile(byte type, string version, out string file, int length = 5000)
         {
             Rig rig = NewRig();
@@ -84,8 +91,7 @@ namespace MeterTool.Tests
                 Assert.True(rig.Get<Button>("btnSetModel").Enabled);
                 models.CurrentCell = models.Rows[1].Cells[0];
                 string model = (string)models.Rows[1].Cells[0].Value;
-                rig.Do("btnSetModel_Click");
-                rig.WaitIdle();
+                Run(rig, "btnSetModel_Click");
                 Assert.Equal(model, rig.Meter.Model);
                 Assert.Contains(BitConverter.ToString(Encoding.ASCII.GetBytes(model)).Replace('-', ' '), rig.Log);
             }
@@ -103,8 +109,7 @@ namespace MeterTool.Tests
                 rig.Get<ComboBox>("cboFWUpdateDataLengthValue").SelectedIndex = 0;
                 Assert.Equal("157", rig.Get<Label>("lblDatablockCountValue").Text);
 
-                rig.Do("btnGetFWParameters_Click");
-                rig.WaitIdle();
+                Run(rig, "btnGetFWParameters_Click");
                 Assert.Equal("6.18", Value(rig, 3));
                 Assert.Equal("Заводское", Value(rig, 0));
                 Assert.Equal("2.1.3", rig.Get<Label>("lblBootloaderVersionValue").Text);
@@ -168,21 +173,17 @@ namespace MeterTool.Tests
                 rig.Meter.FwSlots[2] = modbus;
                 rig.OpenSession(1, "222222");
                 rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
-                rig.Do("btnGetFWParameters_Click");
-                rig.WaitIdle();
+                Run(rig, "btnGetFWParameters_Click");
                 rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 2;
                 Assert.True(rig.Get<Button>("btnSwitchFW").Enabled);
-                rig.Do("btnSwitchFW_Click");
-                rig.WaitIdle();
+                Run(rig, "btnSwitchFW_Click");
                 Assert.Contains(rig.Messages, m => m.Contains("Переключение ВПО: успешно"));
                 Assert.Equal("7.05", rig.Meter.Version);
 
-                rig.Do("btnGetFWParameters_Click");
-                rig.WaitIdle();
+                Run(rig, "btnGetFWParameters_Click");
                 Assert.StartsWith("Переключение успешно", rig.Get<Label>("lblFWSwitchStatusValue").Text);
                 Assert.True(rig.Get<Button>("btnFWUpdateSaveAsManufacture").Enabled);
-                rig.Do("btnFWUpdateSaveAsManufacture_Click");
-                rig.WaitIdle();
+                Run(rig, "btnFWUpdateSaveAsManufacture_Click");
                 Assert.Contains(rig.Messages, m => m.Contains("Текущее ВПО сохранено как заводское"));
                 Assert.Equal("7.05", rig.Meter.FwSlots[1].Version);
             }
@@ -201,12 +202,10 @@ namespace MeterTool.Tests
                 rig.OpenSession(1, "222222");
                 rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
                 Assert.False(rig.Get<Button>("btnFWUpdateSave").Enabled);
-                rig.Do("btnGetFWParameters_Click");
-                rig.WaitIdle();
+                Run(rig, "btnGetFWParameters_Click");
                 Assert.Equal("40", rig.Get<Label>("lblReadBlocksLoadedValue").Text);
                 Assert.True(rig.Get<Button>("btnFWUpdateSave").Enabled);
-                rig.Do("btnFWUpdateSave_Click");
-                rig.WaitIdle();
+                Run(rig, "btnFWUpdateSave_Click");
                 Assert.Contains(rig.Messages, m => m.Contains("ВПО сохранено"));
                 Assert.Equal("7.07", rig.Meter.FwSlots[3].Version);
                 rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 3;
@@ -229,15 +228,13 @@ namespace MeterTool.Tests
                 rig.Meter.FwSlots[3] = damaged;
                 rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 3;
                 rig.Get<TextBox>("txtPasswordFWUpdate").Text = "wrong";
-                rig.Do("btnSwitchFW_Click");
-                rig.WaitIdle();
+                Run(rig, "btnSwitchFW_Click");
                 Assert.Contains("Неверный пароль", rig.Messages[1]);
                 rig.Get<TextBox>("txtPasswordFWUpdate").Text = "";
                 rig.Do("btnSwitchFW_Click");
                 Assert.Contains("Некорректный пароль", rig.Messages[2]);
                 rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
-                rig.Do("btnSwitchFW_Click");
-                rig.WaitIdle();
+                Run(rig, "btnSwitchFW_Click");
                 Assert.Contains("неуспешно. Неверная контрольная сумма", rig.Messages[3]);
                 Assert.Equal("6.18", rig.Meter.Version);
                 File.Delete(file);
