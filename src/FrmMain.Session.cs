@@ -28,6 +28,9 @@ namespace MeterTool
                 cboAccessLevel.Items.Add(level);
             }
             allTabPages = allTabPages.Where(page => (page != tabFirmwareUpdate || appKeys.update_enable) && (page != tabFactory || appKeys.calibration_enable)).ToArray();
+            foreach (TabPage page in new TabPage[] { tabFirmwareUpdate, tabFactory })
+                if (!allTabPages.Contains(page))
+                    tabConfiguration.TabPages.Remove(page);
             mnuFactory.Visible = appKeys.calibration_enable;
         }
 

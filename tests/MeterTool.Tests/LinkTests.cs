@@ -26,7 +26,7 @@ namespace MeterTool.Tests
                 rig.Do("btnSessionClose_Click");
                 rig.WaitIdle();
                 Assert.Equal(-1, rig.Meter.SessionLevel);
-                Assert.Equal(3, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
+                Assert.Equal(2, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
             }
         }
 
@@ -38,7 +38,7 @@ namespace MeterTool.Tests
                 rig.OpenSession(0, "222222");
                 Assert.Contains(rig.Messages, m => m.Contains("пароль"));
                 Assert.Equal(-1, rig.Meter.SessionLevel);
-                Assert.Equal(3, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
+                Assert.Equal(2, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
             }
         }
 

@@ -11,7 +11,7 @@ namespace MeterTool.Tests
             using (FrmMain form = new FrmMain(new string[0]))
             {
                 TabControl tabs = form.Get<TabControl>("tabConfiguration");
-                Assert.Equal(3, tabs.TabPages.Count);
+                Assert.Equal(2, tabs.TabPages.Count);
                 form.Call("setTabControlsInvisible", false);
                 Assert.Equal(20, tabs.TabPages.Count);    // all but firmware update (/update) and factory (/c)
                 Assert.Same(form.Get<TabPage>("tabLog"), tabs.TabPages[0]);
