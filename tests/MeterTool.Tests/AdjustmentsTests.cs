@@ -12,15 +12,11 @@ namespace MeterTool.Tests
         const string S1 = "107S.22-MR-1-DT", S1Version = "8.23", S3 = "307.12-R-1", S3Version = "1020";
 
         /// <summary>
-        /// A session at level 2, the level above Administrator: the list gets that level from the
-        /// /developer key when the branch has it, else the test adds it.
+        /// A session at level 2, the level above Administrator, which the /developer key offers.
         /// </summary>
         static Rig Open(string model, string version, int level = 2)
         {
             Rig rig = new Rig(model, version, "/developer");
-            ComboBox access = rig.Get<ComboBox>("cboSessionAccess");
-            if (access.Items.Count < 3)
-                access.Items.Add("Разработчик");
             rig.OpenSession(level, new[] { "111111", "222222", "333333" }[level]);
             rig.Get<TabControl>("tabConfiguration").SelectedTab = rig.Get<TabPage>("tabAdjustments");
             return rig;

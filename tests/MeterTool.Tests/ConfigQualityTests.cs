@@ -15,21 +15,13 @@ namespace MeterTool.Tests
             return ((DataTable)rig.Get<DataGridView>(grid).DataSource).Rows[row][column].ToString();
         }
 
-        static void OpenDeveloperSession(Rig rig)
-        {
-            ComboBox access = rig.Get<ComboBox>("cboSessionAccess");
-            if (access.Items.Count < 3)
-                access.Items.Add("Разработчик");
-            rig.OpenSession(2, "333333");
-        }
-
         /// <summary>A meter whose clock stands still (its voltage with it) until it is moved on.</summary>
         static Rig QualityRig(string model, string version)
         {
-            Rig rig = new Rig(model, version);
+            Rig rig = new Rig(model, version, "/developer");
             DateTime now = DateTime.Now;
             rig.Meter.Now = () => now;
-            OpenDeveloperSession(rig);
+            rig.OpenSession(2, "333333");
             return rig;
         }
 

@@ -22,15 +22,6 @@ namespace MeterTool.Tests
             return Limits(rig).Rows.Cast<DataRow>().Single(r => (int)r["Index"] == id);
         }
 
-        // The developer level is offered by the program's start key; the test offers it the same way.
-        static void OpenDeveloperSession(Rig rig)
-        {
-            ComboBox access = rig.Get<ComboBox>("cboSessionAccess");
-            if (access.Items.Count < 3)
-                access.Items.Add("Разработчик");
-            rig.OpenSession(2, "333333");
-        }
-
         [Fact]
         public void LimitersAreReadEditedWrittenAndRestoredToStandard()
         {
@@ -170,10 +161,10 @@ namespace MeterTool.Tests
         [Fact]
         public void RelayControlModeIsReadAndWritten()
         {
-            using (Rig rig = new Rig(SModel, SVersion))
+            using (Rig rig = new Rig(SModel, SVersion, "/developer"))
             {
                 rig.Meter.Objects[219][0] = 4;
-                OpenDeveloperSession(rig);
+                rig.OpenSession(2, "333333");
                 rig.Do("btnReadControlModeRelay_Click");
                 rig.WaitIdle();
                 ComboBox mode = rig.Get<ComboBox>("cboControlModeRelay");
@@ -233,9 +224,9 @@ namespace MeterTool.Tests
         [Fact]
         public void TgAndActivePowerLimitsAreReadAndWritten()
         {
-            using (Rig rig = new Rig(SModel, SVersion))
+            using (Rig rig = new Rig(SModel, SVersion, "/developer"))
             {
-                OpenDeveloperSession(rig);
+                rig.OpenSession(2, "333333");
                 rig.Do("btnLimitsTgRead_Click");
                 rig.WaitIdle();
                 Assert.Equal("400", rig.Get<TextBox>("txtTgLimits").Text);
@@ -252,10 +243,10 @@ namespace MeterTool.Tests
         [Fact]
         public void DiscreteOutputsAreWrittenAndInputsSeen()
         {
-            using (Rig rig = new Rig(SModel, SVersion))
+            using (Rig rig = new Rig(SModel, SVersion, "/developer"))
             {
                 rig.Meter.DiscreteInputs = 2;
-                OpenDeveloperSession(rig);
+                rig.OpenSession(2, "333333");
                 rig.Do("btnReadControlDiscreteIO_Click");
                 rig.WaitIdle();
                 Assert.False(rig.Get<CheckBox>("chkInput1").Checked);

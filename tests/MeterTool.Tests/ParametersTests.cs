@@ -12,15 +12,6 @@ namespace MeterTool.Tests
     {
         const string SModel = "107S.22-GR-1L-DT", SVersion = "8.23";
 
-        // The developer level is offered by the program's start key; the test offers it the same way.
-        static void OpenDeveloperSession(Rig rig)
-        {
-            ComboBox access = rig.Get<ComboBox>("cboSessionAccess");
-            if (access.Items.Count < 3)
-                access.Items.Add("Разработчик");
-            rig.OpenSession(2, "333333");
-        }
-
         static DataTable Table(Rig rig, string name)
         {
             return rig.Get<DataTable>(name);
@@ -112,9 +103,9 @@ namespace MeterTool.Tests
         [Fact]
         public void SerialNumbersAreReadAndWrittenAndTheNewOneAddressesTheMeter()
         {
-            using (Rig rig = new Rig())
+            using (Rig rig = new Rig("107.22-R-1L-D", "6.18", "/developer"))
             {
-                OpenDeveloperSession(rig);
+                rig.OpenSession(2, "333333");
                 rig.Do("btnReadSerialNumberPCB_Click");
                 rig.WaitIdle();
                 TextBox pcb = rig.Get<TextBox>("txtSerialNumberPCB");
@@ -201,9 +192,9 @@ namespace MeterTool.Tests
         [Fact]
         public void QualityIndicatorTimerAndTransformationRatioAreReadAndWritten()
         {
-            using (Rig rig = new Rig(SModel, SVersion))
+            using (Rig rig = new Rig(SModel, SVersion, "/developer"))
             {
-                OpenDeveloperSession(rig);
+                rig.OpenSession(2, "333333");
                 rig.Do("btnTimerEPQRead_Click");
                 rig.WaitIdle();
                 rig.Do("btnTransformationRatioRead_Click");
@@ -227,9 +218,9 @@ namespace MeterTool.Tests
         [Fact]
         public void InvalidEntriesAreRefused()
         {
-            using (Rig rig = new Rig(SModel, SVersion))
+            using (Rig rig = new Rig(SModel, SVersion, "/developer"))
             {
-                OpenDeveloperSession(rig);
+                rig.OpenSession(2, "333333");
                 // Passwords: too short, then a confirmation that differs; nothing is sent.
                 rig.Get<ComboBox>("cboAccessLevel").SelectedIndex = 1;
                 rig.Get<MaskedTextBox>("txtOldPassword").Text = "111111";
