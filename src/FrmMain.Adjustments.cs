@@ -96,18 +96,24 @@ namespace MeterTool
         /// </summary>
         private void btnAdjustmentsRead_Click(object sender, EventArgs e)
         {
-            Request(() =>
+            Request(() => Array.ForEach(AdjustmentsFrames((byte)1), queue.Enqueue));
+        }
+
+        /// <summary>
+        /// Кадры чтения (1) или записи (2) таблицы коэффициентов модели.
+        /// </summary>
+        private byte[][] AdjustmentsFrames(byte cmd)
+        {
+            bool write = cmd == 2;
+            if (calibrate is CalibrateM104)
+                return new byte[][] { write ? MakeFrame(cmd, (byte)12, calibrate.GetBytesArray()) : MakeFrame(cmd, (byte)12) };
+            if (calibrate is CalibrateM307)
+                return new byte[][] { write ? MakeFrame(cmd, (byte)136, calibrate.GetBytesArray()) : MakeFrame(cmd, (byte)136) };
+            return new byte[][]
             {
-                if (calibrate is CalibrateM104)
-                    queue.Enqueue(MakeFrame((byte)1, (byte)12));
-                else if (calibrate is CalibrateM307)
-                    queue.Enqueue(MakeFrame((byte)1, (byte)136));
-                else
-                {
-                    queue.Enqueue(MakeFrame((byte)1, (byte)70));
-                    queue.Enqueue(MakeFrame((byte)1, (byte)81));
-                }
-            });
+                write ? MakeFrame(cmd, (byte)70, calibrate.GetBytesArray()) : MakeFrame(cmd, (byte)70),
+                write ? MakeFrame(cmd, (byte)81, calibrate.GetBytesArrayI3()) : MakeFrame(cmd, (byte)81)
+            };
         }
 
         private void btnAdjustmentsWriteClock_Click(object sender, EventArgs e)
@@ -117,18 +123,7 @@ namespace MeterTool
 
         private void btnAdjustmentsWrite_Click(object sender, EventArgs e)
         {
-            Request(() =>
-            {
-                if (calibrate is CalibrateM104)
-                    queue.Enqueue(MakeFrame((byte)2, (byte)12, calibrate.GetBytesArray()));
-                else if (calibrate is CalibrateM307)
-                    queue.Enqueue(MakeFrame((byte)2, (byte)136, calibrate.GetBytesArray()));
-                else
-                {
-                    queue.Enqueue(MakeFrame((byte)2, (byte)70, calibrate.GetBytesArray()));
-                    queue.Enqueue(MakeFrame((byte)2, (byte)81, calibrate.GetBytesArrayI3()));
-                }
-            });
+            Request(() => Array.ForEach(AdjustmentsFrames((byte)2), queue.Enqueue));
         }
 
         private void btnDeactivateRelay_Click(object sender, EventArgs e)
