@@ -158,6 +158,25 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void ThreePhaseCalibrationSetsEachPhase()
+        {
+            using (Rig rig = new Rig("307.12-R-1", "1020", "/c", "/developer"))
+            {
+                rig.OpenSession(2, "333333");
+                Meter m = rig.Meter;
+                m.Feed(230, 0, 0);
+                string log = Run(rig, "btnFactory_Click", rig.Get<Button>("btnFactoryCalibrateA"));
+                Assert.EndsWith("Сценарий выполнен\n", log);
+                for (int p = 0; p < 3; p++)
+                {
+                    Assert.Contains("Коэффициент передачи по напряжению. Фаза " + "АBC"[p] + ": " + m.Coefficient(0, p), log);
+                    Assert.InRange(m.BenchVoltage(p), 229.99, 230.01);
+                    Assert.Equal(0, m.Coefficient(3, p));
+                }
+            }
+        }
+
+        [Fact]
         public void WriteAllSettingsWritesHeldObjectsInitialisesListsAndSetsTheClock()
         {
             using (Rig rig = Open(1))
