@@ -158,6 +158,21 @@ namespace MeterTool
             public byte B2 { get; set; }
             public byte B3 { get; set; }
 
+            // The grid columns are bound to Index, Time, Wrk, Hol, Sat and Sun. B0 is the start
+            // hour and B1 the minute (shown as minutes since midnight, 0xFFFF when unused); B2 and
+            // B3 hold the tariffs of working days, holidays, Saturdays and Sundays, one nibble each
+            // counted from 0, shown from 1 (nibble 0xF, none, shows as 0x10).
+            public byte Index { get { return Id; } }
+            public ushort Time
+            {
+                get { return B0 == 0xFF ? (ushort)0xFFFF : (ushort)(B0 * 60 + B1); }
+                set { B0 = value == 0xFFFF ? (byte)0xFF : (byte)(value / 60); B1 = value == 0xFFFF ? (byte)0xFF : (byte)(value % 60); }
+            }
+            public byte Wrk { get { return (byte)((B2 & 0x0F) + 1); } set { B2 = (byte)(B2 & 0xF0 | (value - 1) & 0x0F); } }
+            public byte Hol { get { return (byte)((B2 >> 4) + 1); } set { B2 = (byte)(B2 & 0x0F | (value - 1) << 4); } }
+            public byte Sat { get { return (byte)((B3 & 0x0F) + 1); } set { B3 = (byte)(B3 & 0xF0 | (value - 1) & 0x0F); } }
+            public byte Sun { get { return (byte)((B3 >> 4) + 1); } set { B3 = (byte)(B3 & 0x0F | (value - 1) << 4); } }
+
             public TariffZone(byte id, byte b0, byte b1, byte b2, byte b3)
             {
                 Id = id;
