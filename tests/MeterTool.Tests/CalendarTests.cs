@@ -190,6 +190,20 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void AllMonthsOfAnEightZoneMeterAreWrittenAsTheirFirstHalf()
+        {
+            using (Rig rig = Open())
+            {
+                rig.Do("mnuCalendarTariffsStandard_Click");
+                rig.Do("mnuCalendarWriteTariffsAll_Click");
+                rig.WaitIdle();
+                Assert.Empty(rig.Messages);
+                for (byte id = 20; id < 32; id++)
+                    Assert.Equal(Month(32, DayNight), rig.Meter.Objects[id]);
+            }
+        }
+
+        [Fact]
         public void TablesAreSavedToAFileAndLoadedBack()
         {
             string file = Path.Combine(Path.GetTempPath(), "calendar-" + Guid.NewGuid().ToString("N") + ".mlr");
