@@ -176,6 +176,9 @@ namespace MeterTool.Tests
             }
         }
 
+        // A month of the standard 8-zone calendar (tariff_8_zone_default), as a 107 holds it: 32 bytes.
+        const string Zones = "000011110700000017001111FFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFF";
+
         [Fact]
         public void WriteAllSettingsWritesHeldObjectsInitialisesListsAndSetsTheClock()
         {
@@ -185,7 +188,7 @@ namespace MeterTool.Tests
                 // a new profile integration time.
                 string file = Script(string.Concat(new[] { 11, 36, 37, 40, 61, 63, 64, 65 }.Select(id => "DATA " + id + " " + BitConverter.ToString(rig.Meter.Objects[(byte)id]).Replace("-", "") + "\n"))
                     + "DATA 15 " + new string('F', 80) + "\n"
-                    + string.Concat(Enumerable.Range(20, 12).Select(id => "DATA " + id + " " + string.Concat(Enumerable.Repeat("0600", 32)) + "\n"))
+                    + string.Concat(Enumerable.Range(20, 12).Select(id => "DATA " + id + " " + Zones + "\n"))
                     + "DATA 61 1E\n");
                 rig.Meter.ClockOffset = TimeSpan.FromHours(-5);
                 var inits = new System.Collections.Generic.List<byte>();
@@ -197,7 +200,7 @@ namespace MeterTool.Tests
                 string log = Run(rig, "btnFactory_Click", rig.Get<Button>("btnFactoryWriteAllSettings"));
                 Assert.EndsWith("Выполнение сценария\nСценарий выполнен\n", log);
                 Assert.Equal(new byte[] { 0x1E }, rig.Meter.Objects[61]);
-                Assert.Equal(0x06, rig.Meter.Objects[31][0]);
+                Assert.Equal(Zones, BitConverter.ToString(rig.Meter.Objects[31]).Replace("-", ""));
                 Assert.Equal(new byte[] { 16, 18, 59, 60 }, inits);
                 Assert.Empty(rig.Meter.Journals[18]);
                 Assert.InRange(rig.Meter.ClockOffset.TotalSeconds, -5, 5);
