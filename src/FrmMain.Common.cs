@@ -125,6 +125,7 @@ namespace MeterTool
         {
             UISessionClosed();
             StartMonoPortPolling();
+            StartMonoGridParsing();
         }
 
         private void FrmMain_Shown(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -22,6 +23,55 @@ namespace MeterTool
                     port_DataReceived(port, null);
             };
             monoPortPoll.Start();
+        }
+
+        /// <summary>
+        /// Mono не вызывает CellParsing таблиц: введённое значение разбирается их обработчиками при
+        /// проверке ячейки (или когда Mono сам не смог преобразовать текст), и разобранное значение
+        /// записывается в ячейку.
+        /// </summary>
+        private void StartMonoGridParsing()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return;
+            MethodInfo raiseParsing = typeof(DataGridView).GetMethod("OnCellParsing", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (DataGridView grid in new DataGridView[] { gridLimits_Standard, gridSerial, gridIndication, gridAdjustments, gridReleConfig, gridLimits, gridHolidays, gridTariffs })
+            {
+                DataGridView g = grid;
+                DataGridViewCellParsingEventArgs parsed = null;
+                Func<int, int, object, DataGridViewCellParsingEventArgs> parse = (row, column, text) =>
+                {
+                    DataGridViewCell cell = g[column, row];
+                    DataGridViewCellParsingEventArgs args = new DataGridViewCellParsingEventArgs(row, column, text, cell.ValueType, cell.InheritedStyle);
+                    raiseParsing.Invoke(g, new object[] { args });
+                    return args.ParsingApplied ? args : null;
+                };
+                g.CellValidating += (sender, e) =>
+                {
+                    parsed = g.IsCurrentCellInEditMode ? parse(e.RowIndex, e.ColumnIndex, e.FormattedValue) : null;
+                };
+                g.CellEndEdit += (sender, e) =>
+                {
+                    if (parsed != null && parsed.RowIndex == e.RowIndex && parsed.ColumnIndex == e.ColumnIndex)
+                        g[e.ColumnIndex, e.RowIndex].Value = parsed.Value;
+                    parsed = null;
+                };
+                g.DataError += (sender, e) =>
+                {
+                    if ((e.Context & DataGridViewDataErrorContexts.Commit) == 0 || !g.IsCurrentCellInEditMode)
+                        return;
+                    DataGridViewCellParsingEventArgs args = parse(e.RowIndex, e.ColumnIndex, g.EditingControl.Text);
+                    if (args == null)
+                        return;
+                    e.ThrowException = false;
+                    BeginInvoke((Action)(() =>
+                    {
+                        g.CancelEdit();
+                        g.EndEdit();
+                        g[args.ColumnIndex, args.RowIndex].Value = args.Value;
+                    }));
+                };
+            }
         }
 
         /// <summary>

@@ -32,18 +32,13 @@ namespace MeterTool.Tests
         /// Types a value into a cell and leaves it, as a user does. Mono's grid raises no
         /// CellParsing, so the handler the designer wires is called as .NET's grid calls it.
         /// </summary>
-        static void Edit(Rig rig, DataGridView grid, int row, int column, string text, string parsing = "gridAdjustments_CellParsing")
+        static void Edit(Rig rig, DataGridView grid, int row, int column, string text)
         {
             grid.CurrentCell = grid[column, row];
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
-            if (parsing != null)
-            {
-                DataGridViewCellParsingEventArgs e = new DataGridViewCellParsingEventArgs(row, column, text, typeof(string), grid[column, row].InheritedStyle);
-                rig.Form.Call(parsing, grid, e);
-                grid.EditingControl.Text = Convert.ToString(e.Value);
-            }
             grid.EndEdit();
+            rig.WaitFor(() => !grid.IsCurrentCellInEditMode, 2000);
         }
 
         static int Word(byte[] data, int index)
@@ -265,7 +260,7 @@ namespace MeterTool.Tests
                 // Mono raises no RowsAdded for bound rows: the grid's .NET call is made here.
                 rig.Form.Call("gridVpp_RowsAdded", grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
                 Assert.True(grid[1, 0].ReadOnly && !grid[3, 0].ReadOnly);
-                Edit(rig, grid, phases - 1, 3, "17000", null);
+                Edit(rig, grid, phases - 1, 3, "17000");
                 Assert.True(write.Enabled);
                 Do(rig, "btnWriteVpp_Click");
                 Assert.Equal(17000, BitConverter.ToInt32(rig.Meter.Objects[217], (phases - 1) * 16 + 8));

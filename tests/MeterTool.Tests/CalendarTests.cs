@@ -27,9 +27,8 @@ namespace MeterTool.Tests
         }
 
         /// <summary>
-        /// Types a cell's text and commits it. Mono's grid never raises CellParsing, so the commit
-        /// is done here as the .NET grid does it: the wired handler parses the typed text and the
-        /// value it gives goes into the cell.
+        /// Types a cell's text and commits it, as a user does; the grid's parsing handler decides
+        /// what goes into the cell.
         /// </summary>
         static void Type(Rig rig, string gridName, int row, int column, string text)
         {
@@ -38,12 +37,8 @@ namespace MeterTool.Tests
             grid.CurrentCell = cell;
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
-            DataGridViewCellParsingEventArgs e = new DataGridViewCellParsingEventArgs(row, column, text, cell.ValueType, cell.InheritedStyle);
-            rig.Form.Call(gridName + "_CellParsing", grid, e);
-            grid.CancelEdit();
             grid.EndEdit();
-            Assert.True(e.ParsingApplied);
-            cell.Value = e.Value;
+            rig.WaitFor(() => !grid.IsCurrentCellInEditMode, 2000);
         }
 
         static string Cell(DataGridView grid, int row, int column)
