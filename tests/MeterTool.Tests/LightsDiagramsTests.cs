@@ -196,7 +196,7 @@ namespace MeterTool.Tests
                 rig.OpenSession(0, "111111");
                 rig.Do("btnGetDiagramData_Click");
                 Assert.True(rig.WaitIdle());
-                Assert.Equal(rig.Meter.PhaseVoltage(0), double.Parse(Diagram(rig).Rows[0]["DValuePhaseA"].ToString().Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), 1);
+                Assert.InRange(double.Parse(Diagram(rig).Rows[0]["DValuePhaseA"].ToString().Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), rig.Meter.PhaseVoltage(0) - 0.01, rig.Meter.PhaseVoltage(0) + 0.01);
                 Assert.Equal(5.0.ToString("F3"), Diagram(rig).Rows[1]["DValuePhaseA"]);
                 Assert.Equal(0.9.ToString("F3"), Diagram(rig).Rows[2]["DValueTotal"]);
                 Assert.Equal("-", Diagram(rig).Rows[0]["DValuePhaseB"]);
@@ -240,7 +240,7 @@ namespace MeterTool.Tests
                 Assert.Equal(stopped, requests);
                 Assert.True(rig.Get<Button>("btnGetDiagramData").Enabled);
 
-                Assert.Equal(rig.Meter.PhaseVoltage(2), double.Parse(Diagram(rig).Rows[0]["DValuePhaseC"].ToString().Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), 1);
+                Assert.InRange(double.Parse(Diagram(rig).Rows[0]["DValuePhaseC"].ToString().Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture), rig.Meter.PhaseVoltage(2) - 0.01, rig.Meter.PhaseVoltage(2) + 0.01);
                 Assert.Equal(4.0.ToString("F3"), Diagram(rig).Rows[1]["DValuePhaseC"]);
                 Point origin = rig.Get<Point>("BeginPoint");
                 int radius = rig.Get<int>("PointCount");
