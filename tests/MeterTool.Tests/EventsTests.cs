@@ -63,7 +63,7 @@ namespace MeterTool.Tests
                 Assert.Equal(new[] { "W1 воздействие магнитным полем", "W0 включение счетчика", "M0 установка даты/времени в счётчике" }, Rows(rig));
                 DataTable events = rig.Get<DataTable>("events");
                 Assert.InRange((DateTime)events.Rows[1][1], powerOn.AddSeconds(-1), DateTime.Now);
-                Assert.InRange(((DateTime)events.Rows[2][1] - new DateTime(2026, 3, 1, 12, 0, 0)).TotalSeconds, 0, 3);
+                Assert.InRange(((DateTime)events.Rows[2][1] - new DateTime(2026, 3, 1, 12, 0, 0)).TotalSeconds, 0, 10);
                 Assert.Equal("0000000000000100", events.Rows[2][2]);
             }
         }

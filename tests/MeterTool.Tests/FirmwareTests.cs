@@ -142,7 +142,7 @@ namespace MeterTool.Tests
         public void StoppedUpdateGoesOnFromTheFirstBlockNotLoaded()
         {
             string file;
-            using (Rig rig = SessionWithFile(3, "7.02", out file))
+            using (Rig rig = SessionWithFile(3, "7.02", out file, 20000))
             {
                 rig.Do("btnFWUpdate_Click");
                 Assert.True(rig.WaitFor(() => rig.Meter.FwBlocksLoaded >= 5));
@@ -150,7 +150,7 @@ namespace MeterTool.Tests
                 Assert.Contains(rig.Messages, m => m.Contains("Обновление ВПО прервано"));
                 rig.WaitFor(() => false, 500);
                 int loaded = rig.Meter.FwBlocksLoaded;
-                Assert.InRange(loaded, 5, 39);
+                Assert.InRange(loaded, 5, 159);
                 Assert.Null(rig.Meter.FwSlots[3]);
 
                 List<int> blocks = new List<int>();

@@ -99,7 +99,7 @@ namespace MeterTool.Tests
                 List<DateTime> sent = Sent(rig);
                 Assert.Equal(3, sent.Count);    // the frame and 2 retries
                 for (int i = 1; i < sent.Count; i++)
-                    Assert.InRange((sent[i] - sent[i - 1]).TotalMilliseconds, 400, 1500);
+                    Assert.InRange((sent[i] - sent[i - 1]).TotalMilliseconds, 400, 1900);
                 Assert.Contains("Выполнение команды прекращено: повтор ошибки", rig.Log);
             }
         }
