@@ -142,15 +142,23 @@ namespace MeterTool.Tests
         public void StoppedUpdateGoesOnFromTheFirstBlockNotLoaded()
         {
             string file;
-            using (Rig rig = SessionWithFile(3, "7.02", out file, 20000))
+            using (Rig rig = SessionWithFile(3, "7.02", out file))
             {
+                // The button is pressed again from the window's message loop once 5 blocks are in.
+                bool pressed = false;
+                rig.Meter.Requested += r =>
+                {
+                    if (!pressed && rig.Meter.FwBlocksLoaded >= 5)
+                    {
+                        pressed = true;
+                        rig.Form.BeginInvoke((Action)(() => rig.Do("btnFWUpdate_Click")));
+                    }
+                };
                 rig.Do("btnFWUpdate_Click");
-                Assert.True(rig.WaitFor(() => rig.Meter.FwBlocksLoaded >= 5));
-                rig.Do("btnFWUpdate_Click");
-                Assert.Contains(rig.Messages, m => m.Contains("Обновление ВПО прервано"));
+                Assert.True(rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Обновление ВПО прервано"))));
                 rig.WaitFor(() => false, 500);
                 int loaded = rig.Meter.FwBlocksLoaded;
-                Assert.InRange(loaded, 5, 159);
+                Assert.InRange(loaded, 5, 39);
                 Assert.Null(rig.Meter.FwSlots[3]);
 
                 List<int> blocks = new List<int>();
@@ -352,9 +360,17 @@ namespace MeterTool.Tests
             {
                 string list = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
                 string file = Image(2, "7.06", rig.Meter.FwCurrent.ProjectVersion);
+                bool pressed = false;
+                rig.Meter.Requested += r =>
+                {
+                    if (!pressed && rig.Meter.FwBlocksLoaded >= 3)
+                    {
+                        pressed = true;
+                        rig.Form.BeginInvoke((Action)(() => rig.Do("btnFWUpdateGroup_Click")));
+                    }
+                };
                 StartGroup(rig, list, file, line.Port + ";1", line.Port + ";1");
-                Assert.True(rig.WaitFor(() => rig.Meter.FwBlocksLoaded >= 3));
-                rig.Do("btnFWUpdateGroup_Click");
+                Assert.True(rig.WaitFor(() => pressed));
                 Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 5000));
                 Assert.Equal(new[] { "Aborted", "Waiting" }, rig.Get<DataGridView>("gridGroupFWUpdate").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
                 Assert.Null(rig.Meter.FwSlots[2]);
