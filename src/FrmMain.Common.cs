@@ -61,19 +61,25 @@ namespace MeterTool
         {
             StringBuilder text = new StringBuilder();
             string time = DateTime.Now.ToString("HH:mm:ss.fff ");
+            // Кириллица пишется байтами кодовой страницы 1251 (\'hh): после символов \uN Mono сдвигает
+            // начало цвета и полужирного. Символы вне 1251 остаются в виде \uN.
+            Encoding cyrillic = Encoding.GetEncoding(1251);
             foreach (char c in time + rtf)
             {
-                if (c > 127)
-                    text.Append("\\u" + (int)(short)c + "?");
-                else
+                byte[] code = cyrillic.GetBytes(new[] { c });
+                if (c <= 127)
                     text.Append(c);
+                else if (cyrillic.GetString(code) == c.ToString())
+                    text.Append("\\'" + code[0].ToString("x2"));
+                else
+                    text.Append("\\u" + (int)(short)c + "?");
             }
             // Перевод строки добавляется текстом: \par в конце вставки Mono не показывает как новую строку,
             // а пробелы и переводы строк внутри таблицы цветов его RTF-разборщик не принимает.
             if (rtfLog.TextLength > 0)
                 rtfLog.AppendText("\n");
             rtfLog.Select(rtfLog.TextLength, 0);
-            rtfLog.SelectedRtf = "{\\rtf1\\ansi" + Regex.Replace(LogColorTable, @"\s", "") + text + "}";
+            rtfLog.SelectedRtf = "{\\rtf1\\ansi\\ansicpg1251" + Regex.Replace(LogColorTable, @"\s", "") + text + "}";
             if (mnuLogFollow.Checked)
                 rtfLog.ScrollToCaret();
             if (mnuLogToFile.Checked)

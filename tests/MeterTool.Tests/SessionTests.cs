@@ -101,6 +101,10 @@ namespace MeterTool.Tests
                 for (int i = 1; i < sent.Count; i++)
                     Assert.InRange((sent[i] - sent[i - 1]).TotalMilliseconds, 400, 1900);
                 Assert.Contains("Выполнение команды прекращено: повтор ошибки", rig.Log);
+                // The message is red from its first letter.
+                RichTextBox log = rig.Get<RichTextBox>("rtfLog");
+                log.Select(log.Text.IndexOf("Выполнение команды прекращено: повтор"), 1);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), log.SelectionColor.ToArgb());
             }
         }
 
