@@ -26,8 +26,9 @@ namespace MeterTool
       try
       {
         // While a TCP server connection is up, the serial port is left as it is and reported as
-        // open.
-        if (client_items.server == null || !client_items.server.Connected)
+        // open. The link status decides, as in SendFrame: under Mono a closed socket may still
+        // report Connected.
+        if (client_items.server == null || client_items.tcp_connection_status != tcp_connection_state.connect)
         {
           if (open) {
             // Close is called first because PortName and the line settings cannot be changed on an

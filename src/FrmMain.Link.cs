@@ -13,14 +13,22 @@ namespace MeterTool
         /// </summary>
         private readonly System.Windows.Forms.Timer monoPortPoll = new System.Windows.Forms.Timer { Interval = 20 };
 
+        /// <summary>
+        /// Под Mono пришедшие данные TCP сервера ждут разбора таймером опроса порта.
+        /// </summary>
+        private bool monoTcpReceived;
+
         private void StartMonoPortPolling()
         {
             if (Type.GetType("Mono.Runtime") == null)
                 return;
             monoPortPoll.Tick += (sender, e) =>
             {
-                if (port.IsOpen && port.BytesToRead > 0)
+                if ((port.IsOpen && port.BytesToRead > 0) || monoTcpReceived)
+                {
+                    monoTcpReceived = false;
                     port_DataReceived(port, null);
+                }
             };
             monoPortPoll.Start();
         }

@@ -294,7 +294,12 @@ namespace MeterTool
                 return;
             }
             data.AddRange(chunk);
-            port_DataReceived(server, null);
+            // Под Mono ответ разбирает таймер опроса порта, как ответ последовательного порта: следующий
+            // запрос уходит из таймера, и между ответами окно обрабатывает нажатия и таймеры.
+            if (Type.GetType("Mono.Runtime") != null)
+                monoTcpReceived = true;
+            else
+                port_DataReceived(server, null);
         }
 
         private void btnTCPDisconnect_Click(object sender, EventArgs e)
@@ -332,9 +337,10 @@ namespace MeterTool
 
         private void timer_ping_send_Tick(object sender, EventArgs e)
         {
-            // Ping посылается только между обменами со счётчиком и пока не ждём ответа на прежний.
+            // Ping посылается только между обменами со счётчиком, пока не ждём ответа на прежний и пока
+            // не идёт timerClosePort: отправка остановила бы его и переход к следующему устройству группы.
             if (client_items.server != null && client_items.tcp_connection_status == tcp_connection_state.connect
-                && chkEcho.Checked && queue.Count == 0 && ping_sent_time == DateTime.MinValue)
+                && chkEcho.Checked && queue.Count == 0 && ping_sent_time == DateTime.MinValue && !timerClosePort.Enabled)
             {
                 ping_sent_time = DateTime.Now;
                 SendFrame(Encoding.ASCII.GetBytes(ping_command));

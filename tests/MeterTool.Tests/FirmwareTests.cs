@@ -61,9 +61,12 @@ namespace MeterTool.Tests
             rig.WaitIdle();
         }
 
-        static Rig SessionWithFile(byte type, string version, out string file, int length = 5000)
+        /// <summary>Opens a session (after link, which joins the program to the meter another way) and the firmware file.</summary>
+        static Rig SessionWithFile(byte type, string version, out string file, int length = 5000, Action<Rig> link = null)
         {
             Rig rig = NewRig();
+            if (link != null)
+                link(rig);
             rig.OpenSession(1, "222222");
             file = Image(type, version, rig.Meter.FwCurrent.ProjectVersion, length);
             rig.FileToChoose = file;
@@ -325,7 +328,7 @@ namespace MeterTool.Tests
             }
         }
         [Fact]
-        public void GroupUpdateReachesAMeterThroughItsTcpServer()
+        public void GroupUpdateReachesMetersThroughTheirTcpServerWithThePingOn()
         {
             string account = Path.Combine(Directory.GetCurrentDirectory(), "meter.usr");
             using (Rig rig = NewRig())
@@ -337,9 +340,13 @@ namespace MeterTool.Tests
                 string file = Image(3, "7.04", rig.Meter.FwCurrent.ProjectVersion);
                 try
                 {
-                    StartGroup(rig, list, file, "127.0.0.1;" + rig.Meter.ServerPort + ";" + rig.Meter.Serial);
-                    Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 20000));
-                    Assert.Equal("Successful", rig.Get<DataGridView>("gridGroupFWUpdate").Rows[0].Cells["colState"].Value);
+                    // "Эхо" is ticked; the ping goes out whenever the queue is empty, also between two meters.
+                    Assert.True(rig.Get<CheckBox>("chkEcho").Checked);
+                    rig.Get<System.Windows.Forms.Timer>("timer_ping_send").Interval = 20;
+                    string meter = "127.0.0.1;" + rig.Meter.ServerPort + ";" + rig.Meter.Serial;
+                    StartGroup(rig, list, file, meter, meter);
+                    Assert.True(rig.WaitFor(() => rig.Get<Button>("btnFWUpdateGroup").Text == "Обновить все", 30000));
+                    Assert.Equal(new[] { "Successful", "Successful" }, rig.Get<DataGridView>("gridGroupFWUpdate").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colState"].Value));
                     Assert.Equal("7.04", rig.Meter.FwSlots[3].Version);
                     Assert.False(rig.Get<System.IO.Ports.SerialPort>("port").IsOpen);
                 }
@@ -352,6 +359,45 @@ namespace MeterTool.Tests
                 }
             }
         }
+        [Fact]
+        public void UpdateOverTcpStopsAtTheNextBlock()
+        {
+            string account = Path.Combine(Directory.GetCurrentDirectory(), "meter.usr");
+            File.WriteAllLines(account, new[] { "user", "password" });
+            string file;
+            using (Rig rig = SessionWithFile(2, "7.08", out file, 60000, r =>
+            {
+                r.Meter.StartTcpServer(0);
+                r.Get<ComboBox>("cboServerIP").Text = "127.0.0.1";
+                r.Get<ComboBox>("cboServerPort").Text = r.Meter.ServerPort.ToString();
+                r.Do("btnTCPConnect_Click");
+                Assert.True(r.WaitFor(() => r.Get<client_items_t>("client_items").tcp_connection_status == tcp_connection_state.connect));
+            }))
+            {
+                // The user presses "Остановить" once 5 blocks are in; like a timer's tick, a click
+                // comes only when the window waits for work.
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 20 };
+                int pressedAt = -1;
+                user.Tick += (s, e) =>
+                {
+                    if (rig.Meter.FwBlocksLoaded < 5)
+                        return;
+                    user.Stop();
+                    pressedAt = rig.Meter.FwBlocksLoaded;
+                    rig.Do("btnFWUpdate_Click");
+                };
+                user.Start();
+                rig.Do("btnFWUpdate_Click");
+                Assert.True(rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Обновление ВПО прервано")), 60000));
+                rig.WaitFor(() => false, 500);
+                Assert.InRange(rig.Meter.FwBlocksLoaded, pressedAt, pressedAt + 1);
+                Assert.Null(rig.Meter.FwSlots[2]);
+                rig.Meter.StopTcpServer();
+            }
+            File.Delete(account);
+            File.Delete(file);
+        }
+
         [Fact]
         public void StopAllAbortsTheMeterInProgressAndLeavesTheRest()
         {

@@ -95,6 +95,23 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void SerialPortWorksAfterTcpDisconnect()
+        {
+            using (Rig rig = new Rig())
+            {
+                ConnectTcp(rig);
+                rig.OpenSession(0, "111111");
+                rig.Do("btnTCPDisconnect_Click");
+                Assert.True(rig.WaitFor(() => rig.Meter.ServerClients == 0));
+
+                rig.OpenSession(1, "222222");
+                Assert.True(rig.Get<System.IO.Ports.SerialPort>("port").IsOpen);
+                Assert.Equal(1, rig.Meter.SessionLevel);
+                Assert.Empty(rig.Messages);
+            }
+        }
+
+        [Fact]
         public void WrongAccountFullServerAndRefusedConnectionAreReported()
         {
             using (Rig rig = new Rig())
