@@ -124,6 +124,10 @@ namespace MeterTool
                 else if (!show && tabConfiguration.TabPages.Contains(page))
                     tabConfiguration.TabPages.Remove(page);
             }
+            // Mono при вставке и снятии вкладок не меняет видимые страницы: показывается только выбранная.
+            if (Type.GetType("Mono.Runtime") != null)
+                foreach (Control page in tabConfiguration.TabPages)
+                    page.Visible = page == tabConfiguration.SelectedTab;
             tabConfiguration.ResumeLayout();
         }
 

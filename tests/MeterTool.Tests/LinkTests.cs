@@ -17,16 +17,22 @@ namespace MeterTool.Tests
         {
             using (Rig rig = new Rig())
             {
+                // The pages move around the selected tab; each tab still shows its own page alone.
+                TabControl tabs = rig.Get<TabControl>("tabConfiguration");
+                tabs.SelectedTab = rig.Get<TabPage>("tabGSM");
                 rig.OpenSession(1, "222222");
                 Assert.Equal("Милур 107.22-R-1L-D", rig.Get<TextBox>("txtMeterModel").Text.TrimEnd('\0'));
                 Assert.Equal("6.18", rig.Get<TextBox>("txtFWVersion").Text);
-                Assert.Equal(20, rig.Get<TabControl>("tabConfiguration").TabPages.Count);    // all but firmware update (/update) and factory (/c)
+                Assert.Equal(20, tabs.TabPages.Count);    // all but firmware update (/update) and factory (/c)
+                Assert.Equal(new Control[] { tabs.SelectedTab }, tabs.TabPages.Cast<Control>().Where(page => page.Visible));
                 Assert.Equal(1, rig.Meter.SessionLevel);
 
+                tabs.SelectedTab = rig.Get<TabPage>("tabConfig");
                 rig.Do("btnSessionClose_Click");
                 rig.WaitIdle();
                 Assert.Equal(-1, rig.Meter.SessionLevel);
-                Assert.Equal(2, rig.Get<TabControl>("tabConfiguration").TabPages.Count);
+                Assert.Equal(2, tabs.TabPages.Count);
+                Assert.Equal(new Control[] { tabs.SelectedTab }, tabs.TabPages.Cast<Control>().Where(page => page.Visible));
             }
         }
 
