@@ -1101,7 +1101,7 @@ namespace MeterTool
 
         /// <summary>
         /// Object 14 holds meter time and its offset from the host. Without it the fields are
-        /// blanked. Object 208 null blanks the manufacture date.
+        /// blanked. An unchecked new time or manufacture date follows the host clock.
         /// </summary>
         void timer_Tick(object sender, EventArgs e)
         {
@@ -1126,10 +1126,6 @@ namespace MeterTool
 
             if (!dtDateOfManufacture.Checked)
                 dtDateOfManufacture.Text = null;
-            if (MtrObjects[208].IsNull)
-            {
-                dtDateOfManufacture.Text = "";
-            }
         }
         #endregion
     }

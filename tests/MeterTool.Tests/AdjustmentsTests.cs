@@ -194,10 +194,13 @@ namespace MeterTool.Tests
                 Do(rig, "btnReadDateCalibration_Click");
                 Assert.Equal("15.01.2026 10:20:30", rig.Get<TextBox>("txtCalibrationDate").Text);
                 DateTimePicker made = rig.Get<DateTimePicker>("dtDateOfManufacture");
-                made.Value = new DateTime(2025, 11, 3, 8, 9, 10);
+                made.Checked = true;
+                made.Text = "03.11.2025 08:09:10";
+                // The window's clock ticks while the user moves to "Записать".
+                rig.WaitFor(() => false, 300);
                 Do(rig, "btnSetDateOfManufacture_Click");
                 Assert.Equal(new DateTime(2025, 11, 3, 8, 9, 10), Meter.ClockValue(rig.Meter.Objects[208], 0));
-                Assert.Equal(new DateTime(2025, 11, 3, 8, 9, 10), made.Value);
+                Assert.Equal("03.11.2025 08:09:10", made.Text);
                 Assert.True(made.Checked);
                 Assert.Empty(rig.Messages);
             }

@@ -65,7 +65,7 @@ namespace MeterTool.Tests
 
                 DateTimePicker dtTime = rig.Get<DateTimePicker>("dtTime");
                 dtTime.Checked = true;
-                dtTime.Value = DateTime.Now;
+                dtTime.Text = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 rig.Do("btnTimeSet_Click");
                 rig.WaitIdle();
                 ReadTime(rig);
