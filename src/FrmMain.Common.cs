@@ -74,6 +74,9 @@ namespace MeterTool
                 else
                     text.Append("\\u" + (int)(short)c + "?");
             }
+            // Mono прокручивает журнал к каждой вставке: без слежения за журналом наверх возвращается
+            // строка, бывшая там до вставки.
+            int top = rtfLog.GetCharIndexFromPosition(Point.Empty);
             // Перевод строки добавляется текстом: \par в конце вставки Mono не показывает как новую строку,
             // а пробелы и переводы строк внутри таблицы цветов его RTF-разборщик не принимает.
             if (rtfLog.TextLength > 0)
@@ -82,13 +85,18 @@ namespace MeterTool
             rtfLog.SelectedRtf = "{\\rtf1\\ansi\\ansicpg1251" + Regex.Replace(LogColorTable, @"\s", "") + text + "}";
             if (mnuLogFollow.Checked)
                 rtfLog.ScrollToCaret();
+            else if (Type.GetType("Mono.Runtime") != null)
+                rtfLog.Select(top, 0);
             if (mnuLogToFile.Checked)
                 LogAppendFile(time + rtf);
         }
 
         private void LogAppendSpacing()
         {
+            int top = rtfLog.GetCharIndexFromPosition(Point.Empty);
             rtfLog.AppendText(Environment.NewLine);
+            if (!mnuLogFollow.Checked && Type.GetType("Mono.Runtime") != null)
+                rtfLog.Select(top, 0);
         }
 
         /// <summary>

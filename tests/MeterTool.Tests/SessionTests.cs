@@ -243,6 +243,29 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void UntickedLogFollowKeepsTheLinesTheUserReads()
+        {
+            using (Rig rig = new Rig())
+            {
+                RichTextBox log = rig.Get<RichTextBox>("rtfLog");
+                rig.OpenSession(0, "111111");
+                rig.Do("btnReadingsRefresh_Click");
+                rig.WaitIdle();
+                Click(rig, "mnuLogFollow");
+                // The user goes back to the first line and reads while new lines come.
+                log.Select(0, 0);
+                rig.Do("btnReadingsRefresh_Click");
+                rig.WaitIdle();
+                Assert.Equal(0, log.GetCharIndexFromPosition(System.Drawing.Point.Empty));
+
+                Click(rig, "mnuLogFollow");
+                rig.Do("btnReadingsRefresh_Click");
+                rig.WaitIdle();
+                Assert.NotEqual(0, log.GetCharIndexFromPosition(System.Drawing.Point.Empty));
+            }
+        }
+
+        [Fact]
         public void InitiativeOutputIsShownAfterSessionOpen()
         {
             using (Rig rig = new Rig())
