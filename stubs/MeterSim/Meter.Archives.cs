@@ -88,14 +88,14 @@ namespace MeterSim
         /// <summary>The 307 lists read round from the slot after the newest record.</summary>
         public bool Ring { get { return Regex.IsMatch(Model, @"^307\.(11|12|21|22|32|42)"); } }
 
-        /// <summary>Export energies are kept apart on three-phase meters of a bidirectional version, or with "W" in the model.</summary>
+        /// <summary>Export energies are kept apart on three-phase meters of a bidirectional version, S ones (from 100000), or with "W" in the model.</summary>
         public bool Bidirectional
         {
             get
             {
                 string[] parts = Regex.Split(Version, @"[^\d]+");
                 int version = parts.Length == 2 ? int.Parse(parts[0]) * 100 + int.Parse(parts[1]) : int.Parse(parts[0]) * 100;
-                return ThreePhase && (Model.Contains("W") || version >= 20000 && version < 30000 || version > 40000 && version < 50000);
+                return ThreePhase && (Model.Contains("W") || version >= 20000 && version < 30000 || version > 40000 && version < 50000 || version >= 100000);
             }
         }
 

@@ -35,7 +35,7 @@ namespace MeterTool.Tests
             return rig.Get<DataTable>("entafile");
         }
 
-        /// <summary>The rows are the stand-in's records, oldest first, dated and with its active and reactive energies.</summary>
+        /// <summary>The rows are the stand-in's records, oldest first, dated and with its active and reactive (import) energies.</summary>
         private static void AssertRecords(Rig rig, DataTable rows, byte list, string grid, double scale, bool increments = false)
         {
             List<KeyValuePair<DateTime, double[][]>> records = rig.Meter.Archives[list].Records;
@@ -49,7 +49,7 @@ namespace MeterTool.Tests
                 Assert.Equal(records[i].Key, rows.Rows[i][1]);
                 double active = increments ? end[0][0] - e[0][0] : e[0][0], reactive = increments ? end[2][0] - e[2][0] : e[2][0];
                 Assert.Equal(Math.Round(active * scale) / scale, (double)rows.Rows[i][2], 6);
-                Assert.Equal(Math.Round(reactive * scale) / scale, (double)rows.Rows[i][3], 6);
+                Assert.Equal(Math.Round(reactive * scale) / scale, (double)rows.Rows[i][rows.Columns.Count == 6 ? 4 : 3], 6);
             }
         }
 
@@ -76,6 +76,16 @@ namespace MeterTool.Tests
                 AssertRecords(rig, Read(rig, 1), 66, "gridEnta307", 1000);
                 AssertRecords(rig, Read(rig, 2), 67, "gridEnta307", 1000);
                 Assert.False(rig.Get<DataGridView>("gridEnta").Visible);
+            }
+        }
+
+        [Fact]
+        public void SThreePhaseArchivesShowTheMetersBidirectionalRecords()
+        {
+            using (Rig rig = Start("307S.12-R-1-D", "1023"))
+            {
+                now = now.AddDays(3);
+                AssertRecords(rig, Read(rig, 1), 66, "gridEnta307", 1000);
             }
         }
 

@@ -286,6 +286,25 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void ProtectiveShutdownOfANewMeterIsWrittenAndReadBack()
+        {
+            using (Rig rig = new Rig())
+            {
+                rig.OpenSession(1, "222222");
+                DataTable rele = rig.Get<DataTable>("rele");
+                rig.Do("btnReleStandartLimits_Click");
+                rele.Rows[0]["Value"] = "190";
+                rig.Do("btnReleSaveLimits_Click");
+                rig.WaitIdle();
+                rele.Rows[0]["Value"] = "";
+                rig.Do("btnReleReadLimits_Click");
+                rig.WaitIdle();
+                Assert.Equal("190", rele.Rows[0]["Value"]);
+                Assert.Equal("265", rele.Rows[1]["Value"]);
+            }
+        }
+
+        [Fact]
         public void ProtectiveShutdownOfAThreePhaseMeterReadsItsCauseFromASecondObject()
         {
             using (Rig rig = new Rig("307.12-R-1", "0317"))
