@@ -11,6 +11,67 @@ namespace MeterTool
     public partial class FrmMain : Form
     {
         /// <summary>
+        /// The length in which the connected meter sends an object: the table length, or for the
+        /// objects below the length this meter has.
+        /// </summary>
+        private byte ObjectLength(byte obj)
+        {
+            byte id = MtrObjects[obj].Len;
+
+            // Object 52 has a length that depends on model and options. Meters
+            // with S use 5. With output-control objects, a Milandr107 below
+            // version 606 uses 7 and other models use 5. With the R variant
+            // enabled, the length is 7.
+            if (obj == 52)
+            {
+                if (meterInfo.S == true)
+                {
+                    id = 5;
+                }
+                else if (output_control_objects_enable)
+                {
+                    id = meterInfo.meterModel == MeterModel.Milandr107 && meterInfo.version < 606 ? (byte)7 : (byte)5;
+                }
+                else if (output_control_objects_enable_R)
+                {
+                    id = 7;
+                }
+
+            }
+            if (obj == 94)
+            {
+                id = meterInfo.meterType == MeterType.SinglePhase ? (byte)4 : (byte)12;
+            }
+            if (obj == 50)
+            {
+                id = meterInfo.meterType == MeterType.SinglePhase ? (byte)55 : (byte)165;
+            }
+            if (obj == 217 && meterInfo.S && meterInfo.meterType == MeterType.SinglePhase)
+            {
+                id = (byte)16;
+            }
+            if (!meterInfo.S && (obj == 36 || obj == 37))
+            {
+                id = 3;
+            }
+            if (!meterInfo.S && (obj == 38 || obj == 39))
+            {
+                id = 2;
+            }
+            if (!meterInfo.S && obj == 40)
+            {
+                id = 4;
+            }
+            // For object 11, the length is 4 bytes when the meter has the LCD
+            // parameter, otherwise 3.
+            if (obj == 11)
+            {
+                id = meterInfo.isLCDparameter ? (byte)4 : (byte)3;
+            }
+            return id;
+        }
+
+        /// <summary>
         /// Parses one reply frame from the meter or the GSM modem. Depending on the reply it
         /// updates the UI, the profile and journal tables, and the outgoing request queue. The head
         /// of the queue is taken as the request this frame answers. That head is removed only at
@@ -287,58 +348,7 @@ namespace MeterTool
                                 // This indexes MtrObjects with data[2] before the data[2] <
                                 // MtrObjects.Length test that follows. The object number in the
                                 // reply must therefore lie within the table.
-                                id = MtrObjects[data[2]].Len;
-
-                                // Object 52 has a length that depends on model and options. Meters
-                                // with S use 5. With output-control objects, a Milandr107 below
-                                // version 606 uses 7 and other models use 5. With the R variant
-                                // enabled, the length is 7.
-                                if (data[2] == 52)
-                                {
-                                    if (meterInfo.S == true)
-                                    {
-                                        id = 5;
-                                    }
-                                    else if (output_control_objects_enable)
-                                    {
-                                        id = meterInfo.meterModel == MeterModel.Milandr107 && meterInfo.version < 606 ? (byte)7 : (byte)5;
-                                    }
-                                    else if (output_control_objects_enable_R)
-                                    {
-                                        id = 7;
-                                    }
-
-                                }
-                                if (data[2] == 94)
-                                {
-                                    id = meterInfo.meterType == MeterType.SinglePhase ? (byte)4 : (byte)12;
-                                }
-                                if (data[2] == 50)
-                                {
-                                    id = meterInfo.meterType == MeterType.SinglePhase ? (byte)55 : (byte)165;
-                                }
-                                if (data[2] == 217 && meterInfo.S && meterInfo.meterType == MeterType.SinglePhase)
-                                {
-                                    id = (byte)16;
-                                }
-                                if (!meterInfo.S && (data[2] == 36 || data[2] == 37))
-                                {
-                                    id = 3;
-                                }
-                                if (!meterInfo.S && (data[2] == 38 || data[2] == 39))
-                                {
-                                    id = 2;
-                                }
-                                if (!meterInfo.S && data[2] == 40)
-                                {
-                                    id = 4;
-                                }
-                                // For object 11, the length is 4 bytes when the meter has the LCD
-                                // parameter, otherwise 3.
-                                if (data[2] == 11)
-                                {
-                                    id = meterInfo.isLCDparameter ? (byte)4 : (byte)3;
-                                }
+                                id = ObjectLength(data[2]);
 
                                 #region ResponceCase_GetCurrentParameters
                                 switch (meterInfo.meterModel)

@@ -150,13 +150,21 @@ namespace MeterTool
         }
 
         /// <summary>
+        /// The 105/107 meters with 8 zones take the first half of each stored month.
+        /// </summary>
+        private bool tariffs_half
+        {
+            get { return !t_zone_16 && (meterInfo.meterModel == MeterModel.Milandr105 || meterInfo.meterModel == MeterModel.Milandr107 || meterInfo.meterModel == MeterModel.Milandr107S); }
+        }
+
+        /// <summary>
         /// Writes the twelve months as mnuCalendarWriteTariffsOne_Click writes one: the 105/107
-        /// meters with 8 zones get the first half of each stored month.
+        /// meters with 8 zones get the first half of each stored month (tariffs_half).
         /// </summary>
         private void mnuCalendarWriteTariffsAll_Click(object sender, EventArgs e)
         {
             if (!AssertEmptyQueue()) return;
-            bool half = !t_zone_16 && (meterInfo.meterModel == MeterModel.Milandr105 || meterInfo.meterModel == MeterModel.Milandr107 || meterInfo.meterModel == MeterModel.Milandr107S);
+            bool half = tariffs_half;
             for (int m = 0; m < 12; ++m)
             {
                 MtrObject month = MtrObjects[tariffs_first_object + m];

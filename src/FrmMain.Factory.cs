@@ -248,7 +248,10 @@ namespace MeterTool
                                 return false;
                             }
                         }
-                        return FactoryExchange(ids.Select(id => MakeFrame((byte)2, (byte)id, MtrObjects[id].AsBytes)).ToArray());
+                        // Объекты хранятся дополненными до длины таблицы; в счётчик каждый уходит в
+                        // его длине: месяцы тарифного расписания - как при записи календаря.
+                        return FactoryExchange(ids.Select(id => MakeFrame((byte)2, (byte)id, MtrObjects[id].AsBytes.Take(id >= 20 && id < 32 && tariffs_half
+                            ? MtrObjects[id].Len / 2 : ObjectLength((byte)id)).ToArray())).ToArray());
                     }
                 case "LISTINIT":
                     // Профиль (списки 16 и 12) очищается записью объекта без данных, как на вкладке

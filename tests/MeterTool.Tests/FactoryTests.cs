@@ -209,6 +209,20 @@ namespace MeterTool.Tests
         }
 
         [Fact]
+        public void WriteAllSettingsSendsSettingsReadFromAMeterInItsLengths()
+        {
+            string file = Script("DUMP 11 15 20 21 22 23 24 25 26 27 28 29 30 31 36 37 40 61 63 64 65\n");
+            using (Rig rig = Open(1))
+            {
+                rig.Get<TextBox>("txtFactoryScript").Text = file;
+                Run(rig, "btnFactoryExecuteScript_Click");
+                string log = Run(rig, "btnFactory_Click", rig.Get<Button>("btnFactoryWriteAllSettings"));
+                Assert.EndsWith("Выполнение сценария\nСценарий выполнен\n", log);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void ScriptStopsOnMissingDataBadStageOrButtonAndAFailedCheck()
         {
             string file = Script("");
