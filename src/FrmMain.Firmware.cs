@@ -218,12 +218,14 @@ namespace MeterTool
 
         /// <summary>
         /// Успешный итог действия: в журнал, а вне группового обновления - и в окно сообщения.
+        /// Окно открывается после разбора ответа, когда запрос уже снят с очереди, так что сколько
+        /// бы оно ни было открыто, запрос снова не посылается.
         /// </summary>
         private void FWUpdateReport(string message)
         {
             LogAppendRtf("\\cf3\\b1 " + message + "\\b0\\cf0");
             if (!fwUpdateObj.fwUpdateStruct.group_download_active)
-                MessageBox.Show(message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                BeginInvoke((Action)(() => MessageBox.Show(message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information)));
         }
 
         /// <summary>

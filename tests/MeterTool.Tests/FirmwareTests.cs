@@ -185,15 +185,50 @@ namespace MeterTool.Tests
                 rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 2;
                 Assert.True(rig.Get<Button>("btnSwitchFW").Enabled);
                 Run(rig, "btnSwitchFW_Click");
-                Assert.Contains(rig.Messages, m => m.Contains("Переключение ВПО: успешно"));
+                Assert.True(rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Переключение ВПО: успешно"))));
                 Assert.Equal("7.05", rig.Meter.Version);
 
                 Run(rig, "btnGetFWParameters_Click");
                 Assert.StartsWith("Переключение успешно", rig.Get<Label>("lblFWSwitchStatusValue").Text);
                 Assert.True(rig.Get<Button>("btnFWUpdateSaveAsManufacture").Enabled);
                 Run(rig, "btnFWUpdateSaveAsManufacture_Click");
-                Assert.Contains(rig.Messages, m => m.Contains("Текущее ВПО сохранено как заводское"));
+                Assert.True(rig.WaitFor(() => rig.Messages.Any(m => m.Contains("Текущее ВПО сохранено как заводское"))));
                 Assert.Equal("7.05", rig.Meter.FwSlots[1].Version);
+            }
+        }
+
+        [Fact]
+        public void SuccessStaysSuccessWhileItsBoxIsOpen()
+        {
+            using (Rig rig = NewRig())
+            {
+                rig.Meter.FwSlots[2] = rig.Meter.FwCurrent.Copy(2);
+                rig.Form.Call("mnuLoop_Click", rig.Get<ToolStripMenuItem>("mnuLoop500"), EventArgs.Empty);
+                rig.OpenSession(1, "222222");
+                rig.Get<TextBox>("txtPasswordFWUpdate").Text = rig.Meter.FwPassword;
+                Run(rig, "btnGetFWParameters_Click");
+                rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 2;
+                // The user reads the success box for four seconds, longer than the resends take; a
+                // box that opens over it is closed.
+                System.Windows.Forms.Form held = null;
+                System.Diagnostics.Stopwatch open = null;
+                rig.Answer = box =>
+                {
+                    if (held == null)
+                    {
+                        held = box;
+                        open = System.Diagnostics.Stopwatch.StartNew();
+                    }
+                    foreach (System.Windows.Forms.Form over in Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal && f != held).ToList())
+                        over.Close();
+                    return open.ElapsedMilliseconds < 4000;
+                };
+                rig.Do("btnSwitchFW_Click");
+                Assert.True(rig.WaitFor(() => rig.Messages.Count > 0));
+                rig.WaitIdle();
+                Assert.Contains("Переключение ВПО: успешно", rig.Messages[0]);
+                Assert.DoesNotContain("повтор ошибки", rig.Log);
+                Assert.Single(rig.Messages);
             }
         }
 
@@ -214,7 +249,7 @@ namespace MeterTool.Tests
                 Assert.Equal("40", rig.Get<Label>("lblReadBlocksLoadedValue").Text);
                 Assert.True(rig.Get<Button>("btnFWUpdateSave").Enabled);
                 Run(rig, "btnFWUpdateSave_Click");
-                Assert.Contains(rig.Messages, m => m.Contains("ВПО сохранено"));
+                Assert.True(rig.WaitFor(() => rig.Messages.Any(m => m.Contains("ВПО сохранено"))));
                 Assert.Equal("7.07", rig.Meter.FwSlots[3].Version);
                 rig.Get<ComboBox>("cboFirmwareType").SelectedIndex = 3;
                 Assert.Equal("7.07", Value(rig, 3));
