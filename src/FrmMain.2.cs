@@ -1143,6 +1143,7 @@ namespace MeterTool
             gridTableStreetLights.AutoGenerateColumns = false;
             gridProfileMax.AutoGenerateColumns = false;
             gridProfileMax307.AutoGenerateColumns = false;
+            gridLimits_Standard.AutoGenerateColumns = false;
 
             // The last four characters of the executable path are replaced, which assumes a
             // four-character extension such as ".exe". For example, "Tool.exe" becomes "Tool.txt".

@@ -121,7 +121,7 @@ namespace MeterTool
                 gridProfileMax.DataSource = profilemax;
             }
             gridProfileMax307.Visible = meterInfo.meterType == MeterType.ThreePhase;
-            gridProfileMax.Visible = !gridProfileMax307.Visible;
+            gridProfileMax.Visible = meterInfo.meterType != MeterType.ThreePhase;
             PrifileMaximumDisplay(cboPWIMaxTariff.SelectedIndex);
         }
 

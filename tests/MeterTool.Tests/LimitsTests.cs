@@ -64,6 +64,8 @@ namespace MeterTool.Tests
                 rig.Do("btnLimitsRead_Click");
                 rig.WaitIdle();
                 Assert.Same(Limits(rig), rig.Get<DataGridView>("gridLimits_Standard").DataSource);
+                // Only the grid's own columns: no generated Time and State.
+                Assert.Equal(3, rig.Get<DataGridView>("gridLimits_Standard").Columns.Count);
                 Assert.Equal(5, Limits(rig).Rows.Count);
                 Assert.Equal("184", Row(rig, 36)["Value"]);
                 Assert.Equal("26500", Row(rig, 40)["Value"]);

@@ -233,6 +233,7 @@ namespace MeterTool.Tests
                 rig.Do("btmReadPWIMax_Click");
                 Assert.True(rig.WaitIdle());
                 Assert.True(Shown(rig, "tabPrifileMax", "gridProfileMax307"));
+                Assert.False(rig.Get<DataGridView>("gridProfileMax").Visible);
                 Assert.Equal(0, rig.Get<DataTable>("profilemax").Rows.Count);
                 Assert.DoesNotContain("repeat", rig.Log);
                 Assert.DoesNotContain("повтор", rig.Log);
