@@ -265,6 +265,11 @@ namespace MeterTool
             }
             gridAdjustments.DataSource = calibrate.TableInit();
             gridAdjustmentsValue1.Visible = calibrate is CalibrateM107;
+            // Mono shares the width among fill columns when their mode is set, not when a fill
+            // weight changes, so until a layout the last column keeps the default weight and takes
+            // the names' room.
+            if (Type.GetType("Mono.Runtime") != null)
+                gridAdjustments.PerformLayout();
         }
 
         /// <summary>

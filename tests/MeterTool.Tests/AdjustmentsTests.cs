@@ -54,6 +54,9 @@ namespace MeterTool.Tests
             using (Rig rig = Open(model, version))
             {
                 DataGridView grid = rig.Get<DataGridView>("gridAdjustments");
+                // The neutral-channel column has the value column's fill weight, so the same width.
+                if (table == 70)
+                    Assert.Equal(grid.Columns[1].Width, grid.Columns[2].Width);
                 // The table can be written once it has been read.
                 Assert.False(rig.Get<Button>("btnAdjustmentsWrite").Enabled);
                 Do(rig, "btnAdjustmentsRead_Click");
