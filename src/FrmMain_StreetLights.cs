@@ -72,6 +72,10 @@ namespace MeterTool
                     curr_zone.ContextMenuStrip.Items.Add( this.toolStripStLightClear );
                 }
             }
+            // Mono's grid never shows a column's menu: there the zone menu opens on a right click
+            // of a zone cell.
+            if ( Type.GetType( "Mono.Runtime" ) != null )
+                this.gridTableStreetLights.CellMouseClick += ( sender, e ) => { if ( e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex > 0 ) curr_strip.Show( Cursor.Position ); };
 
             // заполняем
             for ( day_index = 0; day_index < st_light_year_schedule_size; day_index++ )

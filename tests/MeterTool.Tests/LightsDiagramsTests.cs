@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -99,6 +100,36 @@ namespace MeterTool.Tests
                 Menu(rig, "btnReadStreetLights", "StreetLightsReadStrip", 0);
                 Assert.Equal("18:30  L", Table(rig).Rows[1][2]);
                 Assert.Equal("-", Table(rig).Rows[2][2]);
+            }
+        }
+
+        /// <summary>A right click on a cell, passed to the grid as its window passes the mouse.</summary>
+        static void RightClick(DataGridView grid, int column, int row)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs move = new MouseEventArgs(MouseButtons.None, 0, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            MouseEventArgs right = new MouseEventArgs(MouseButtons.Right, 1, move.X, move.Y, 0);
+            foreach (string handler in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { handler == "OnMouseMove" ? move : right });
+        }
+
+        [Fact]
+        public void RightClickOnAZoneCellOpensTheZoneMenuAndItsTimeGoesIntoTheCell()
+        {
+            using (Rig rig = Lights())
+            {
+                rig.Get<TabControl>("tabConfiguration").SelectedTab = rig.Get<TabPage>("tabStreetLights");
+                DataGridView grid = rig.Get<DataGridView>("gridTableStreetLights");
+                ContextMenuStrip menu = grid.Columns[2].ContextMenuStrip;
+                Application.DoEvents();
+                RightClick(grid, 0, 2);
+                Assert.False(menu.Visible);
+                RightClick(grid, 2, 2);
+                Assert.True(menu.Visible);
+                rig.Answer = Time(18, 30, true);
+                menu.Items[0].PerformClick();
+                menu.Close();
+                Assert.Equal("18:30  L", Table(rig).Rows[2][2]);
             }
         }
 
