@@ -1280,7 +1280,13 @@ namespace MeterTool
             };
             // Whether the meter is single-phase is read at the moment of the change, so
             // meterInfo.meterType must already be set when object 217 arrives.
-            MtrObjects[217].Change += obj => vpp.setVpp(meterInfo.meterType == MeterType.SinglePhase, obj.AsBytes);
+            MtrObjects[217].Change += obj =>
+            {
+                vpp.setVpp(meterInfo.meterType == MeterType.SinglePhase, obj.AsBytes);
+                // Mono raises no RowsAdded for bound rows, so under Mono the read-only rule is applied here.
+                if (Type.GetType("Mono.Runtime") != null)
+                    gridVpp_RowsAdded(gridVpp, new DataGridViewRowsAddedEventArgs(0, gridVpp.Rows.Count));
+            };
             MtrObjects[218].Change += obj => DisablingServiceCommand(obj.AsBytes);
             // Values past the end of the relay mode list show as index 0.
             MtrObjects[219].Change += obj => cboControlModeRelay.SelectedIndex = obj.AsInt < cboControlModeRelay.Items.Count ? obj.AsInt : 0;

@@ -257,8 +257,6 @@ namespace MeterTool.Tests
                 Assert.Equal(phases, table.Rows.Count);
                 Assert.Equal(230000u, table.Rows[phases - 1]["gridtxtVrms"]);
                 Assert.False(write.Enabled);
-                // Mono raises no RowsAdded for bound rows: the grid's .NET call is made here.
-                rig.Form.Call("gridVpp_RowsAdded", grid, new DataGridViewRowsAddedEventArgs(0, grid.Rows.Count));
                 Assert.True(grid[1, 0].ReadOnly && !grid[3, 0].ReadOnly);
                 Edit(rig, grid, phases - 1, 3, "17000");
                 Assert.True(write.Enabled);
