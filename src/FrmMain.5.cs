@@ -766,6 +766,10 @@ namespace MeterTool
         private void mnuCalendarWriteTariffsOne_Click(object sender, EventArgs e)
         {
             if (!AssertEmptyQueue()) return;
+            // Under Mono the grid is not always validated as the focus leaves it, and a typed zone
+            // start can reach its cell only after that, so there the month shown is stored here.
+            if (Type.GetType("Mono.Runtime") != null)
+                gridTariffs_Validated(gridTariffs, e);
             switch (meterInfo.meterModel)
             {
                 case MeterModel.Teridian104:

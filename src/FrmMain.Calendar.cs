@@ -156,6 +156,9 @@ namespace MeterTool
         private void mnuCalendarWriteTariffsAll_Click(object sender, EventArgs e)
         {
             if (!AssertEmptyQueue()) return;
+            // As in mnuCalendarWriteTariffsOne_Click, under Mono the month shown is stored first.
+            if (Type.GetType("Mono.Runtime") != null)
+                gridTariffs_Validated(gridTariffs, e);
             bool half = !t_zone_16 && (meterInfo.meterModel == MeterModel.Milandr105 || meterInfo.meterModel == MeterModel.Milandr107 || meterInfo.meterModel == MeterModel.Milandr107S);
             for (int m = 0; m < 12; ++m)
             {

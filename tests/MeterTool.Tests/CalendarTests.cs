@@ -120,14 +120,21 @@ namespace MeterTool.Tests
             {
                 rig.Do("btnCalendarRead_Click");
                 rig.WaitIdle();
+                // Another month is chosen and edited; the grid keeps the focus until a write.
+                int month = DateTime.Now.Month % 12;
+                rig.Get<ComboBox>("cboTariffsMonth").SelectedIndex = month;
+                rig.Do("cboTariffsMonth_SelectionChangeCommitted");
                 Type(rig, "gridTariffs", 1, 1, "7:30");
                 Type(rig, "gridTariffs", 1, 2, "2");
                 Type(rig, "gridTariffs", 1, 3, "3");
-                rig.Do("gridTariffs_Validated");
                 rig.Do("mnuCalendarWriteTariffsOne_Click");
                 rig.WaitIdle();
                 Assert.Empty(rig.Messages);
-                Assert.Equal(Month(32, 0, 0, 0, 0, 7, 30, 0x21, 0xFF), rig.Meter.Objects[(byte)(19 + DateTime.Now.Month)]);
+                Assert.Equal(Month(32, 0, 0, 0, 0, 7, 30, 0x21, 0xFF), rig.Meter.Objects[(byte)(20 + month)]);
+                Type(rig, "gridTariffs", 2, 1, "9:00");
+                rig.Do("mnuCalendarWriteTariffsAll_Click");
+                rig.WaitIdle();
+                Assert.Equal(Month(32, 0, 0, 0, 0, 7, 30, 0x21, 0xFF, 9, 0, 0xFF, 0xFF), rig.Meter.Objects[(byte)(20 + month)]);
             }
         }
 
