@@ -418,7 +418,7 @@ namespace MeterTool
                 // The CRC is computed by reopening the file rather than from the bytes already
                 // read. The 4-byte big-endian hash is turned into hex text and parsed back into a
                 // UInt32.
-                using (FileStream fs = File.Open(fwUpdateObj.fwUpdateStruct.binary_file_fullname, FileMode.Open))
+                using (FileStream fs = File.Open(fwUpdateObj.fwUpdateStruct.binary_file_fullname, FileMode.Open, FileAccess.Read, FileShare.Read))
                     foreach (byte b in crc32.ComputeHash(fs))
                         hash += b.ToString("x2").ToLower();
                 fwUpdateObj.fwUpdateStruct.fw_crc32 = UInt32.Parse(hash, System.Globalization.NumberStyles.HexNumber);
