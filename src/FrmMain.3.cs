@@ -481,7 +481,7 @@ namespace MeterTool
         }
         if (chkRepeat.Checked)
         {
-          SendFrame(MakeFrame(HexToBytes(txtCommand.Text)));
+          SendFrame(chkModbusSend.Checked ? MakeFrame(HexToBytes(txtCommand.Text)) : HexToBytes(txtCommand.Text));
         }
       }
       catch (Exception e)

@@ -120,12 +120,18 @@ namespace MeterTool.Tests
         [Fact]
         public void RepeatedRawCommandRunsUntilUnticked()
         {
+            // Framed by the program, and typed whole: every repeat goes out as the first one did.
+            foreach (bool framed in new[] { true, false })
             using (Rig rig = new Rig())
             {
                 rig.OpenSession(0, "111111");
                 int count = 0;
                 rig.Meter.Requested += request => { if (request[1] == 0x21) count++; };
-                rig.Get<TextBox>("txtCommand").Text = "01 21";
+                TextBox command = rig.Get<TextBox>("txtCommand");
+                command.Text = "01 21";
+                rig.Get<CheckBox>("chkModbusSend").Checked = framed;
+                if (!framed)
+                    command.Text = "FF 01 21 " + rig.Get<TextBox>("txtCrc").Text;
                 CheckBox repeat = rig.Get<CheckBox>("chkRepeat");
                 repeat.Checked = true;
                 Assert.True(rig.WaitFor(() => count >= 3, 10000));
