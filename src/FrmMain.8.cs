@@ -507,6 +507,9 @@ namespace MeterTool
                 {
                     case MeterModel.Milandr105:
                     case MeterModel.Milandr107:
+                    case MeterModel.Milandr104:
+                    case MeterModel.Teridian104:
+                    case MeterModel.Teridian105:
                         for (i = 0; i < 2; ++i)
                         {
                             // Each of the first two limits is a 3-byte little-endian value scaled
@@ -603,6 +606,9 @@ namespace MeterTool
             {
                 case MeterModel.Milandr105:
                 case MeterModel.Milandr107:
+                case MeterModel.Milandr104:
+                case MeterModel.Teridian104:
+                case MeterModel.Teridian105:
                     queue.Enqueue(MakeFrame(1, 56));
                     break;
                 case MeterModel.Milandr305_32:

@@ -290,7 +290,9 @@ namespace MeterTool.Tests
         [Fact]
         public void ProtectiveShutdownOfANewMeterIsWrittenAndReadBack()
         {
-            using (Rig rig = new Rig())
+            // A 104 on Milandr (versions 2.xx) keeps its limits in object 56, as a 107 does.
+            foreach (string[] meter in new[] { new[] { "107.22-R-1L-D", "6.18" }, new[] { "104.22-R-1", "2.05" } })
+            using (Rig rig = new Rig(meter[0], meter[1]))
             {
                 rig.OpenSession(1, "222222");
                 DataTable rele = rig.Get<DataTable>("rele");
