@@ -283,27 +283,35 @@ namespace MeterTool
                         // Stops the receive timeout before handling, so a valid frame is not
                         // logged again as a timeout by timerReceive_Tick.
                         timerReceive.Stop();
-                        HandlePacket(_data);
-                        LogAppendSpacing();
-
-                        // Cleared after HandlePacket, so the handler sees the frame before the
-                        // buffer is reused.
-                        data.Clear();
-
-                        // An empty queue means the exchange is done, and an auto-repeat of the
-                        // readings may start. Otherwise the next queued frame goes out only while
-                        // LoopAuto is set.
-                        if (queue.Count == 0)
+                        try
                         {
-                            if (chkReadingsRepeat.Checked && !abort_recycled)
+                            HandlePacket(_data);
+                            LogAppendSpacing();
+
+                            // Cleared after HandlePacket, so the handler sees the frame before the
+                            // buffer is reused.
+                            data.Clear();
+
+                            // An empty queue means the exchange is done, and an auto-repeat of the
+                            // readings may start. Otherwise the next queued frame goes out only while
+                            // LoopAuto is set.
+                            if (queue.Count == 0)
                             {
-                                btnReadingsRefresh_Click(null, null);
+                                if (chkReadingsRepeat.Checked && !abort_recycled)
+                                {
+                                    btnReadingsRefresh_Click(null, null);
+                                }
+                            }
+                            else
+                            {
+                                if (LoopAuto)
+                                    SendNext();
                             }
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            if (LoopAuto)
-                                SendNext();
+                            data.Clear();
+                            AbortQueue(ex.Message, true, true);
                         }
                     }
                     else
