@@ -16,7 +16,7 @@ namespace MeterTool
         /// </summary>
         private byte ObjectLength(byte obj)
         {
-            byte id = MtrObjects[obj].Len;
+            byte length = MtrObjects[obj].Len;
 
             // Object 52 has a length that depends on model and options. Meters
             // with S use 5. With output-control objects, a Milandr107 below
@@ -26,49 +26,49 @@ namespace MeterTool
             {
                 if (meterInfo.S == true)
                 {
-                    id = 5;
+                    length = 5;
                 }
                 else if (output_control_objects_enable)
                 {
-                    id = meterInfo.meterModel == MeterModel.Milandr107 && meterInfo.version < 606 ? (byte)7 : (byte)5;
+                    length = meterInfo.meterModel == MeterModel.Milandr107 && meterInfo.version < 606 ? (byte)7 : (byte)5;
                 }
                 else if (output_control_objects_enable_R)
                 {
-                    id = 7;
+                    length = 7;
                 }
 
             }
             if (obj == 94)
             {
-                id = meterInfo.meterType == MeterType.SinglePhase ? (byte)4 : (byte)12;
+                length = meterInfo.meterType == MeterType.SinglePhase ? (byte)4 : (byte)12;
             }
             if (obj == 50)
             {
-                id = meterInfo.meterType == MeterType.SinglePhase ? (byte)55 : (byte)165;
+                length = meterInfo.meterType == MeterType.SinglePhase ? (byte)55 : (byte)165;
             }
             if (obj == 217 && meterInfo.S && meterInfo.meterType == MeterType.SinglePhase)
             {
-                id = (byte)16;
+                length = 16;
             }
             if (!meterInfo.S && (obj == 36 || obj == 37))
             {
-                id = 3;
+                length = 3;
             }
             if (!meterInfo.S && (obj == 38 || obj == 39))
             {
-                id = 2;
+                length = 2;
             }
             if (!meterInfo.S && obj == 40)
             {
-                id = 4;
+                length = 4;
             }
             // For object 11, the length is 4 bytes when the meter has the LCD
             // parameter, otherwise 3.
             if (obj == 11)
             {
-                id = meterInfo.isLCDparameter ? (byte)4 : (byte)3;
+                length = meterInfo.isLCDparameter ? (byte)4 : (byte)3;
             }
-            return id;
+            return length;
         }
 
         /// <summary>
