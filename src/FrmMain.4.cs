@@ -85,13 +85,12 @@ namespace MeterTool
 
 
             // Expected payload lengths, compared with data[3], for the diagnostic replies handled
-            // further down. B and C are used for meters of generation M2009, or M2019 without S. D
-            // and E are used for M2019 meters with S. Single-phase meters use B or D, three-phase
-            // meters use C or E.
-            byte B = 109;
-            byte C = 188;
-            byte D = 108;
-            byte E = 192;
+            // further down. The lengths without S are used for meters of generation M2009, or M2019
+            // without S; the S lengths for M2019 meters with S.
+            byte diagLength1Phase = 109;
+            byte diagLength3Phase = 188;
+            byte diagLength1PhaseS = 108;
+            byte diagLength3PhaseS = 192;
             {
 
                 //Проверка в очереди есть запрос на чтение адреса счётчика и пришел ответ с этим адресом (код 101)
@@ -2269,19 +2268,19 @@ namespace MeterTool
                                 // expected payload length and therefore the field layout.
                                 if (data[2] == 9 || data[2] == 13)
                                 {
-                                    int si_rec_num = 0;
+                                    int expectedLength = 0;
                                     if (meterInfo.generation == MeterGeneration.M2009 ||
                                         (meterInfo.generation == MeterGeneration.M2019 && !meterInfo.S)) //100
                                     {
                                         if (meterInfo.meterType == MeterType.SinglePhase)
                                         {
-                                            si_rec_num = B;
+                                            expectedLength = diagLength1Phase;
                                         }
                                         if (meterInfo.meterType == MeterType.ThreePhase)
                                         {
-                                            si_rec_num = C;
+                                            expectedLength = diagLength3Phase;
                                         }
-                                        if (data[3] == si_rec_num && data.Length == data[3] + 6)
+                                        if (data[3] == expectedLength && data.Length == data[3] + 6)
                                         {
                                             // Three-phase layout. Per-phase P, Q and S are signed
                                             // 32-bit values from offset 94 on, and the sums are
@@ -2290,7 +2289,7 @@ namespace MeterTool
                                             // at 85, 88 and 91. Angles and frequency are signed
                                             // 16-bit values at 182..187, or at 186..191 for S
                                             // meters.
-                                            if (si_rec_num == C)
+                                            if (expectedLength == diagLength3Phase)
                                             {
                                                 byte[] arr = new byte[4];
                                                 Array.Copy(data, 94, arr, 0, 4);
@@ -2368,7 +2367,7 @@ namespace MeterTool
                                                 diagrams.set_data_diagram_three_phase(rtPa, rtPb, rtPc, rtPs, rtQa, rtQb, rtQc,
                                                     rtQs, rtSa, rtSb, rtSc, rtSs, rtVa, rtVb, rtVc, rtIa, rtIb, rtIc, rtPHIab, rtPHIac, rtFs);
                                             }
-                                            else if (si_rec_num == B)
+                                            else if (expectedLength == diagLength1Phase)
                                             {
                                                 byte[] arr = new byte[4];
                                                 Array.Copy(data, 51, arr, 0, 4);
@@ -2404,16 +2403,16 @@ namespace MeterTool
                                     {
                                         if (meterInfo.meterType == MeterType.SinglePhase)
                                         {
-                                            si_rec_num = D;
+                                            expectedLength = diagLength1PhaseS;
                                         }
                                         else
                                         {
-                                            si_rec_num = E;
+                                            expectedLength = diagLength3PhaseS;
                                         }
 
-                                        if (data[3] == si_rec_num && data.Length == data[3] + 6)
+                                        if (data[3] == expectedLength && data.Length == data[3] + 6)
                                         {
-                                            if (si_rec_num == E)
+                                            if (expectedLength == diagLength3PhaseS)
                                             {
                                                 byte[] arr = new byte[4];
                                                 Array.Copy(data, 94, arr, 0, 4);
@@ -2486,7 +2485,7 @@ namespace MeterTool
                                                 diagrams.set_data_diagram_three_phase(rtPa, rtPb, rtPc, rtPs, rtQa, rtQb, rtQc,
                                                     rtQs, rtSa, rtSb, rtSc, rtSs, rtVa, rtVb, rtVc, rtIa, rtIb, rtIc, rtPHIab, rtPHIac, rtFs);
                                             }
-                                            else if (si_rec_num == D)
+                                            else if (expectedLength == diagLength1PhaseS)
                                             {
                                                 byte[] arr = new byte[4];
                                                 Array.Copy(data, 51, arr, 0, 4);
