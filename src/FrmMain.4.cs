@@ -520,7 +520,7 @@ namespace MeterTool
                             #region ResponceCase2
                             if (data[1] == 2) //SPORADIC OPERATION
                             {
-                                // Changing the device address with 4-byte addressing: the new
+                                // Changing the device address with 1-byte addressing: the new
                                 // address is taken from byte 3 of the request at the head of the
                                 // queue. Every later queued frame is rebuilt with MakeFrame, so it
                                 // carries the new address.
@@ -1012,11 +1012,11 @@ namespace MeterTool
                                 {
                                     if (queue.Count > 0 && data[2] == 16)
                                     {
-                                        int indx1;
+                                        int recordIndex;
                                         // The record index is read back from the queued request.
-                                        // It is at offset 3 with 4-byte addressing and at offset 6
+                                        // It is at offset 3 with 1-byte addressing and at offset 6
                                         // otherwise, so the reply does not have to repeat it.
-                                        indx1 = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
+                                        recordIndex = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
 
                                         // A day or month of 0 would make the DateTime constructor
                                         // throw. Such a record aborts the queue and ends
@@ -1058,7 +1058,7 @@ namespace MeterTool
                                                 // Raw 16-bit counts are divided by 5000. For
                                                 // example, a value of 2500 becomes 0.5.
                                                 a_active_RX /= 5000;
-                                                profile.Rows.Add(indx1, dt, a_active_RX);
+                                                profile.Rows.Add(recordIndex, dt, a_active_RX);
                                                 break;
                                             case MeterModel.Milandr105:
                                             case MeterModel.Milandr107:
@@ -1066,7 +1066,7 @@ namespace MeterTool
                                                 a_active_RX /= 5000;
                                                 double a_reactive_QX = BitConverter.ToUInt16(data, 11);
                                                 a_reactive_QX /= 5000;
-                                                profile.Rows.Add(indx1, dt, a_active_RX, a_reactive_QX);
+                                                profile.Rows.Add(recordIndex, dt, a_active_RX, a_reactive_QX);
                                                 break;
                                             case MeterModel.Milandr107S:
                                                 accum2[0] = data[11];
@@ -1085,7 +1085,7 @@ namespace MeterTool
                                                 accum2[2] = data[17];
                                                 accum2[3] = data[18];
                                                 a_reactive_QX = Bcd4ToDouble(accum2, 2);
-                                                profile.Rows.Add(indx1, dt, a_active_RX, a_reactive_QX);
+                                                profile.Rows.Add(recordIndex, dt, a_active_RX, a_reactive_QX);
                                                 break;
                                             case MeterModel.Milandr305_32:
                                             case MeterModel.Milandr306_22:
@@ -1103,7 +1103,7 @@ namespace MeterTool
                                                 accum2[2] = data[15];
                                                 accum2[3] = data[16];
                                                 a_reactive_QX = Bcd4ToDouble(accum2, 2);
-                                                profile.Rows.Add(indx1, dt, a_active_RX, a_reactive_QX);
+                                                profile.Rows.Add(recordIndex, dt, a_active_RX, a_reactive_QX);
                                                 break;
                                             case MeterModel.Milandr305_12:
                                             case MeterModel.Milandr305_11:
@@ -1123,7 +1123,7 @@ namespace MeterTool
                                                 accum2[2] = data[15];
                                                 accum2[3] = data[16];
                                                 a_reactive_QX = Bcd4ToDouble(accum2, 3);
-                                                profile.Rows.Add(indx1, dt, a_active_RX, a_reactive_QX);
+                                                profile.Rows.Add(recordIndex, dt, a_active_RX, a_reactive_QX);
                                                 break;
                                             case MeterModel.Milandr307_42_bidir:
                                             case MeterModel.Milandr307_32_bidir:
@@ -1149,7 +1149,7 @@ namespace MeterTool
                                                 accum2[3] = data[24];
                                                 a_totalXP = Bcd4ToDouble(accum2, 2);
 
-                                                profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
+                                                profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
                                                 break;
                                             case MeterModel.Milandr307S_52_bidir:
                                                 accum2[0] = data[11];
@@ -1173,7 +1173,7 @@ namespace MeterTool
                                                 accum2[3] = data[26];
                                                 a_totalXP = Bcd4ToDouble(accum2, 2);
 
-                                                profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
+                                                profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
                                                 break;
                                             case MeterModel.Milandr307_22_bidir:
                                             case MeterModel.Milandr307_21_bidir:
@@ -1200,7 +1200,7 @@ namespace MeterTool
                                                 accum2[3] = data[24];
                                                 a_totalXP = Bcd4ToDouble(accum2, 3);
 
-                                                profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
+                                                profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
                                                 break;
                                             case MeterModel.Milandr307S_11_bidir:
                                             case MeterModel.Milandr307S_12_bidir:
@@ -1225,7 +1225,7 @@ namespace MeterTool
                                                 accum2[3] = data[26];
                                                 a_totalXP = Bcd4ToDouble(accum2, 3);
 
-                                                profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
+                                                profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP);
                                                 break;
                                         }
 
@@ -1312,8 +1312,8 @@ namespace MeterTool
                                     {
                                         if (data[2] == 16 || data[2] == 12)
                                         {
-                                            int indx1;
-                                            indx1 = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
+                                            int recordIndex;
+                                            recordIndex = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
 
                                             if (data[7] == 0 || data[6] == 0)
                                             {
@@ -1353,14 +1353,14 @@ namespace MeterTool
                                                     if (meterInfo.version >= 11000)
                                                     {
                                                         tariff = data[11];
-                                                        profile.Rows.Add(indx1, dt, a_active_RX, a_totalXQ, tariff);
+                                                        profile.Rows.Add(recordIndex, dt, a_active_RX, a_totalXQ, tariff);
                                                     }
                                                     else
                                                     {
                                                         // The 255 here is never used, because the row for
                                                         // older meters is added without a tariff column.
                                                         tariff = 255;
-                                                        profile.Rows.Add(indx1, dt, a_active_RX, "-");
+                                                        profile.Rows.Add(recordIndex, dt, a_active_RX, "-");
                                                     }
                                                     break;
                                                 case MeterModel.Milandr105:
@@ -1370,7 +1370,7 @@ namespace MeterTool
                                                     a_totalXQ = BitConverter.ToUInt16(data, 11);
                                                     a_totalXQ /= 5000;
                                                     tariff = data[13];
-                                                    profile.Rows.Add(indx1, dt, a_active_RX, a_totalXQ, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_RX, a_totalXQ, tariff);
                                                     break;
                                                 case MeterModel.Milandr107S:
                                                     if (data[2] == 16)
@@ -1396,7 +1396,7 @@ namespace MeterTool
                                                         accum2[3] = data[18];
                                                         a_totalXQ = Bcd4ToDouble(accum2, 2);
                                                     }
-                                                    profile.Rows.Add(indx1, dt, a_active_RX, a_totalXQ, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_RX, a_totalXQ, tariff);
                                                     break;
                                                 case MeterModel.Milandr305_32:
                                                 case MeterModel.Milandr306_22:
@@ -1415,7 +1415,7 @@ namespace MeterTool
                                                     accum2[3] = data[16];
                                                     a_totalXQ = Bcd4ToDouble(accum2, 2);
                                                     tariff = data[17];
-                                                    profile.Rows.Add(indx1, dt, a_active_RX, a_totalXQ, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_RX, a_totalXQ, tariff);
                                                     break;
                                                 case MeterModel.Milandr305_12:
                                                 case MeterModel.Milandr305_11:
@@ -1436,7 +1436,7 @@ namespace MeterTool
                                                     accum2[3] = data[16];
                                                     a_totalXQ = Bcd4ToDouble(accum2, 3);
                                                     tariff = data[17];
-                                                    profile.Rows.Add(indx1, dt, a_active_RX, a_totalXQ, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_RX, a_totalXQ, tariff);
                                                     break;
                                                 case MeterModel.Milandr307_42_bidir:
                                                 case MeterModel.Milandr307_32_bidir:
@@ -1462,7 +1462,7 @@ namespace MeterTool
                                                     accum2[3] = data[24];
                                                     a_totalXP = Bcd4ToDouble(accum2, 2);
                                                     tariff = data[25];
-                                                    profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
                                                     break;
                                                 case MeterModel.Milandr307_22_bidir:
                                                 case MeterModel.Milandr307_21_bidir:
@@ -1489,7 +1489,7 @@ namespace MeterTool
                                                     accum2[3] = data[24];
                                                     a_totalXP = Bcd4ToDouble(accum2, 3);
                                                     tariff = data[25];
-                                                    profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
                                                     break;
                                                 case MeterModel.Milandr307S_11_bidir:
                                                 case MeterModel.Milandr307S_12_bidir:
@@ -1540,7 +1540,7 @@ namespace MeterTool
                                                         accum2[3] = data[26];
                                                         a_totalXP = Bcd4ToDouble(accum2, 3);
                                                     }
-                                                    profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
                                                     break;
                                                 case MeterModel.Milandr307S_52_bidir:
                                                     if (data[2] == 16)
@@ -1590,7 +1590,7 @@ namespace MeterTool
                                                         accum2[3] = data[26];
                                                         a_totalXP = Bcd4ToDouble(accum2, 2);
                                                     }
-                                                    profile.Rows.Add(indx1, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
+                                                    profile.Rows.Add(recordIndex, dt, a_active_PX, a_active_RX, a_reactive_SX, a_totalXP, tariff);
                                                     break;
                                             }
 
@@ -2117,8 +2117,7 @@ namespace MeterTool
                                             try
                                             {
                                                 int count_index;
-                                                int reader5 = meterInfo.addressType == AddressType.OneByte ? 3 : 6;
-                                                count_index = BitConverter.ToUInt16(queue.Peek(), reader5);
+                                                count_index = BitConverter.ToUInt16(queue.Peek(), meterInfo.addressType == AddressType.OneByte ? 3 : 6);
                                                 DateTime dt_time;
 
                                                 try
