@@ -1859,35 +1859,35 @@ namespace MeterTool
                                             if (data[2] == 18 || data[2] == 59 || data[2] == 60 || data[2] == 45 ||
                                                 data[2] == 46 || data[2] == 47 || data[2] == 48 || data[2] == 58 || data[2] == 201 || data[2] == 202 || data[2] == 203 || data[2] == 211 || data[2] == 215) //other journals additiational code
                                             {
-                                                string Mtype;
-                                                int Llv200;
-                                                int reader1 = meterInfo.addressType == AddressType.OneByte ? 3 : 6;
+                                                string recordLabel;
+                                                int flagWord;
+                                                int indexOffset = meterInfo.addressType == AddressType.OneByte ? 3 : 6;
                                                 switch (data[2])
                                                 {
                                                     // The record label is a journal prefix followed by
                                                     // the record index taken from the request. Objects
                                                     // 201 and 215 both use "CR".
-                                                    case 18: Mtype = "E" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 59: Mtype = "M" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 60: Mtype = "W" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
+                                                    case 18: recordLabel = "E" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 59: recordLabel = "M" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 60: recordLabel = "W" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
                                                     case 45:
                                                         {
                                                             if (!meterInfo.S && meterInfo.meterType == MeterType.SinglePhase)
-                                                                Mtype = "1E" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString();
+                                                                recordLabel = "1E" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString();
                                                             else
-                                                                Mtype = "1M" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString();
+                                                                recordLabel = "1M" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString();
                                                             break;
                                                         }
-                                                    case 58: Mtype = "2M" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 46: Mtype = "1W" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 47: Mtype = "2W" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 48: Mtype = "3W" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 201: Mtype = "CR" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 202: Mtype = "DG" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 203: Mtype = "CM" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 211: Mtype = "JR" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    case 215: Mtype = "CR" + BitConverter.ToUInt16(queue.Peek(), reader1).ToString(); break;
-                                                    default: Mtype = ""; break;
+                                                    case 58: recordLabel = "2M" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 46: recordLabel = "1W" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 47: recordLabel = "2W" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 48: recordLabel = "3W" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 201: recordLabel = "CR" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 202: recordLabel = "DG" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 203: recordLabel = "CM" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 211: recordLabel = "JR" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    case 215: recordLabel = "CR" + BitConverter.ToUInt16(queue.Peek(), indexOffset).ToString(); break;
+                                                    default: recordLabel = ""; break;
                                                 }
                                                 DateTime dt_time;
                                                 try
@@ -1898,10 +1898,10 @@ namespace MeterTool
                                                 {
                                                     dt_time = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Local);
                                                 }
-                                                Llv200 = (int)BitConverter.ToUInt16(data, 10);
+                                                flagWord = BitConverter.ToUInt16(data, 10);
                                                 // The flag word is also shown as a 16-character
                                                 // binary string, most significant bit first.
-                                                string Bits = Convert.ToString(Llv200, 2).PadLeft(16, '0');
+                                                string Bits = Convert.ToString(flagWord, 2).PadLeft(16, '0');
 
                                                 string[] evnts;
                                                 // Choose the text table for each model family. Entry
@@ -1955,7 +1955,7 @@ namespace MeterTool
                                                 else if (data[2] == 215) { ans307S = journal_current; }
                                                 else { ans307S = warnings307S; }
 
-                                                string InnMsg = "";
+                                                string eventText = "";
                                                 switch (meterInfo.meterModel)
                                                 {
                                                     case MeterModel.Teridian104:
@@ -1965,25 +1965,25 @@ namespace MeterTool
                                                     case MeterModel.Milandr107:
                                                         for (int i = 0; i < evnts.Length - 1; i++)
                                                         {
-                                                            if ((int)(Llv200 & 0x8000 >> i) != 0)
+                                                            if ((flagWord & 0x8000 >> i) != 0)
                                                             {
-                                                                InnMsg += "; " + evnts[i + 1];
+                                                                eventText += "; " + evnts[i + 1];
                                                             }
                                                         } //Append tag
                                                         // With no flags set, "OK" or "нет сообщений" is
                                                         // shown. Otherwise the leading separator is removed
                                                         // with Substring(2).
-                                                        InnMsg = InnMsg == "" ? "OK" : InnMsg.Substring(2);
+                                                        eventText = eventText == "" ? "OK" : eventText.Substring(2);
                                                         break;
                                                     case MeterModel.Milandr107S:
                                                         for (int i = 0; i < ans107S.Length - 1; i++)
                                                         {
-                                                            if ((int)(Llv200 & 0x8000 >> i) != 0)
+                                                            if ((flagWord & 0x8000 >> i) != 0)
                                                             {
-                                                                InnMsg += "; " + ans107S[i + 1];
+                                                                eventText += "; " + ans107S[i + 1];
                                                             }
                                                         } //Append tag
-                                                        InnMsg = InnMsg == "" ? "нет сообщений" : InnMsg.Substring(2);
+                                                        eventText = eventText == "" ? "нет сообщений" : eventText.Substring(2);
                                                         break;
                                                     case MeterModel.Milandr305_32:
                                                     case MeterModel.Milandr305_12:
@@ -1993,12 +1993,12 @@ namespace MeterTool
                                                     case MeterModel.Milandr306_11:
                                                         for (int i = 0; i < ans305.Length - 1; i++)
                                                         {
-                                                            if ((int)(Llv200 & 0x8000 >> i) != 0)
+                                                            if ((flagWord & 0x8000 >> i) != 0)
                                                             {
-                                                                InnMsg += "; " + ans305[i + 1];
+                                                                eventText += "; " + ans305[i + 1];
                                                             }
                                                         } //Append tag
-                                                        InnMsg = InnMsg == "" ? "нет сообщений" : InnMsg.Substring(2);
+                                                        eventText = eventText == "" ? "нет сообщений" : eventText.Substring(2);
                                                         break;
                                                     case MeterModel.Milandr307_42:
                                                     case MeterModel.Milandr307_32:
@@ -2017,27 +2017,27 @@ namespace MeterTool
                                                     case MeterModel.Milandr307_52_bidir:
                                                         for (int i = 0; i < ans307.Length - 1; i++)
                                                         {
-                                                            if ((int)(Llv200 & 0x8000 >> i) != 0)
+                                                            if ((flagWord & 0x8000 >> i) != 0)
                                                             {
-                                                                InnMsg += "; " + ans307[i + 1];
+                                                                eventText += "; " + ans307[i + 1];
                                                             }
                                                         } //Append tag
-                                                        InnMsg = InnMsg == "" ? "нет сообщений" : InnMsg.Substring(2);
+                                                        eventText = eventText == "" ? "нет сообщений" : eventText.Substring(2);
                                                         break;
                                                     case MeterModel.Milandr307S_11_bidir:
                                                     case MeterModel.Milandr307S_12_bidir:
                                                     case MeterModel.Milandr307S_52_bidir:
                                                         for (int i = 0; i < ans307S.Length - 1; i++)
                                                         {
-                                                            if ((int)(Llv200 & 0x8000 >> i) != 0)
+                                                            if ((flagWord & 0x8000 >> i) != 0)
                                                             {
-                                                                InnMsg += ", " + ans307S[i + 1];
+                                                                eventText += ", " + ans307S[i + 1];
                                                             }
                                                         } //Append tag
-                                                        InnMsg = InnMsg == "" ? "нет сообщений" : InnMsg.Substring(2);
+                                                        eventText = eventText == "" ? "нет сообщений" : eventText.Substring(2);
                                                         break;
                                                 }
-                                                events.Rows.Add(Mtype, dt_time, Bits, InnMsg);
+                                                events.Rows.Add(recordLabel, dt_time, Bits, eventText);
                                             }
                                         }
                                         catch (Exception e)
