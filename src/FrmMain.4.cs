@@ -1045,7 +1045,7 @@ namespace MeterTool
                                             dt = new DateTime(2000 + data[8],
                                                 data[7], data[6], data[5], data[4], 0, DateTimeKind.Local);
                                         }
-                                        double a_active_RX, a_active_PX, a_reactive_SX, a_totalXP, a_totalXQ;
+                                        double a_active_RX, a_active_PX, a_reactive_SX, a_totalXP;
                                         byte[] accum2 = new byte[4];
 
                                         #region switch
@@ -1772,7 +1772,6 @@ namespace MeterTool
                                             return;
                                         }
 
-                                        byte[] accum = new byte[4];
                                         #region switch
                                         switch (meterInfo.meterModel)
                                         {
@@ -2570,7 +2569,7 @@ namespace MeterTool
                                 UISessionClosed();
                             }
                             #endregion
-                            if (data[1] == 21)//FW Update answer
+                            if (data[1] == (byte)RequestTypeCode.bootloaderCommand)//FW Update answer
                             {
                                 try
                                 {
@@ -2790,7 +2789,7 @@ namespace MeterTool
                                     // For firmware block writes (21/8), bytes 9 and 10 must also
                                     // match the block number in the request. A reply for another
                                     // block leaves the request queued for resending.
-                                    if (data[1] == 21 && data[2] == 8)
+                                    if (data[1] == (byte)RequestTypeCode.bootloaderCommand && data[2] == (byte)FirmwareUpdate.FWMethodsEnum.SetFWUpdateBinaryData)
                                     {
                                         if (data[9] != queue.Peek()[8 + (int)meterInfo.addressType * 3]
                                             || data[10] != queue.Peek()[9 + (int)meterInfo.addressType * 3]
