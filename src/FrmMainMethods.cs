@@ -107,14 +107,14 @@ namespace MeterTool
             string ver = Encoding.Default.GetString(version);
             txtFWVersion.Text = ver;
 
-            // Splits on every run of non-digits. A leading non-digit makes result[0] empty, and
+            // Splits on every run of non-digits. A leading non-digit makes parts[0] empty, and
             // Convert.ToUInt32 then throws.
-            string[] result = Regex.Split(ver, @"[^\d]+");
+            string[] parts = Regex.Split(ver, @"[^\d]+");
 
-            if (result.Length != 2)
-                meterInfo.version = Convert.ToUInt32(result[0]) * 100;
+            if (parts.Length != 2)
+                meterInfo.version = Convert.ToUInt32(parts[0]) * 100;
             else
-                meterInfo.version = Convert.ToUInt32(result[0]) * 100 + Convert.ToUInt32(result[1]);
+                meterInfo.version = Convert.ToUInt32(parts[0]) * 100 + Convert.ToUInt32(parts[1]);
 
             // Must run after version is set, because setMeterInfoStruct may depend on it and the
             // later setFlagsModel reads both.
@@ -1050,8 +1050,8 @@ namespace MeterTool
             byte[] buffer = obj.AsBytes;
             if (buffer == null) return;
 
-            int i = reading_list.FindIndex(item => item.parameter_id == obj.Id);
-            if (i == -1) return;
+            int row = reading_list.FindIndex(item => item.parameter_id == obj.Id);
+            if (row == -1) return;
 
             double value_0 = 0, value_1 = 0, value_2 = 0, value_3 = 0;
             switch (obj.Id)
@@ -1059,24 +1059,24 @@ namespace MeterTool
                 case 171:
                 case 172:
                 case 173:
-                    value_0 = Math.Round((Int32)BitConverter.ToInt32(buffer, 0) / 1000.0, 3);
-                    value_1 = Math.Round((Int32)BitConverter.ToInt32(buffer, 4) / 1000.0, 3);
-                    value_2 = Math.Round((Int32)BitConverter.ToInt32(buffer, 8) / 1000.0, 3);
-                    value_3 = Math.Round((Int32)BitConverter.ToInt32(buffer, 12) / 1000.0, 3);
-                    reading_table.Rows[i + 0]["ParameterValue"] = value_0.ToString();
-                    reading_table.Rows[i + 1]["ParameterValue"] = value_1.ToString();
-                    reading_table.Rows[i + 2]["ParameterValue"] = value_2.ToString();
-                    reading_table.Rows[i + 3]["ParameterValue"] = value_3.ToString();
+                    value_0 = Math.Round(BitConverter.ToInt32(buffer, 0) / 1000.0, 3);
+                    value_1 = Math.Round(BitConverter.ToInt32(buffer, 4) / 1000.0, 3);
+                    value_2 = Math.Round(BitConverter.ToInt32(buffer, 8) / 1000.0, 3);
+                    value_3 = Math.Round(BitConverter.ToInt32(buffer, 12) / 1000.0, 3);
+                    reading_table.Rows[row + 0]["ParameterValue"] = value_0.ToString();
+                    reading_table.Rows[row + 1]["ParameterValue"] = value_1.ToString();
+                    reading_table.Rows[row + 2]["ParameterValue"] = value_2.ToString();
+                    reading_table.Rows[row + 3]["ParameterValue"] = value_3.ToString();
                     break;
                 default:
 
                     if (obj.Id == 93)
                     {
-                        reading_table.Rows[i + 0]["ParameterValue"] = obj.AsString;
+                        reading_table.Rows[row + 0]["ParameterValue"] = obj.AsString;
                     }
                     // This writes the same value again, so the 93 branch above has no extra
                     // effect.
-                    reading_table.Rows[i + 0]["ParameterValue"] = obj.AsString;
+                    reading_table.Rows[row + 0]["ParameterValue"] = obj.AsString;
                     break;
             }
         }
@@ -1113,13 +1113,13 @@ namespace MeterTool
         /// </summary>
         void timer_Tick(object sender, EventArgs e)
         {
-            DateTime t = DateTime.Now;
+            DateTime now = DateTime.Now;
 
             if (!dtTime.Checked)
                 dtTime.Text = null;
             if (!MtrObjects[14].IsNull)
             {
-                txtHostTime.Text = t.ToString("dd.MM.yyyy HH:mm:ss");
+                txtHostTime.Text = now.ToString("dd.MM.yyyy HH:mm:ss");
                 txtTime.Text = MtrObjects[14].AsDateTime.Value.ToString("dd.MM.yyyy HH:mm:ss");
                 string delta = (MtrObjects[14].AsTimeSpan.Value.Ticks > 0 ? "+" : "") + MtrObjects[14].AsTimeSpan.Value.ToString().Replace('-', '−');
                 // Drops the last 4 characters of the TimeSpan text. This assumes a fractional part
