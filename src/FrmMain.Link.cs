@@ -45,38 +45,37 @@ namespace MeterTool
             MethodInfo raiseParsing = typeof(DataGridView).GetMethod("OnCellParsing", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (DataGridView grid in new DataGridView[] { gridLimits_Standard, gridSerial, gridIndication, gridAdjustments, gridReleConfig, gridLimits, gridHolidays, gridTariffs })
             {
-                DataGridView g = grid;
                 DataGridViewCellParsingEventArgs parsed = null;
                 Func<int, int, object, DataGridViewCellParsingEventArgs> parse = (row, column, text) =>
                 {
-                    DataGridViewCell cell = g[column, row];
+                    DataGridViewCell cell = grid[column, row];
                     DataGridViewCellParsingEventArgs args = new DataGridViewCellParsingEventArgs(row, column, text, cell.ValueType, cell.InheritedStyle);
-                    raiseParsing.Invoke(g, new object[] { args });
+                    raiseParsing.Invoke(grid, new object[] { args });
                     return args.ParsingApplied ? args : null;
                 };
-                g.CellValidating += (sender, e) =>
+                grid.CellValidating += (sender, e) =>
                 {
-                    parsed = g.IsCurrentCellInEditMode ? parse(e.RowIndex, e.ColumnIndex, e.FormattedValue) : null;
+                    parsed = grid.IsCurrentCellInEditMode ? parse(e.RowIndex, e.ColumnIndex, e.FormattedValue) : null;
                 };
-                g.CellEndEdit += (sender, e) =>
+                grid.CellEndEdit += (sender, e) =>
                 {
                     if (parsed != null && parsed.RowIndex == e.RowIndex && parsed.ColumnIndex == e.ColumnIndex)
-                        g[e.ColumnIndex, e.RowIndex].Value = parsed.Value;
+                        grid[e.ColumnIndex, e.RowIndex].Value = parsed.Value;
                     parsed = null;
                 };
-                g.DataError += (sender, e) =>
+                grid.DataError += (sender, e) =>
                 {
-                    if ((e.Context & DataGridViewDataErrorContexts.Commit) == 0 || !g.IsCurrentCellInEditMode)
+                    if ((e.Context & DataGridViewDataErrorContexts.Commit) == 0 || !grid.IsCurrentCellInEditMode)
                         return;
-                    DataGridViewCellParsingEventArgs args = parse(e.RowIndex, e.ColumnIndex, g.EditingControl.Text);
+                    DataGridViewCellParsingEventArgs args = parse(e.RowIndex, e.ColumnIndex, grid.EditingControl.Text);
                     if (args == null)
                         return;
                     e.ThrowException = false;
                     BeginInvoke((Action)(() =>
                     {
-                        g.CancelEdit();
-                        g.EndEdit();
-                        g[args.ColumnIndex, args.RowIndex].Value = args.Value;
+                        grid.CancelEdit();
+                        grid.EndEdit();
+                        grid[args.ColumnIndex, args.RowIndex].Value = args.Value;
                     }));
                 };
             }
