@@ -217,9 +217,9 @@ namespace MeterTool
                 MtrObjects[id].Value = data;
                 queue.Enqueue(MakeFrame((byte)2, id, MtrObjects[id].AsBytes));
             }
-            ushort treshold;
-            if (!meterInfo.S && UInt16.TryParse(txtLimitsTreshold.Text, out treshold))
-                queue.Enqueue(MakeFrame((byte)2, 65, treshold));
+            ushort threshold;
+            if (!meterInfo.S && UInt16.TryParse(txtLimitsTreshold.Text, out threshold))
+                queue.Enqueue(MakeFrame((byte)2, 65, threshold));
             SendNext();
         }
 
@@ -443,8 +443,8 @@ namespace MeterTool
             // Value and time: text that is not a number becomes "".
             if (e.ColumnIndex == 2 || e.ColumnIndex == 3)
             {
-                long i;
-                e.Value = long.TryParse(e.Value == null ? "" : e.Value.ToString(), out i) ? i.ToString() : "";
+                long number;
+                e.Value = long.TryParse(e.Value == null ? "" : e.Value.ToString(), out number) ? number.ToString() : "";
                 e.ParsingApplied = true;
             }
         }
@@ -541,8 +541,8 @@ namespace MeterTool
         {
             if (e.ColumnIndex == 2)
             {
-                uint i;
-                e.Value = UInt32.TryParse(e.Value == null ? "" : e.Value.ToString(), out i) ? i.ToString() : "";
+                uint number;
+                e.Value = UInt32.TryParse(e.Value == null ? "" : e.Value.ToString(), out number) ? number.ToString() : "";
                 e.ParsingApplied = true;
             }
         }
