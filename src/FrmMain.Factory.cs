@@ -494,11 +494,11 @@ namespace MeterTool
             if (!FactoryReadCoefficients() || !FactoryMeasure(out u, out i, out p))
                 return false;
             double fed_p = stend_u * stend_i * Math.Cos(stend_phase * Math.PI / 180);
-            int[] k = FactoryCoefficients(step);
-            int[] kc = step == 1 ? FactoryCoefficients(step, true) : new int[0];
-            for (int ph = 0; ph < k.Length; ph++)
+            int[] coefficients = FactoryCoefficients(step);
+            int[] currentCoefficients = step == 1 ? FactoryCoefficients(step, true) : new int[0];
+            for (int ph = 0; ph < coefficients.Length; ph++)
             {
-                CoefficientObj c = calibrate.GetCoefficientObj(k[ph]);
+                CoefficientObj c = calibrate.GetCoefficientObj(coefficients[ph]);
                 switch (step)
                 {
                     case 0:
@@ -506,8 +506,8 @@ namespace MeterTool
                         break;
                     case 1:
                         c.Value0 = (int)Math.Round(c.Value0 * fed_p / p[ph]);
-                        if (kc.Length > 0)
-                            calibrate.GetCoefficientObj(kc[ph]).Value0 = (int)Math.Round(calibrate.GetCoefficientObj(kc[ph]).Value0 * stend_i / i[ph]);
+                        if (currentCoefficients.Length > 0)
+                            calibrate.GetCoefficientObj(currentCoefficients[ph]).Value0 = (int)Math.Round(calibrate.GetCoefficientObj(currentCoefficients[ph]).Value0 * stend_i / i[ph]);
                         break;
                     case 2:
                         double cos = Math.Max(-1, Math.Min(1, p[ph] / (stend_u * stend_i)));
@@ -522,7 +522,7 @@ namespace MeterTool
                 }
             }
             FactoryLog((english_language ? "Calibration " : "Калибровка ") + (char)('A' + step));
-            return FactoryWriteCoefficients(k.Concat(kc).ToArray());
+            return FactoryWriteCoefficients(coefficients.Concat(currentCoefficients).ToArray());
         }
 
         /// <summary>
