@@ -68,22 +68,22 @@ namespace MeterSim
         /// <summary>
         /// A block frame (0x15, 8) is taken whole by the length its header gives (the last block
         /// may be shorter): a long frame of data may hold a shorter prefix whose last two bytes
-        /// happen to be its CRC, which the search for the shortest frame would take.
+        /// happen to be its CRC.
         /// </summary>
         private byte[] FwBlockFrame(byte[] received)
         {
-            int a = AddressType == 0 ? 1 : 4, header = a + 12;
-            if (received.Length < header + 3 || received[a] != 0x15 || received[a + 1] != 8)
+            int addressLength = AddressType == 0 ? 1 : 4, header = addressLength + 12;
+            if (received.Length < header + 3 || received[addressLength] != 0x15 || received[addressLength + 1] != 8)
                 return null;
-            int full = header + received[a + 11] + 2;
-            bool last = BitConverter.ToUInt16(received, a + 7) == BitConverter.ToUInt16(received, a + 9);
+            int full = header + received[addressLength + 11] + 2;
+            bool last = BitConverter.ToUInt16(received, addressLength + 7) == BitConverter.ToUInt16(received, addressLength + 9);
             for (int length = Math.Min(received.Length, full); length >= (last ? header + 3 : full); length--)
             {
                 if (Hasher.Crc16(received, length - 2) != BitConverter.ToUInt16(received, length - 2))
                     continue;
-                byte[] address = received.Take(a).ToArray();
-                bool mine = a == 1 ? address[0] == Address || address[0] == 0xFF : BitConverter.ToUInt32(address, 0) == SerialAddress;
-                byte[] reply = mine ? Handle(received.Skip(a).Take(length - a - 2).ToArray()) : null;
+                byte[] address = received.Take(addressLength).ToArray();
+                bool mine = addressLength == 1 ? address[0] == Address || address[0] == 0xFF : BitConverter.ToUInt32(address, 0) == SerialAddress;
+                byte[] reply = mine ? Handle(received.Skip(addressLength).Take(length - addressLength - 2).ToArray()) : null;
                 return reply == null ? new byte[0] : WithCrc(address.Concat(reply).ToArray());
             }
             return null;

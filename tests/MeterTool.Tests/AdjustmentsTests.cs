@@ -29,8 +29,8 @@ namespace MeterTool.Tests
         }
 
         /// <summary>
-        /// Types a value into a cell and leaves it, as a user does. Mono's grid raises no
-        /// CellParsing, so the handler the designer wires is called as .NET's grid calls it.
+        /// Types a value into a cell and leaves it, as a user does; under Mono the program runs
+        /// the grid's parsing handler when the cell is validated.
         /// </summary>
         static void Edit(Rig rig, DataGridView grid, int row, int column, string text)
         {
