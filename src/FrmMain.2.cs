@@ -75,18 +75,15 @@ namespace MeterTool
             M107ST_EObj = new byte[] { 4, 5, 6, 7, 8, 72, 73, 74, 75, 76 };
             M107ST_InfoObj = new byte[] { 9, 10, 96, 96, 57, 32, 33, 83, 62, 68, 71 };
             M307_MObj = new byte[] { 100, 101, 102, 103, 104, 105, 106, 107, 108, 109, 110, 111, 112, 113, 114, 115, 116, 117 };
-            // st_light_object_schedule_size sits in the id slot between 124 and 126. The same
-            // constant is also the size of objects 54 and 55, so changing it alters these lists
-            // and the table entry for that id together.
-            M307_EObj = new byte[] { 118, 119, 120, 121, 122, 123, 124, st_light_object_schedule_size, 126, 127, 128, 129, 130, 131, 132, 133, 134, 135 };
+            M307_EObj = new byte[] { 118, 119, 120, 121, 122, 123, 124, 125, 126, 127, 128, 129, 130, 131, 132, 133, 134, 135 };
             M307_InfoObj = new byte[] { 9, 10, 57, 32, 33, 83, 62, 68, 71 };
             M307_InfoObj2019 = new byte[] { 9, 10, 57, 32, 33, 0, 83, 62, 68, 71 };
             M307Bi_MObj = new byte[] { 100, 101, 102, 103, 104, 105, 106, 107, 108, 109, 110, 111, 112, 113, 114, 115, 116, 117 };
             // Unlike the 307 list above, this one inserts ids 149..157 after the import active
             // block and 158..166 after the import reactive block. Its order is the display order.
-            M307Bi_EObj = new byte[] { 118, 119, 120, 121, 122, 123, 124, st_light_object_schedule_size, 126, 149, 150, 151, 152, 153, 154, 155, 156, 157, 127, 128, 129, 130, 131, 132, 133, 134, 135, 158, 159, 160, 161, 162, 163, 164, 165, 166 };
+            M307Bi_EObj = new byte[] { 118, 119, 120, 121, 122, 123, 124, 125, 126, 149, 150, 151, 152, 153, 154, 155, 156, 157, 127, 128, 129, 130, 131, 132, 133, 134, 135, 158, 159, 160, 161, 162, 163, 164, 165, 166 };
             M307S_MObj = new byte[] { 100, 101, 102, 103, 104, 105, 106, 107, 108, 109, 110, 111, 112, 113, 114, 115, 116, 117, 172, 173, 171 };
-            M307S_EObj = new byte[] { 118, 119, 120, 121, 122, 123, 124, st_light_object_schedule_size, 126, 149, 150, 151, 152, 153, 154, 155, 156, 157, 127, 128, 129, 130, 131, 132, 133, 134, 135, 158, 159, 160, 161, 162, 163, 164, 165, 166 };
+            M307S_EObj = new byte[] { 118, 119, 120, 121, 122, 123, 124, 125, 126, 149, 150, 151, 152, 153, 154, 155, 156, 157, 127, 128, 129, 130, 131, 132, 133, 134, 135, 158, 159, 160, 161, 162, 163, 164, 165, 166 };
             M307S_InfoObj = new byte[] { 174, 176, 175, 9, 10, 96, 96, 57, 32, 33, 0, 83, 62, 97, 68, 71 };
 
             list_measure_obj_names = new List<string>();
@@ -225,7 +222,7 @@ namespace MeterTool
                 new MtrObject((byte)122, english_language ? "Import active energy, Rate 4, kW*h" : "Энергия активная импортируемая по тарифу 4, кВт*ч", (byte)4, MtrDataType.Bcd4, 0.001),
                 new MtrObject((byte)123, english_language ? "Import active energy, Rate 5, kW*h" : "Энергия активная импортируемая по тарифу 5, кВт*ч", (byte)4, MtrDataType.Bcd4, 0.001),
                 new MtrObject((byte)124, english_language ? "Import active energy, Rate 6, kW*h" : "Энергия активная импортируемая по тарифу 6, кВт*ч", (byte)4, MtrDataType.Bcd4, 0.001),
-                new MtrObject((byte)st_light_object_schedule_size, english_language ? "Import active energy, Rate 7, kW*h" : "Энергия активная импортируемая по тарифу 7, кВт*ч", (byte)4, MtrDataType.Bcd4, 0.001),
+                new MtrObject((byte)125, english_language ? "Import active energy, Rate 7, kW*h" : "Энергия активная импортируемая по тарифу 7, кВт*ч", (byte)4, MtrDataType.Bcd4, 0.001),
                 new MtrObject((byte)126, english_language ? "Import active energy, Rate 8, kW*h" : "Энергия активная импортируемая по тарифу 8, кВт*ч", (byte)4, MtrDataType.Bcd4, 0.001),
                 new MtrObject((byte)127, english_language ? "Total import reactive energy, kvar*h" : "Энергия реактивная импортируемая суммарная, квар*ч", (byte)4, MtrDataType.Bcd4, 0.001),
                 new MtrObject((byte)128, english_language ? "Import reactive energy, Rate 1, kvar*h" : "Энергия реактивная импортируемая по тарифу 1, квар*ч", (byte)4, MtrDataType.Bcd4, 0.001),
