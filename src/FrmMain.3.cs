@@ -184,29 +184,29 @@ namespace MeterTool
       // With addressType 0 the address is the single byte from udnAddr; otherwise it is the four
       // bytes of ex_address, which shifts every later field by three. The group-download branch
       // builds the same frames as the normal path.
-      byte[] array;
+      byte[] frame;
       if (fwUpdateObj.fwUpdateStruct.group_download_active)
       {
         // MakeArray flattens the nested values array, so the frame is address, then the payload
         // bytes in order, then two zero bytes reserved for the CRC.
-        if ((int)FrmMain.meterInfo.addressType == 0)
-          array = MakeArray((object)(byte)this.udnAddr.Value, values, (object)(ushort)0);
+        if (FrmMain.meterInfo.addressType == AddressType.OneByte)
+          frame = MakeArray((byte)this.udnAddr.Value, values, (ushort)0);
         else
-          array = MakeArray((object)BitConverter.GetBytes(this.ex_address), values, (object)(ushort)0);
+          frame = MakeArray(BitConverter.GetBytes(this.ex_address), values, (ushort)0);
       }
-      else if ((int)FrmMain.meterInfo.addressType == 0)
+      else if (FrmMain.meterInfo.addressType == AddressType.OneByte)
       {
-        array = MakeArray((object)(byte)this.udnAddr.Value, values, (object)(ushort)0);
+        frame = MakeArray((byte)this.udnAddr.Value, values, (ushort)0);
       }
       else
       {
-        array = MakeArray((object)BitConverter.GetBytes(this.ex_address), values, (object)(ushort)0);
+        frame = MakeArray(BitConverter.GetBytes(this.ex_address), values, (ushort)0);
       }
       // The CRC covers every byte except the last two and is written over the two placeholder
       // zeros; BitConverter puts it low byte first on little-endian Windows. For a 3-byte frame
       // the CRC is taken over byte 0 alone and stored in bytes 1 and 2.
-      BitConverter.GetBytes(Hasher.Crc16(array, array.Length - 2)).CopyTo((Array)array, array.Length - 2);
-      return array;
+      BitConverter.GetBytes(Hasher.Crc16(frame, frame.Length - 2)).CopyTo(frame, frame.Length - 2);
+      return frame;
       }
 
     private void SendFrame(byte[] data)
@@ -261,10 +261,10 @@ namespace MeterTool
     {
       try
       {
-        string[] arr = hex.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-        byte[] data = new byte[arr.Length];
-        for (int i = 0; i < arr.Length; i++)
-          data[i] = byte.Parse(arr[i], NumberStyles.AllowHexSpecifier); 
+        string[] tokens = hex.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+        byte[] data = new byte[tokens.Length];
+        for (int i = 0; i < tokens.Length; i++)
+          data[i] = byte.Parse(tokens[i], NumberStyles.AllowHexSpecifier); 
         return data;
       }
       catch (Exception)
@@ -433,7 +433,7 @@ namespace MeterTool
 
                 timerSend.Stop();
 
-              if ((int)fwUpdateObj.action != 0)
+              if (fwUpdateObj.action != FirmwareUpdate.FWAction.NoAction)
               {
                 if (FWGroupUpdateDeviceNotAnswer != null)
                   FWGroupUpdateDeviceNotAnswer();
@@ -544,7 +544,7 @@ namespace MeterTool
       }
       else
       {
-        if ((int)meterInfo.addressType == 0)  //обычный адрес
+        if (meterInfo.addressType == AddressType.OneByte)  //обычный адрес
         {
           // The CRC check reads the last two bytes as a little-endian value, matching how
           // MakeFrame writes them.
