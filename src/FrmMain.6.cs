@@ -30,8 +30,7 @@ namespace MeterTool
             // 0 to 10, so the table must hold at least 11 rows for those models, and at least 6
             // rows for the listed models.
             gridRele_Init();
-            MeterModel meterModel = meterInfo.meterModel;
-            switch (meterModel)
+            switch (meterInfo.meterModel)
             {
                 case MeterModel.M104:
                 case MeterModel.M104S:
@@ -111,7 +110,7 @@ namespace MeterTool
                 // The text is cleared first, so Text.Length is 0 on the next lines. The write
                 // button therefore always ends up disabled here, and the on/off buttons depend
                 // only on the S three-phase access check.
-                cboBuiltInRelay.Text = (string)null;
+                cboBuiltInRelay.Text = null;
                 btnBuitInRelayWrite.Enabled = (cboBuiltInRelay.Enabled && cboBuiltInRelay.Text.Length != 0);
                 // On S three-phase meters, switching needs a session access index above 0.
                 // Otherwise it needs a built-in relay choice of 0 or 1 with non-empty text.
@@ -121,7 +120,7 @@ namespace MeterTool
             else
             {
                 cboBuiltInRelay.Visible = cboBuiltInRelay.Enabled = false;
-                cboBuiltInRelay.Text = (string)null;
+                cboBuiltInRelay.Text = null;
                 btnRelayTurnOn.Enabled = false;
                 btnRelayTurnOff.Enabled = false;
                 btnBuitInRelayWrite.Visible = btnBuitInRelayWrite.Enabled = false;
@@ -137,7 +136,7 @@ namespace MeterTool
             btnWriteIDMThreshold.Enabled = cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
             btnReadIDMThreshold.Enabled = meterInfo.S;
             btnReadTemperatureRange.Enabled = meterInfo.S;
-            txtTimerEPQ.Text = (string)null;
+            txtTimerEPQ.Text = null;
             txtTimerEPQ.Enabled = meterInfo.S;
             btnTimerEPQRead.Enabled = meterInfo.S;
             btnTimerEPQWrite.Enabled = cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
@@ -161,12 +160,12 @@ namespace MeterTool
                 // Only the S three-phase branch resizes it.
                 gridDeviation.Height = gridDeviation.RowTemplate.Height * epq.GetDeviationParameters307Count() + gridDeviation.ColumnHeadersHeight;
                 txtIDMThreshold.Enabled = true;
-                txtIDMThreshold.Text = (string)null;
+                txtIDMThreshold.Text = null;
                 btnWriteIDMThreshold.Enabled = cboSessionAccess.SelectedIndex > 0;
                 btnReadIDMThreshold.Enabled = true;
                 btnReadTemperatureRange.Enabled = true;
                 txtTimerEPQ.Enabled = true;
-                txtTimerEPQ.Text = (string)null;
+                txtTimerEPQ.Text = null;
                 btnTimerEPQRead.Enabled = true;
                 btnTimerEPQWrite.Enabled = cboSessionAccess.SelectedIndex > 1;
                 btnWriteTemperatureRange.Enabled = cboSessionAccess.SelectedIndex > 0;
@@ -174,8 +173,8 @@ namespace MeterTool
                 btnLimitsTgWrite.Enabled = cboSessionAccess.SelectedIndex > 1;
                 txtActivePowerLimit.Enabled = true;
                 txtTgLimits.Enabled = true;
-                txtActivePowerLimit.Text = (string)null;
-                txtTgLimits.Text = (string)null;
+                txtActivePowerLimit.Text = null;
+                txtTgLimits.Text = null;
             }
             else
             {
@@ -190,12 +189,12 @@ namespace MeterTool
                     gridEPQ.Columns[2].HeaderText = "-";
                     gridEPQ.Columns[3].HeaderText = "-";
                     txtIDMThreshold.Enabled = true;
-                    txtIDMThreshold.Text = (string)null;
+                    txtIDMThreshold.Text = null;
                     btnWriteIDMThreshold.Enabled = cboSessionAccess.SelectedIndex > 0;
                     btnReadIDMThreshold.Enabled = true;
                     btnReadTemperatureRange.Enabled = true;
                     txtTimerEPQ.Enabled = true;
-                    txtTimerEPQ.Text = (string)null;
+                    txtTimerEPQ.Text = null;
                     btnTimerEPQRead.Enabled = true;
                     btnTimerEPQWrite.Enabled = cboSessionAccess.SelectedIndex > 1;
                     btnWriteTemperatureRange.Enabled = cboSessionAccess.SelectedIndex > 0;
@@ -203,8 +202,8 @@ namespace MeterTool
                     btnLimitsTgWrite.Enabled = cboSessionAccess.SelectedIndex > 1;
                     txtActivePowerLimit.Enabled = true;
                     txtTgLimits.Enabled = true;
-                    txtActivePowerLimit.Text = (string)null;
-                    txtTgLimits.Text = (string)null;
+                    txtActivePowerLimit.Text = null;
+                    txtTgLimits.Text = null;
                 }
                 else
                 {
