@@ -67,7 +67,7 @@ namespace MeterTool
                 this.udnIntervalCorrectionMin.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
                 // Applying a smooth correction of zero seconds would do nothing, so the button
                 // stays disabled until a nonzero value is entered.
-                this.btnSmoothCorrectionApply.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.udnSmoothCorrectionSec.Value != new Decimal(0) && meterInfo.S;
+                this.btnSmoothCorrectionApply.Enabled = this.cboSessionAccess.SelectedIndex > 0 && this.udnSmoothCorrectionSec.Value != 0m && meterInfo.S;
                 this.btnRoundToMinute.Enabled = this.cboSessionAccess.SelectedIndex > 0 && meterInfo.S;
                 this.btnParametersSerialRead.Enabled = this.cboSessionAccess.SelectedIndex > 0;
                 // Writing serial parameters needs rows in gridSerial to send. The Tag check
@@ -100,29 +100,29 @@ namespace MeterTool
                 this.btnReadMaxTariffs.Enabled = false;
                 this.btnWriteMaxTariffs.Enabled = false;
                 this.btnRun.Enabled = this.cboSessionAccess.SelectedIndex > 0;
-                // flag1 shows the transformation ratio group for S meters with access above 0.
-                // flag2 lets its values be edited only with access above 1, so a lower level sees
+                // showTransformationRatio shows the transformation ratio group for S meters with access above 0.
+                // editTransformationRatio lets its values be edited only with access above 1, so a lower level sees
                 // the ratio but cannot change it.
-                bool flag1 = meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
-                bool flag2 = meterInfo.S && this.cboSessionAccess.SelectedIndex > 1;
-                this.lblCoeffTransformRatio.Visible = flag1;
-                this.lblTransformationCurrent.Visible = flag1;
-                this.lblTransformationRatioVoltage.Visible = flag1;
-                this.btnTransformationRatioRead.Visible = flag1;
-                this.udnTransformationRatioCurrent.Visible = flag1;
-                this.udnTransformationRatioVoltage.Visible = flag1;
-                this.btnTransformationRatioWrite.Visible = flag1;
-                this.udnTransformationRatioCurrent.Enabled = flag2;
-                this.udnTransformationRatioVoltage.Enabled = flag2;
-                this.btnTransformationRatioWrite.Enabled = flag2;
-                bool flag3 = false;
+                bool showTransformationRatio = meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
+                bool editTransformationRatio = meterInfo.S && this.cboSessionAccess.SelectedIndex > 1;
+                this.lblCoeffTransformRatio.Visible = showTransformationRatio;
+                this.lblTransformationCurrent.Visible = showTransformationRatio;
+                this.lblTransformationRatioVoltage.Visible = showTransformationRatio;
+                this.btnTransformationRatioRead.Visible = showTransformationRatio;
+                this.udnTransformationRatioCurrent.Visible = showTransformationRatio;
+                this.udnTransformationRatioVoltage.Visible = showTransformationRatio;
+                this.btnTransformationRatioWrite.Visible = showTransformationRatio;
+                this.udnTransformationRatioCurrent.Enabled = editTransformationRatio;
+                this.udnTransformationRatioVoltage.Enabled = editTransformationRatio;
+                this.btnTransformationRatioWrite.Enabled = editTransformationRatio;
+                bool retranslateSupported = false;
                 // Retranslation applies only to three-phase non-S meters in two firmware version
                 // ranges. For example, 15000 and 21300 qualify, but 20000 does not. Outside these
                 // ranges, nothing in this method enables the controls, so they keep whatever state
                 // they had before.
                 if (meterInfo.meterType == MeterType.ThreePhase && !meterInfo.S && (meterInfo.version >= 11300 && meterInfo.version <= 19900 || meterInfo.version >= 21300))
-                    flag3 = true;
-                if (flag3)
+                    retranslateSupported = true;
+                if (retranslateSupported)
                 {
                     this.cboRetranslateEnable.Enabled = true;
                     this.btnReadRetranslateEnable.Enabled = true;
@@ -130,26 +130,26 @@ namespace MeterTool
                 }
                 // Night restart is allowed on single-phase from version 509. On three-phase it is
                 // allowed for 12300 to 19900 and for 22300 and above. Any other meter type never
-                // sets flag4.
-                bool flag4 = false;
+                // sets nightRestartSupported.
+                bool nightRestartSupported = false;
                 switch (meterInfo.meterType)
                 {
                     case MeterType.SinglePhase:
                         if (meterInfo.version >= 509)
                         {
-                            flag4 = true;
+                            nightRestartSupported = true;
                             break;
                         }
                         break;
                     case MeterType.ThreePhase:
                         if (meterInfo.version >= 12300 && meterInfo.version <= 19900 || meterInfo.version >= 22300)
                         {
-                            flag4 = true;
+                            nightRestartSupported = true;
                             break;
                         }
                         break;
                 }
-                if (flag4)
+                if (nightRestartSupported)
                 {
                     this.cboNightRestart.Enabled = true;
                     this.btnReadNightRestart.Enabled = true;
@@ -249,22 +249,22 @@ namespace MeterTool
                 this.btnAdjustmentsReadClock.Enabled = true;
                 this.btnAdjustmentsRead.Enabled = true;
                 this.btnCorp.Enabled = true;
-                // Software jumper support comes from flag5 (non-S) or flag6 (S), each by meter
+                // Software jumper support comes from swJumperSupportedNonS (non-S) or swJumperSupportedS (S), each by meter
                 // type and a strict version floor. For example, single-phase non-S needs version
                 // 603 or higher, and S needs 805 or higher.
-                bool flag5 = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 602 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
-                bool flag6 = meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 804 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 100400);
-                this.btnActivateSWJumper.Visible = this.btnActivateSWJumper.Enabled = flag5 | flag6;
-                this.btnDeactivateSWJumper.Visible = this.btnDeactivateSWJumper.Enabled = flag5 | flag6;
-                this.lblSWJumper.Visible = this.lblSWJumper.Enabled = flag5 | flag6;
+                bool swJumperSupportedNonS = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 602 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
+                bool swJumperSupportedS = meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 804 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 100400);
+                this.btnActivateSWJumper.Visible = this.btnActivateSWJumper.Enabled = swJumperSupportedNonS | swJumperSupportedS;
+                this.btnDeactivateSWJumper.Visible = this.btnDeactivateSWJumper.Enabled = swJumperSupportedNonS | swJumperSupportedS;
+                this.lblSWJumper.Visible = this.lblSWJumper.Enabled = swJumperSupportedNonS | swJumperSupportedS;
                 // The relay activation floors differ from the jumper floors. For example,
                 // single-phase non-S needs above 607 rather than above 602, and three-phase S
                 // needs above 100500 rather than above 100400.
-                bool flag7 = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 607 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
-                bool flag8 = meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 805 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 100500);
-                this.btnActivateRelay.Visible = this.btnActivateRelay.Enabled = flag7 | flag8;
-                this.btnDeactivateRelay.Visible = this.btnDeactivateRelay.Enabled = flag7 | flag8;
-                this.lblRelay.Visible = this.lblRelay.Enabled = flag7 | flag8;
+                bool relayControlSupportedNonS = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 607 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
+                bool relayControlSupportedS = meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 805 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 100500);
+                this.btnActivateRelay.Visible = this.btnActivateRelay.Enabled = relayControlSupportedNonS | relayControlSupportedS;
+                this.btnDeactivateRelay.Visible = this.btnDeactivateRelay.Enabled = relayControlSupportedNonS | relayControlSupportedS;
+                this.lblRelay.Visible = this.lblRelay.Enabled = relayControlSupportedNonS | relayControlSupportedS;
                 this.txtCalibrationDate.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
                 this.btnReadDateCalibration.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
                 this.dtDateOfManufacture.Enabled = this.cboSessionAccess.SelectedIndex > 1 && meterInfo.S;
@@ -480,7 +480,7 @@ namespace MeterTool
                 this.btnServiceCmdWrite.Enabled = false;
                 // The service command time returns to 0 and the selector to index 0, matching the
                 // reset of these values on open.
-                this.udnServiceCmdTime.Value = new Decimal(0);
+                this.udnServiceCmdTime.Value = 0m;
                 this.cboServiceCmdDisable.SelectedIndex = 0;
                 this.btnReadVpp.Enabled = false;
                 this.btnWriteVpp.Enabled = false;
@@ -525,12 +525,7 @@ namespace MeterTool
                     }
                     else
                     {
-                        this.queue.Enqueue(this.MakeFrame(new object[]
-                        {
-              (byte) 2,
-              (byte) 13,
-              this.cboCorp.SelectedIndex + 1
-                        }));
+                        this.queue.Enqueue(this.MakeFrame((byte)2, (byte)13, this.cboCorp.SelectedIndex + 1));
                         // Commands 5 and 9 end the session on the UI side as soon as they are
                         // queued. Every other command sets session_not_close so the session
                         // survives the exchange.
