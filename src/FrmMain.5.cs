@@ -263,8 +263,7 @@ namespace MeterTool
             {
                 for (byte i = 1; i < 9; i++)
                 {
-                    TariffZone tariff = new TariffZone((byte)(i + 8), 0xff, 0xff, 0xff, 0xff);
-                    tariffs.Add(tariff);
+                    tariffs.Add(new TariffZone((byte)(i + 8), 0xff, 0xff, 0xff, 0xff));
                 }
             }
             if (tariffs.Count == 0)
@@ -292,10 +291,10 @@ namespace MeterTool
             }
             if (e.Value is ushort)
             {
-                ushort w = (ushort)e.Value;
+                ushort minutes = (ushort)e.Value;
                 // Start times are stored as minutes, so 450 is shown as "07:30". 0xFFFF is shown
                 // as "-".
-                e.Value = w == 0xFFFF ? "-" : (w / 60).ToString("00") + ":" + (w % 60).ToString("00");
+                e.Value = minutes == 0xFFFF ? "-" : (minutes / 60).ToString("00") + ":" + (minutes % 60).ToString("00");
                 e.FormattingApplied = true;
             }
         }
@@ -309,21 +308,21 @@ namespace MeterTool
         {
             if (e.ColumnIndex == 1)
             {
-                ushort w;
+                ushort start;
                 try
                 {
                     string[] parts = gridTariffs.EditingControl.Text.Split(new[] { ':', '.' });
                     if (parts.Length < 2)
-                        w = ushort.Parse(parts[0]);
+                        start = ushort.Parse(parts[0]);
                     else
-                        w = (ushort)(byte.Parse(parts[0]) * 60 + byte.Parse(parts[1]));
-                    if (parts.Length > 2 || w > 1439)
+                        start = (ushort)(byte.Parse(parts[0]) * 60 + byte.Parse(parts[1]));
+                    if (parts.Length > 2 || start > 1439)
                         throw new ApplicationException();
                     // The first zone is forced to start at 00:00. The message only informs the
                     // user, and the value is already set to 0.
-                    if (e.RowIndex == 0 && w != 0)
+                    if (e.RowIndex == 0 && start != 0)
                     {
-                        w = 0;
+                        start = 0;
                         if (MessageBox.Show(english_language ?
                                 "The first rate zone should start at 00:00" :
                                 "Первая тарифная зона должна начинаться в 00:00",
@@ -336,14 +335,14 @@ namespace MeterTool
                     for (int i = 0; i < e.RowIndex; ++i)
                     {
                         parts = gridTariffs.Rows[i].Cells[1].Value.ToString().Split(new[] { ':', '.' });
-                        ushort r;
+                        ushort previousStart;
                         if (parts.Length < 2)
-                            r = ushort.Parse(parts[0]);
+                            previousStart = ushort.Parse(parts[0]);
                         else
-                            r = (ushort)(byte.Parse(parts[0]) * 60 + byte.Parse(parts[1]));
-                        if (r >= w)
+                            previousStart = (ushort)(byte.Parse(parts[0]) * 60 + byte.Parse(parts[1]));
+                        if (previousStart >= start)
                         {
-                            w = 65535;
+                            start = 65535;
                             if (MessageBox.Show(english_language ?
                                     "The begin time of rate schedule zone should be longer than the begin time of the previous rate schedule zone" :
                                     "Время включения следующей тарифной зоны должно быть больше времени включения предыдущей зоны",
@@ -354,17 +353,17 @@ namespace MeterTool
                 }
                 catch (Exception)
                 {
-                    w = 0xFFFF;
+                    start = 0xFFFF;
                 }
-                e.Value = w;
+                e.Value = start;
             }
             // Columns 2 and up hold tariff numbers. The largest allowed number depends on the
             // model family: 8 for the listed 305/306/307 models and 4 for all others. Zero, values
             // above the limit and unparsable text become 0x10, which is shown as "-".
             if (e.ColumnIndex >= 2)
             {
-                byte v;
-                byte w;
+                byte tariff;
+                byte maxTariff;
 
                 switch (meterInfo.meterModel)
                 {
@@ -374,7 +373,7 @@ namespace MeterTool
                     case MeterModel.Milandr105:
                     case MeterModel.Milandr107:
                     case MeterModel.Milandr107S:
-                        w = 4;
+                        maxTariff = 4;
                         break;
                     case MeterModel.Milandr305_32:
                     case MeterModel.Milandr305_12:
@@ -400,23 +399,23 @@ namespace MeterTool
                     case MeterModel.Milandr307_52:
                     case MeterModel.Milandr307_52_bidir:
                     case MeterModel.Milandr307S_52_bidir:
-                        w = 8;
+                        maxTariff = 8;
                         break;
                     default:
-                        w = 4;
+                        maxTariff = 4;
                         break;
                 }
 
-                if (Byte.TryParse(gridTariffs.EditingControl.Text, out v))
+                if (Byte.TryParse(gridTariffs.EditingControl.Text, out tariff))
                 {
-                    if (v > w || v == 0)
-                        v = 0x10;
+                    if (tariff > maxTariff || tariff == 0)
+                        tariff = 0x10;
                 }
                 else
                 {
-                    v = 0x10;
+                    tariff = 0x10;
                 }
-                e.Value = v;
+                e.Value = tariff;
                 gridTariffs.InvalidateCell(e.ColumnIndex, e.RowIndex);
             }
 
@@ -651,7 +650,7 @@ namespace MeterTool
         private void btnCalendarWrite_Click(object sender, EventArgs e)
         {
             mnuCalendarWriteHolidays.Enabled = !MtrObjects[15].IsNull;
-            bool off = false;
+            bool anyMonthMissing = false;
             switch (meterInfo.meterModel)
             {
                 case MeterModel.Teridian104:
@@ -663,7 +662,7 @@ namespace MeterTool
                     mnuCalendarWriteTariffsOne.Enabled = !MtrObjects[20 + cboTariffsMonth.SelectedIndex].IsNull;
                     for (int m = 0; m < 12; ++m)
                     {
-                        off |= MtrObjects[20 + m].IsNull;
+                        anyMonthMissing |= MtrObjects[20 + m].IsNull;
                     }
                     break;
                 case MeterModel.Milandr305_32:
@@ -693,11 +692,11 @@ namespace MeterTool
                     mnuCalendarWriteTariffsOne.Enabled = !MtrObjects[137 + cboTariffsMonth.SelectedIndex].IsNull;
                     for (int m = 0; m < 12; ++m)
                     {
-                        off |= MtrObjects[137 + m].IsNull;
+                        anyMonthMissing |= MtrObjects[137 + m].IsNull;
                     }
                     break;
             }
-            mnuCalendarWriteTariffsAll.Enabled = !off;
+            mnuCalendarWriteTariffsAll.Enabled = !anyMonthMissing;
 
             mnuCalendarWrite.Show(btnCalendarWrite,
                 new Point(0, btnCalendarWrite.Height), ToolStripDropDownDirection.BelowRight);
@@ -709,7 +708,7 @@ namespace MeterTool
         private void btnCalendarExtra_Click(object sender, EventArgs e)
         {
             mnuCalendarHolidaysSave.Enabled = !MtrObjects[15].IsNull;
-            bool off = false;
+            bool anyMonthMissing = false;
             for (int m = 0; m < 12; ++m)
             {
                 switch (meterInfo.meterModel)
@@ -720,7 +719,7 @@ namespace MeterTool
                     case MeterModel.Milandr105:
                     case MeterModel.Milandr107:
                     case MeterModel.Milandr107S:
-                        off |= MtrObjects[20 + m].IsNull;
+                        anyMonthMissing |= MtrObjects[20 + m].IsNull;
                         break;
                     case MeterModel.Milandr305_32:
                     case MeterModel.Milandr305_12:
@@ -746,11 +745,11 @@ namespace MeterTool
                     case MeterModel.Milandr307_52:
                     case MeterModel.Milandr307_52_bidir:
                     case MeterModel.Milandr307S_52_bidir:
-                        off |= MtrObjects[137 + m].IsNull;
+                        anyMonthMissing |= MtrObjects[137 + m].IsNull;
                         break;
                 }
             }
-            mnuCalendarTariffsSave.Enabled = !off;
+            mnuCalendarTariffsSave.Enabled = !anyMonthMissing;
 
             mnuCalendarExtra.Show(btnCalendarExtra,
                 new Point(0, btnCalendarExtra.Height), ToolStripDropDownDirection.BelowRight);
@@ -784,9 +783,9 @@ namespace MeterTool
                     {
                         // In 8-zone mode the stored object holds 16 zones after padding, so only
                         // its first half, the real 8 zones, goes to the meter.
-                        byte[] op = new byte[MtrObjects[20 + cboTariffsMonth.SelectedIndex].Len / 2];
-                        Array.Copy(MtrObjects[20 + cboTariffsMonth.SelectedIndex].AsBytes, 0, op, 0, op.Length);
-                        queue.Enqueue(MakeFrame((byte)2, 20 + cboTariffsMonth.SelectedIndex, op));
+                        byte[] firstHalf = new byte[MtrObjects[20 + cboTariffsMonth.SelectedIndex].Len / 2];
+                        Array.Copy(MtrObjects[20 + cboTariffsMonth.SelectedIndex].AsBytes, 0, firstHalf, 0, firstHalf.Length);
+                        queue.Enqueue(MakeFrame((byte)2, 20 + cboTariffsMonth.SelectedIndex, firstHalf));
                     }
                     else
                     {
@@ -797,9 +796,9 @@ namespace MeterTool
                 case MeterModel.Milandr107S:
                     if (!t_zone_16)
                     {
-                        byte[] ur = new byte[MtrObjects[20 + cboTariffsMonth.SelectedIndex].Len / 2];
-                        Array.Copy(MtrObjects[20 + cboTariffsMonth.SelectedIndex].AsBytes, 0, ur, 0, ur.Length);
-                        queue.Enqueue(MakeFrame((byte)2, 20 + cboTariffsMonth.SelectedIndex, ur));
+                        byte[] firstHalf = new byte[MtrObjects[20 + cboTariffsMonth.SelectedIndex].Len / 2];
+                        Array.Copy(MtrObjects[20 + cboTariffsMonth.SelectedIndex].AsBytes, 0, firstHalf, 0, firstHalf.Length);
+                        queue.Enqueue(MakeFrame((byte)2, 20 + cboTariffsMonth.SelectedIndex, firstHalf));
                     }
                     else
                     {
