@@ -13,7 +13,7 @@ namespace MeterTool
         {
             // The M2019 generation allows a higher default single-phase power limit. CellParsing
             // uses the same split for its upper bound.
-            string standartUupperApowerLimitMax = meterInfo.generation == MeterGeneration.M2019 ? "26500" : "21200";
+            string standardUpperPowerLimitMax = meterInfo.generation == MeterGeneration.M2019 ? "26500" : "21200";
 
             // Row positions follow the order built in gridRele_Init. Single-phase models fill rows
             // 0..5 and three-phase models fill 0..10. For any other model, the current values are
@@ -31,7 +31,7 @@ namespace MeterTool
                     rele.Rows[1]["Value"] = "265";
                     rele.Rows[1]["activity"] = false;
                     rele.Rows[1]["Case"] = false;
-                    rele.Rows[2]["Value"] = standartUupperApowerLimitMax;
+                    rele.Rows[2]["Value"] = standardUpperPowerLimitMax;
                     rele.Rows[2]["activity"] = false;
                     rele.Rows[2]["Case"] = false;
                     // A "-" marks rows that have no numeric limit. The save path skips them,
@@ -645,11 +645,11 @@ namespace MeterTool
 
             uint val;
             ushort k;
-            byte cod;
-            ushort tmp;
-            byte[] tmpArr;
-            byte[] tmp107 = new byte[13];
-            byte[] tmp308 = new byte[25];
+            byte activityBits;
+            ushort activityMask;
+            byte[] maskBytes;
+            byte[] limits1Phase = new byte[13];
+            byte[] limits3Phase = new byte[25];
 
             switch (meterInfo.meterModel)
             {
@@ -669,9 +669,9 @@ namespace MeterTool
                             // written. Anything at or above 16777216/1000 would lose its high
                             // byte.
                             byte[] val_bytes = BitConverter.GetBytes(val * 1000);
-                            tmp107[k * 3] = val_bytes[0];
-                            tmp107[k * 3 + 1] = val_bytes[1];
-                            tmp107[k * 3 + 2] = val_bytes[2];
+                            limits1Phase[k * 3] = val_bytes[0];
+                            limits1Phase[k * 3 + 1] = val_bytes[1];
+                            limits1Phase[k * 3 + 2] = val_bytes[2];
                         }
                     }
 
@@ -680,10 +680,10 @@ namespace MeterTool
                     if (UInt32.TryParse(rele.Rows[2]["Value"].ToString(), out val))
                     {
                         byte[] val_bytes = BitConverter.GetBytes(val * 1000);
-                        tmp107[6] = val_bytes[0];
-                        tmp107[7] = val_bytes[1];
-                        tmp107[8] = val_bytes[2];
-                        tmp107[9] = val_bytes[3];
+                        limits1Phase[6] = val_bytes[0];
+                        limits1Phase[7] = val_bytes[1];
+                        limits1Phase[8] = val_bytes[2];
+                        limits1Phase[9] = val_bytes[3];
                     }
 
                     if (UInt32.TryParse(rele.Rows[4]["Value"].ToString(), out val))
@@ -691,26 +691,26 @@ namespace MeterTool
                         // The protection time is sent unscaled and truncated to its low byte.
                         // CellParsing keeps it at 10..60, so it fits.
                         byte[] val_bytes = BitConverter.GetBytes(val);
-                        tmp107[10] = val_bytes[0];
+                        limits1Phase[10] = val_bytes[0];
                     }
-                    cod = 0;
+                    activityBits = 0;
                     for (k = 0; k < 6; ++k)
                     {
                         // The "activity" column holds bool, so Equals(true) is true only for a
                         // checked box. A DBNull cell counts as disabled.
                         if (rele.Rows[k]["activity"].Equals(true))
                         {
-                            cod |= (byte)(1 << k);
+                            activityBits |= (byte)(1 << k);
                         }
                     }
-                    tmp107[11] = cod;
+                    limits1Phase[11] = activityBits;
                     // The Case byte is always written as zero here, whatever the grid shows.
-                    tmp107[12] = 0;
+                    limits1Phase[12] = 0;
 
 
                     // The 13-byte block for object 56 must match the layout decoded by
                     // getReleConfig exactly, since reading uses the same object.
-                    MtrObjects[56].Value = new byte[] { tmp107[0], tmp107[1], tmp107[2], tmp107[3], tmp107[4], tmp107[5], tmp107[6], tmp107[7], tmp107[8], tmp107[9], tmp107[10], tmp107[11], tmp107[12]};
+                    MtrObjects[56].Value = limits1Phase;
                     queue.Enqueue(MakeFrame((byte)2, 56, MtrObjects[56].AsBytes));
                     break;
                 case MeterModel.Milandr305_32:
@@ -728,43 +728,43 @@ namespace MeterTool
                         if (UInt32.TryParse(rele.Rows[k]["Value"].ToString(), out val))
                         {
                             byte[] val_bytes = BitConverter.GetBytes(val * 1000);
-                            tmp308[k * 3] = val_bytes[0];
-                            tmp308[k * 3 + 1] = val_bytes[1];
-                            tmp308[k * 3 + 2] = val_bytes[2];
+                            limits3Phase[k * 3] = val_bytes[0];
+                            limits3Phase[k * 3 + 1] = val_bytes[1];
+                            limits3Phase[k * 3 + 2] = val_bytes[2];
                         }
                     }
 
                     if (UInt32.TryParse(rele.Rows[6]["Value"].ToString(), out val))
                     {
                         byte[] val_bytes = BitConverter.GetBytes(val * 1000);
-                        tmp308[18] = val_bytes[0];
-                        tmp308[19] = val_bytes[1];
-                        tmp308[20] = val_bytes[2];
-                        tmp308[21] = val_bytes[3];
+                        limits3Phase[18] = val_bytes[0];
+                        limits3Phase[19] = val_bytes[1];
+                        limits3Phase[20] = val_bytes[2];
+                        limits3Phase[21] = val_bytes[3];
                     }
 
                     if (UInt32.TryParse(rele.Rows[9]["Value"].ToString(), out val))
                     {
                         byte[] val_bytes = BitConverter.GetBytes(val);
-                        tmp308[22] = val_bytes[0];
+                        limits3Phase[22] = val_bytes[0];
                     }
-                    tmp = 0;
+                    activityMask = 0;
                     // All 11 rows contribute a bit, including the "-" rows, so bits 0..10 of the
                     // 16-bit mask are meaningful.
                     for (k = 0; k < 11; ++k)
                     {
                         if (rele.Rows[k]["activity"].Equals(true))
                         {
-                            tmp |= (ushort)(1 << k);
+                            activityMask |= (ushort)(1 << k);
                         }
                     }
-                    tmpArr = BitConverter.GetBytes(tmp);
-                    tmp308[23] = tmpArr[0];
-                    tmp308[24] = tmpArr[1];
+                    maskBytes = BitConverter.GetBytes(activityMask);
+                    limits3Phase[23] = maskBytes[0];
+                    limits3Phase[24] = maskBytes[1];
 
                     // The 25-byte payload for object 169 mirrors the offsets that getReleConfig
                     // decodes. Object 170 is only read and is never written here.
-                    MtrObjects[169].Value = new byte[] { tmp308[0], tmp308[1], tmp308[2], tmp308[3], tmp308[4], tmp308[5], tmp308[6], tmp308[7], tmp308[8], tmp308[9], tmp308[10], tmp308[11], tmp308[12], tmp308[13], tmp308[14], tmp308[15], tmp308[16], tmp308[17], tmp308[18], tmp308[19], tmp308[20], tmp308[21], tmp308[22], tmp308[23], tmp308[24]};
+                    MtrObjects[169].Value = limits3Phase;
                     queue.Enqueue(MakeFrame((byte)2, 169, MtrObjects[169].AsBytes));
                     break;
             }
@@ -778,14 +778,13 @@ namespace MeterTool
             {
                 ushort k;
                 
-                ushort tmp;
                 // Two bytes, little-endian, give one Case bit per row for all 11 rows. A
                 // single-phase table has only 6 rows, so there the indexing throws from row 6 on
                 // and is swallowed.
-                tmp = (ushort)((prot[0]) | (prot[1] << 8));
+                ushort caseBits = (ushort)((prot[0]) | (prot[1] << 8));
                 for (k = 0; k < 11; ++k)
                 {
-                    rele.Rows[k]["Case"] = (tmp >> k) & 1;
+                    rele.Rows[k]["Case"] = (caseBits >> k) & 1;
 
                 }
 
