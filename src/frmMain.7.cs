@@ -100,9 +100,9 @@ namespace MeterTool
                 this.btnReadMaxTariffs.Enabled = false;
                 this.btnWriteMaxTariffs.Enabled = false;
                 this.btnRun.Enabled = this.cboSessionAccess.SelectedIndex > 0;
-                // showTransformationRatio shows the transformation ratio group for S meters with access above 0.
-                // editTransformationRatio lets its values be edited only with access above 1, so a lower level sees
-                // the ratio but cannot change it.
+                // The transformation ratio group shows for S meters with access above 0. Its values
+                // can be edited only with access above 1, so a lower level sees the ratio but cannot
+                // change it.
                 bool showTransformationRatio = meterInfo.S && this.cboSessionAccess.SelectedIndex > 0;
                 bool editTransformationRatio = meterInfo.S && this.cboSessionAccess.SelectedIndex > 1;
                 this.lblCoeffTransformRatio.Visible = showTransformationRatio;
@@ -249,7 +249,7 @@ namespace MeterTool
                 this.btnAdjustmentsReadClock.Enabled = true;
                 this.btnAdjustmentsRead.Enabled = true;
                 this.btnCorp.Enabled = true;
-                // Software jumper support comes from swJumperSupportedNonS (non-S) or swJumperSupportedS (S), each by meter
+                // Software jumper support is decided for non-S and S meters apart, each by meter
                 // type and a strict version floor. For example, single-phase non-S needs version
                 // 603 or higher, and S needs 805 or higher.
                 bool swJumperSupportedNonS = !meterInfo.S && (meterInfo.meterType == MeterType.SinglePhase && meterInfo.version > 602 || meterInfo.meterType == MeterType.ThreePhase && meterInfo.version > 30400);
