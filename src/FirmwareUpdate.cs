@@ -558,7 +558,7 @@ namespace MeterTool
 			{
 				string[] words = lines[i].Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);		// Очередная строка для чтения
 				
-				FWGroupUpdateStruct local_var = new FWGroupUpdateStruct();
+				FWGroupUpdateStruct record = new FWGroupUpdateStruct();
 				IPAddress buf_addr = null;
 				UInt16 buf_port = 0;
 				string buf_com = "";
@@ -570,18 +570,18 @@ namespace MeterTool
 
 				if (words.Length == 2)			// Формат записи с COM портом
 				{
-					bool ch = false;
+					bool port_found = false;
 					for (int c = 0; c < com_list.Length; c++)
 					{
 						if (words[0].Replace(" ", "") == com_list[c])
 						{
-							ch = true;
+							port_found = true;
 							buf_com = com_list[c];
 							break;
 						}
 					}
 
-					if (!ch)
+					if (!port_found)
 					{
 						error = FWGroupUpdateFileErrors.INVALID_COM_PORT;
 						break;			// Формат файла для дальнейшего обновления не корректный
@@ -628,23 +628,23 @@ namespace MeterTool
 					// record_number is the line index in the file and doubles as the row index in
 					// GroupFWUpdTable and ListGroupFWUpdate. They match only because parsing stops
 					// at the first bad line and no line is skipped.
-					local_var.record_number = i;											// Запомнить порядковый номер УСПД в списке
-                    local_var.ip_address = buf_addr;										// Запомнить IP адрес УСПД
-                    local_var.ip_port = buf_port;											// Запомнить IP порт УСПД
-                    local_var.com_port = buf_com;											// Запомнить COM порт УСПД
-                    local_var.serial = buf_serial;											// Запомнить серийный номер УСПД
-                    local_var.include = true;
-					local_var.Status = FWGroupUpdateStatus.Waiting;							// Запомнить Статус обновления ПО
-					ListGroupFWUpdate.Add(local_var);
+					record.record_number = i;											// Запомнить порядковый номер УСПД в списке
+                    record.ip_address = buf_addr;										// Запомнить IP адрес УСПД
+                    record.ip_port = buf_port;											// Запомнить IP порт УСПД
+                    record.com_port = buf_com;											// Запомнить COM порт УСПД
+                    record.serial = buf_serial;											// Запомнить серийный номер УСПД
+                    record.include = true;
+					record.Status = FWGroupUpdateStatus.Waiting;							// Запомнить Статус обновления ПО
+					ListGroupFWUpdate.Add(record);
 					
 					GroupFWUpdTable.Rows.Add(new object[] 
 														{ 
-														local_var.record_number.ToString(), 
-														local_var.ip_address == null ? "-" : local_var.ip_address.ToString(), 
-														local_var.ip_address == null ? local_var.com_port : local_var.ip_port.ToString(), 
-														local_var.serial, 
-														this.FWGroupUpdateStateText[(int)local_var.Status],
-														local_var.include 
+														record.record_number.ToString(), 
+														record.ip_address == null ? "-" : record.ip_address.ToString(), 
+														record.ip_address == null ? record.com_port : record.ip_port.ToString(), 
+														record.serial, 
+														this.FWGroupUpdateStateText[(int)record.Status],
+														record.include 
 														}); 
 				}
 			}
@@ -721,16 +721,16 @@ namespace MeterTool
 
 		public bool IsFWGroupUpdateAnyoneDeviceSelected()
 		{
-			bool select_all = false;
+			bool any_selected = false;
 
 			for (int i = 0; i < this.ListGroupFWUpdate.Count; i++)			// Проверить выбрано ли хотя бы одно устройство для обновленя ПО
 				if (this.ListGroupFWUpdate[i].include == true)
 				{
-					select_all = true;
+					any_selected = true;
 					break;
 				}
 
-			return select_all;
+			return any_selected;
 		}
 
 		public void SetFWGroupUpdateAllInclude(bool all_devices)
