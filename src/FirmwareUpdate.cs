@@ -333,7 +333,7 @@ namespace MeterTool
 				table.Columns.Add("FWCurrentParameter", typeof(string));			
 				table.Columns.Add("FWCurrentValue", typeof(string));
 
-				for (int i = 0; i < (int)FWParametersText.Length; i++)
+				for (int i = 0; i < FWParametersText.Length; i++)
 				   table.Rows.Add(new object[] { FWParametersText[i], "" });	
 			}
 
@@ -375,7 +375,7 @@ namespace MeterTool
 		/// </summary>
 		public void ClearFWTable(int table_index, bool clear_table)
 		{
-			if (table_index < ((int)FWTypeText.Length - 1))
+			if (table_index < (FWTypeText.Length - 1))
 			{
 				this.fw_struct[table_index].fw_type = FWTypeEnum.FWNotDefined;
 				this.fw_struct[table_index].fw_size = lib.nsetU32;
@@ -383,7 +383,7 @@ namespace MeterTool
 				this.fw_struct[table_index].fw_version = null;
 				this.fw_struct[table_index].project_version = lib.nsetU32;
 
-				this.fw_table[table_index].Rows[0]["FWCurrentValue"] = clear_table ? "" : this.FWTypeText[(int)this.FWTypeText.Length - 1];
+				this.fw_table[table_index].Rows[0]["FWCurrentValue"] = clear_table ? "" : this.FWTypeText[this.FWTypeText.Length - 1];
 				this.fw_table[table_index].Rows[1]["FWCurrentValue"] = clear_table ? "" :"-";
 				this.fw_table[table_index].Rows[2]["FWCurrentValue"] = clear_table ? "" :"-";
 				this.fw_table[table_index].Rows[3]["FWCurrentValue"] = clear_table ? "" :"-";
@@ -780,7 +780,7 @@ namespace MeterTool
 			Int32 row_index = 0;
             if (fw_struct[(int)fw_type].fw_type == FWTypeEnum.FWNotDefined)      // Не расшифровать при типе ВПО=FWNotDefined
             {
-				fw_table[(int)fw_type].Rows[row_index++]["FWCurrentValue"] = this.FWTypeText[(int)this.FWTypeText.Length - 1];
+				fw_table[(int)fw_type].Rows[row_index++]["FWCurrentValue"] = this.FWTypeText[this.FWTypeText.Length - 1];
 				fw_table[(int)fw_type].Rows[row_index++]["FWCurrentValue"] = "-";
 				fw_table[(int)fw_type].Rows[row_index++]["FWCurrentValue"] = "-";
 				fw_table[(int)fw_type].Rows[row_index++]["FWCurrentValue"] = "-";
@@ -806,13 +806,13 @@ namespace MeterTool
 
 			// A type byte of 4 or more is mapped to FWNotDefined (0xFF). In that case the status
 			// becomes "not found" and the date fields take the not-set marker.
-			this.fwSwitchStatus.fw_type = (FWTypeEnum)(((byte)data[(int)FWShift.TYPE] < ((byte)FWTypeText.Length - 1))? data[(int)FWShift.TYPE] : (byte)0xFF);	// Получим тип ВПО с которым выполнялось переключение
+			this.fwSwitchStatus.fw_type = (FWTypeEnum)((data[(int)FWShift.TYPE] < ((byte)FWTypeText.Length - 1))? data[(int)FWShift.TYPE] : (byte)0xFF);	// Получим тип ВПО с которым выполнялось переключение
 			this.fwSwitchStatus.fw_status = (this.fwSwitchStatus.fw_type != FWTypeEnum.FWNotDefined) ? (FWSwitchStatusEnum)data[1] : FWSwitchStatusEnum.SWITCH_FIRMWARE_NOT_FOUND;	// Получим код результата переключения ВПО
-			this.fwSwitchStatus.minutes = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[(int)2] : lib.nset8;
-			this.fwSwitchStatus.hours = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[(int)3] : lib.nset8;
-			this.fwSwitchStatus.mday = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[(int)4] : lib.nset8;
-			this.fwSwitchStatus.month = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[(int)5] : lib.nset8;
-			this.fwSwitchStatus.year = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[(int)6] : lib.nset8;
+			this.fwSwitchStatus.minutes = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[2] : lib.nset8;
+			this.fwSwitchStatus.hours = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[3] : lib.nset8;
+			this.fwSwitchStatus.mday = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[4] : lib.nset8;
+			this.fwSwitchStatus.month = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[5] : lib.nset8;
+			this.fwSwitchStatus.year = (this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? data[6] : lib.nset8;
 
 			string text = "Переключение ";
 			if (this.fwSwitchStatus.fw_status == FWSwitchStatusEnum.SWITCH_SUCCESS)			// Статус переключения успешный?
@@ -822,7 +822,7 @@ namespace MeterTool
 
 				// Indexes FWTypeText by the raw type byte. Bytes of 4 or more were already mapped
 				// to FWNotDefined and take the last entry.
-				text += ((this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? this.FWTypeText[(int)data[(int)FWShift.TYPE]] : this.FWTypeText[this.FWTypeText.Length - 1]);	// Получение текста типа ВПО
+				text += ((this.fwSwitchStatus.fw_type < FWTypeEnum.FWNotDefined) ? this.FWTypeText[data[(int)FWShift.TYPE]] : this.FWTypeText[this.FWTypeText.Length - 1]);	// Получение текста типа ВПО
 
                 string time_text = (this.fwSwitchStatus.hours < 10) ? "0" + this.fwSwitchStatus.hours.ToString() : this.fwSwitchStatus.hours.ToString();
                 time_text += ":";
@@ -901,7 +901,7 @@ namespace MeterTool
 				ready = false;
 			if (this.fwUpdateStruct.fw_size == 0) 
 				ready = false;
-			if (this.fwUpdateStruct.fw_type == FWTypeEnum.FWNotDefined || (int)this.fwUpdateStruct.fw_type == 0) 
+			if (this.fwUpdateStruct.fw_type == FWTypeEnum.FWNotDefined || this.fwUpdateStruct.fw_type == FWTypeEnum.FWCurrent) 
 				ready = false;
 			if (this.fwUpdateStruct.fw_version == null || this.fwUpdateStruct.fw_version.Length != 4) 
 				ready = false;
