@@ -194,13 +194,13 @@ namespace MeterTool
                 string model = modelObj.getSelectedModel(gridMeterModelList.CurrentRow.Index);
                 // Encoding.Default is the system ANSI code page, so the byte length can differ
                 // from the character count for non-ASCII names.
-                byte[] bmod = System.Text.Encoding.Default.GetBytes(model);
+                byte[] modelBytes = System.Text.Encoding.Default.GetBytes(model);
 
-                if (data.Length < bmod.Length)
+                if (data.Length < modelBytes.Length)
                 {
                     MessageBox.Show(english_language ? "The name of the assigned meter model is too long" : "Слишком длинное наименование назначаемой модели счётчика", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop); return;
                 }
-                Array.Copy(bmod, 0, data, 0, bmod.Length);
+                Array.Copy(modelBytes, 0, data, 0, modelBytes.Length);
                 queue.Enqueue(MakeFrame((byte)RequestTypeCode.windowWrite, (byte)0x20, data));
                 queue.Enqueue(MakeFrame((byte)RequestTypeCode.modelWrite, (byte)0x20));
                 set_model_was_sent = true;
@@ -348,9 +348,9 @@ namespace MeterTool
                 // Packets is the number of expected exchanges. Calling this with 0 after an
                 // interrupt resets the bar.
                 FirmwareUpdate.FwProgressBar progress = fwUpdateObj.GetProgressBarInit(packets);
-                progressBarFwUpdate.Maximum = (int)progress.PacketsCount;
+                progressBarFwUpdate.Maximum = progress.PacketsCount;
                 progressBarFwUpdate.Minimum = 0;
-                progressBarFwUpdate.Value = (int)progress.Value;
+                progressBarFwUpdate.Value = progress.Value;
                 progressBarFwUpdate.ForeColor = progress.Color;
                 lblProgressBarPercent.Visible = false;
                 lblProgressBarPercent.Text = "0 %";
@@ -366,7 +366,7 @@ namespace MeterTool
             this.Invoke(new MethodInvoker(delegate
             {
                 FirmwareUpdate.FwProgressBar progress = fwUpdateObj.GetProgressBarValue();
-                progressBarFwUpdate.Value = (int)progress.Value;
+                progressBarFwUpdate.Value = progress.Value;
                 progressBarFwUpdate.ForeColor = progress.Color;
                 lblProgressBarPercent.Visible = true;
                 lblProgressBarPercent.Text = ((int)(progress.Value * 100d / progressBarFwUpdate.Maximum)).ToString() + " %";
@@ -391,7 +391,7 @@ namespace MeterTool
                 FirmwareUpdate.FWTypeEnum type = Enum.IsDefined(typeof(FirmwareUpdate.FWTypeEnum),
                     (FirmwareUpdate.FWTypeEnum)fwUpdateObj.fwUpdateStruct.binary_file_data[FW_TYPE_SHIFT]) ?
                     (FirmwareUpdate.FWTypeEnum)fwUpdateObj.fwUpdateStruct.binary_file_data[FW_TYPE_SHIFT] :
-                    (FirmwareUpdate.FWTypeEnum)255;
+                    FirmwareUpdate.FWTypeEnum.FWNotDefined;
                 // The version is four ASCII bytes at FW_VERSION_SHIFT. The project version is a
                 // little-endian UInt32 at FW_PROJECT_VERSION_SHIFT. A file shorter than these
                 // offsets throws, and the catch reports it.
@@ -457,8 +457,7 @@ namespace MeterTool
             queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 2)); //to see what firmware is burned, is it
             for (byte type = 1; type <= 3; type++)
             {
-                byte[] bufRq = new byte[] { type };
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 5, bufRq)); //to see what firmware is burned, is it
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 5, new byte[] { type })); //to see what firmware is burned, is it
             }
             queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 6));
             queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 10));
