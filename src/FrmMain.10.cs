@@ -453,14 +453,14 @@ namespace MeterTool
             ClearGetFWParameters(false);
             // The bootloader version is requested first so that it can still be read when the
             // firmware is damaged.
-            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 1)); //чтение версии загрузчика (битый firmware)
-            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 2)); //to see what firmware is burned, is it
+            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWParametersCurrent)); //чтение версии загрузчика (битый firmware)
+            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWSwitchStatus)); //to see what firmware is burned, is it
             for (byte type = 1; type <= 3; type++)
             {
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 5, new byte[] { type })); //to see what firmware is burned, is it
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWParametersSaved, new byte[] { type })); //to see what firmware is burned, is it
             }
-            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 6));
-            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 10));
+            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWParametersUpdated));
+            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetBootLoadParams));
             FwUpdateProgressBarInit(queue.Count);
             SendNext();
         }
@@ -497,7 +497,7 @@ namespace MeterTool
                 }
                 fwUpdateObj.action = FirmwareUpdate.FWAction.SwitchFWAction;
                 // Command 4 with the password starts the switch. The progress bar expects 2 steps.
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 4, pwd)); //команда для переключения загрузчика на исполняемое ВПО
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetAccessEnable, pwd)); //команда для переключения загрузчика на исполняемое ВПО
                 FwUpdateProgressBarInit(2);
                 SendNext();
             }
@@ -523,7 +523,7 @@ namespace MeterTool
                 // Saving uses the same command 4 frame as switching. FWAction.SaveFWAction tells
                 // the response handling to go on with the save steps, so the progress bar expects
                 // 3 steps.
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 4, pwd)); //команда для переключения загрузчика на исполняемое ВПО
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetAccessEnable, pwd)); //команда для переключения загрузчика на исполняемое ВПО
                 FwUpdateProgressBarInit(3);
                 SendNext();
             }
@@ -577,7 +577,7 @@ namespace MeterTool
                 // Confirms the transport with the user; a No answer leaves the queue untouched.
                 if (!GetFWUpdateEnable(false)) {return;}
                 fwUpdateObj.action = FirmwareUpdate.FWAction.UpdateFWAction;
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 6)); //перевод загрузчика в режим программирования ВПО
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWParametersUpdated)); //перевод загрузчика в режим программирования ВПО
                 // The progress bar expects 3 setup steps, one per data block, and 1 final step.
                 // For example, 40 blocks give 44.
                 FwUpdateProgressBarInit(3 + fwUpdateObj.fwUpdateStruct.binary_block_count + 1);
@@ -607,7 +607,7 @@ namespace MeterTool
                     return;
                 }
                 fwUpdateObj.action = FirmwareUpdate.FWAction.SaveAsManufacture;
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 4, pwd)); //команда для переключения текущей ВПО на заводскую
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetAccessEnable, pwd)); //команда для переключения текущей ВПО на заводскую
                 FwUpdateProgressBarInit(2);
                 SendNext();
             }

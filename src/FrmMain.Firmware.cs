@@ -117,24 +117,24 @@ namespace MeterTool
                         }
                         FWUpdateIsActive(true);
                         buttonsFWUpdateEnable();
-                        queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 4, pwd));
+                        queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetAccessEnable, pwd));
                     }
                     break;
                 case FirmwareUpdate.FWMethodsEnum.SetAccessEnable:
                     switch (action)
                     {
                         case FirmwareUpdate.FWAction.SwitchFWAction:
-                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 3, (byte)cboFirmwareType.SelectedIndex));
+                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SwitchFWType, (byte)cboFirmwareType.SelectedIndex));
                             break;
                         case FirmwareUpdate.FWAction.SaveFWAction:
-                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 9));
+                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SaveFWUpdate));
                             break;
                         case FirmwareUpdate.FWAction.SaveAsManufacture:
-                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 11));
+                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetFwAsManufacture));
                             break;
                         case FirmwareUpdate.FWAction.UpdateFWAction:
                             FirmwareUpdate.FWUpdateParametersStruct fw = fwUpdateObj.fwUpdateStruct;
-                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 7, (byte)fw.fw_type, fw.fw_size, fw.fw_crc32,
+                            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetFWParametersUpdated, (byte)fw.fw_type, fw.fw_size, fw.fw_crc32,
                                 System.Text.Encoding.ASCII.GetBytes(fw.fw_version), fw.project_version));
                             break;
                         case FirmwareUpdate.FWAction.UpdateFWContinueAction:
@@ -165,13 +165,13 @@ namespace MeterTool
                     {
                         // Последний шаг обновления - сохранение загруженного ВПО.
                         fwUpdateObj.action = FirmwareUpdate.FWAction.UpdateFinish;
-                        queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 9));
+                        queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SaveFWUpdate));
                     }
                     break;
                 case FirmwareUpdate.FWMethodsEnum.SaveFWUpdate:
                     if (action == FirmwareUpdate.FWAction.SaveFWAction)
                     {
-                        queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 5, (byte)fwUpdateObj.fwReadUpdateParametersStruct.fw_type));
+                        queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWParametersSaved, (byte)fwUpdateObj.fwReadUpdateParametersStruct.fw_type));
                         FWUpdateReport(english_language ? "Firmware saved" : "ВПО сохранено");
                     }
                     else if (action == FirmwareUpdate.FWAction.UpdateFinish)
@@ -203,7 +203,7 @@ namespace MeterTool
         private void FWUpdateSendBlock()
         {
             byte[] packet = fwUpdateObj.CreateFWUpdatePacketData((ushort)(fwUpdateObj.fwUpdateStruct.binary_block_loaded + 1));
-            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 8, packet));
+            queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetFWUpdateBinaryData, packet));
         }
 
         /// <summary>
@@ -353,13 +353,13 @@ namespace MeterTool
                     return;
                 }
                 fwUpdateObj.action = fwUpdateObj.fwUpdateStruct.group_switch_active ? FirmwareUpdate.FWAction.SwitchFWAction : FirmwareUpdate.FWAction.SaveAsManufacture;
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 4, pwd));
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.SetAccessEnable, pwd));
                 FwUpdateProgressBarInit(queue.Count - 1 + 2);
             }
             else
             {
                 fwUpdateObj.action = FirmwareUpdate.FWAction.UpdateFWAction;
-                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, 6));
+                queue.Enqueue(MakeFrame((byte)RequestTypeCode.bootloaderCommand, (byte)FirmwareUpdate.FWMethodsEnum.GetFWParametersUpdated));
                 FwUpdateProgressBarInit(queue.Count - 1 + 3 + fwUpdateObj.fwUpdateStruct.binary_block_count + 1);
             }
         }
