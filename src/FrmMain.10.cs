@@ -492,7 +492,7 @@ namespace MeterTool
                     FWUpdateStop(english_language ? "Incorrect password" : "Некорректный пароль", true);
                     // The stop request is cleared so that moving to the next group device still
                     // runs after a bad password.
-                    FWUpdateStopRequest = false;            //для того, чтобы nextGroupDevice выполнился
+                    FWUpdateStopRequest = false;            //для того, чтобы FWGroupUpdateNextDevice выполнился
                     return;
                 }
                 fwUpdateObj.action = FirmwareUpdate.FWAction.SwitchFWAction;
@@ -516,7 +516,7 @@ namespace MeterTool
                 if (pwd == null)
                 {
                     FWUpdateStop(english_language ? "Incorrect password" : "Некорректный пароль", true);
-                    FWUpdateStopRequest = false;            //для того, чтобы nextGroupDevice выполнился
+                    FWUpdateStopRequest = false;            //для того, чтобы FWGroupUpdateNextDevice выполнился
                     return;
                 }
                 fwUpdateObj.action = FirmwareUpdate.FWAction.SaveFWAction;
@@ -603,7 +603,7 @@ namespace MeterTool
                 if (pwd == null)
                 {
                     FWUpdateStop(english_language ? "Incorrect password" : "Некорректный пароль", true);
-                    FWUpdateStopRequest = false;            //для того, чтобы nextGroupDevice выполнился
+                    FWUpdateStopRequest = false;            //для того, чтобы FWGroupUpdateNextDevice выполнился
                     return;
                 }
                 fwUpdateObj.action = FirmwareUpdate.FWAction.SaveAsManufacture;

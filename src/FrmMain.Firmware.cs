@@ -213,7 +213,7 @@ namespace MeterTool
         {
             FWUpdateStop(status < fwUpdateObj.FWInterfaceStatusText.Length ? fwUpdateObj.FWInterfaceStatusText[status] :
                 (english_language ? "Error code " : "Код ошибки ") + status.ToString(), true);
-            FWUpdateStopRequest = false;            //для того, чтобы nextGroupDevice выполнился
+            FWUpdateStopRequest = false;            //для того, чтобы FWGroupUpdateNextDevice выполнился
         }
 
         /// <summary>
