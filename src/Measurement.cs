@@ -6,9 +6,9 @@ namespace MeterTool
 
     internal class Measurement
     {
-        private System.Data.DataTable dataTable1;
-        private System.Data.DataTable dataTable2; 
-        private System.Data.DataTable dataTable3;
+        private System.Data.DataTable measurementTable;
+        private System.Data.DataTable meterInfoTable; 
+        private System.Data.DataTable energyTotalTable;
 
         private struct TableRowColumn
         {
@@ -20,107 +20,107 @@ namespace MeterTool
 
         public DataTable MeasurementInit(bool threePhase, string[] parameters)
         {
-            this.dataTable1 = new System.Data.DataTable();
-            this.dataTable1.Columns.Clear();
+            this.measurementTable = new System.Data.DataTable();
+            this.measurementTable.Columns.Clear();
             if (threePhase)
             {
-                this.dataTable1.Columns.Add("Measure3PhaseParameter", typeof(string));
-                this.dataTable1.Columns.Add("Measure3PhaseChannel1", typeof(string));
-                this.dataTable1.Columns.Add("Measure3PhaseChannel2", typeof(string));
-                this.dataTable1.Columns.Add("Measure3PhaseChannel3", typeof(string));
-                this.dataTable1.Columns.Add("Measure3PhaseChannelTotal", typeof(string));
+                this.measurementTable.Columns.Add("Measure3PhaseParameter", typeof(string));
+                this.measurementTable.Columns.Add("Measure3PhaseChannel1", typeof(string));
+                this.measurementTable.Columns.Add("Measure3PhaseChannel2", typeof(string));
+                this.measurementTable.Columns.Add("Measure3PhaseChannel3", typeof(string));
+                this.measurementTable.Columns.Add("Measure3PhaseChannelTotal", typeof(string));
             }
             else
             {
-                this.dataTable1.Columns.Add("Measure1PhaseParameter", typeof(string));
-                this.dataTable1.Columns.Add("Measure1PhaseValue", typeof(string));
+                this.measurementTable.Columns.Add("Measure1PhaseParameter", typeof(string));
+                this.measurementTable.Columns.Add("Measure1PhaseValue", typeof(string));
             }
             
 
-            this.dataTable1.Rows.Clear();
+            this.measurementTable.Rows.Clear();
 
             for (int index = 0; index < parameters.Length; index++)
             {
                 if (threePhase)
-                    this.dataTable1.Rows.Add(new object[] { parameters[index], "", "", "", "" });
+                    this.measurementTable.Rows.Add(new object[] { parameters[index], "", "", "", "" });
                 else
-                    this.dataTable1.Rows.Add(new object[] { parameters[index], "" });
+                    this.measurementTable.Rows.Add(new object[] { parameters[index], "" });
             }
             
-            return this.dataTable1;
+            return this.measurementTable;
         }
 
         public DataTable MeterInfoInit(string[] parameters)
         {
-            this.dataTable2 = new System.Data.DataTable();
-            this.dataTable2.Columns.Clear();
-            this.dataTable2.Columns.Add("MeterInfoParameter", typeof(string));
-            this.dataTable2.Columns.Add("MeterInfoValue", typeof(string));
+            this.meterInfoTable = new System.Data.DataTable();
+            this.meterInfoTable.Columns.Clear();
+            this.meterInfoTable.Columns.Add("MeterInfoParameter", typeof(string));
+            this.meterInfoTable.Columns.Add("MeterInfoValue", typeof(string));
                      
-            this.dataTable2.Rows.Clear();
+            this.meterInfoTable.Rows.Clear();
 
             for (int index = 0; index < parameters.Length;index++ )
-                this.dataTable2.Rows.Add(new object[] { parameters[index], "" });
+                this.meterInfoTable.Rows.Add(new object[] { parameters[index], "" });
             
-            return this.dataTable2;
+            return this.meterInfoTable;
         }
 
         public DataTable EnergyTotalInit(bool threePhase, bool bidirection, string[] parameters)
         {
-            this.dataTable3 = new System.Data.DataTable();
-            this.dataTable3.Columns.Clear();
+            this.energyTotalTable = new System.Data.DataTable();
+            this.energyTotalTable.Columns.Clear();
             if (threePhase)
             {
-                this.dataTable3.Columns.Add("EnergyTotal3PhParameter", typeof(string));
-                this.dataTable3.Columns.Add("EnergyTotal3PhActiveImport", typeof(string));
-                this.dataTable3.Columns.Add("EnergyTotal3PhActiveExport", typeof(string));
-                this.dataTable3.Columns.Add("EnergyTotal3PhReactiveImport", typeof(string));
-                this.dataTable3.Columns.Add("EnergyTotal3PhReactiveExport", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal3PhParameter", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal3PhActiveImport", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal3PhActiveExport", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal3PhReactiveImport", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal3PhReactiveExport", typeof(string));
             }
             else
             {
-                this.dataTable3.Columns.Add("EnergyTotal1PhaseParameter", typeof(string));
-                this.dataTable3.Columns.Add("EnergyTotal1PhaseValue", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal1PhaseParameter", typeof(string));
+                this.energyTotalTable.Columns.Add("EnergyTotal1PhaseValue", typeof(string));
             }
 
-            this.dataTable3.Rows.Clear();
+            this.energyTotalTable.Rows.Clear();
 
             for (int index = 0; index < parameters.Length; index++)
             {
                 if (threePhase)
                 {
                     if (bidirection)
-                        this.dataTable3.Rows.Add(new object[] { parameters[index], "", "", "", "" });
+                        this.energyTotalTable.Rows.Add(new object[] { parameters[index], "", "", "", "" });
                     else
-                        this.dataTable3.Rows.Add(new object[] { parameters[index], "", "-", "", "-" });
+                        this.energyTotalTable.Rows.Add(new object[] { parameters[index], "", "-", "", "-" });
                 }
                 else
-                    this.dataTable3.Rows.Add(new object[] { parameters[index], "" });
+                    this.energyTotalTable.Rows.Add(new object[] { parameters[index], "" });
             }
 
-            return this.dataTable3;
+            return this.energyTotalTable;
         }
 
         public void SetMeasure1PhaseValues(byte objID, byte[] objIDCollection, byte[] data, string strData)
         {
-            int num = this.getTableIndex(false, objID, objIDCollection).RowIndex;
+            int row = this.getTableIndex(false, objID, objIDCollection).RowIndex;
             
             if (null != strData)
                 strData = strData.ToUpper();
 
-            if (num == -1 || num== dataTable1.Rows.Count) return;
+            if (row == -1 || row== measurementTable.Rows.Count) return;
             
             if ((null == data)||(null == strData))
             {
-                this.dataTable1.Rows[num]["Measure1PhaseValue"] = "";
+                this.measurementTable.Rows[row]["Measure1PhaseValue"] = "";
 
                 if (objID == 96)
-                    this.dataTable1.Rows[num + 1]["Measure1PhaseValue"] = "";
+                    this.measurementTable.Rows[row + 1]["Measure1PhaseValue"] = "";
 
                 else if ( objID == 93)
                 {
                     for (int index = 0; index < 4; index++)
-                        this.dataTable1.Rows[num + index]["Measure1PhaseValue"] = "";
+                        this.measurementTable.Rows[row + index]["Measure1PhaseValue"] = "";
                 }
                 else
                     return;
@@ -130,26 +130,26 @@ namespace MeterTool
                 switch (objID)
                 {
                     case 0x61:
-                        this.dataTable1.Rows[num]["Measure1PhaseValue"] = data[3] + "." + data[2] + "." + data[1];
+                        this.measurementTable.Rows[row]["Measure1PhaseValue"] = data[3] + "." + data[2] + "." + data[1];
                         return;
 
                     case 0:
-                        this.dataTable1.Rows[num]["Measure1PhaseValue"] = lib.GetProjectVersionText(BitConverter.ToUInt32(data, 0));
+                        this.measurementTable.Rows[row]["Measure1PhaseValue"] = lib.GetProjectVersionText(BitConverter.ToUInt32(data, 0));
                         return;
 
                     case 0x5d:
-                        this.dataTable1.Rows[num++]["Measure1PhaseValue"] = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 0)) / 1000.0), 4);
-                        this.dataTable1.Rows[num++]["Measure1PhaseValue"] = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 4)) / 1000.0), 4);
-                        this.dataTable1.Rows[num++]["Measure1PhaseValue"] = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 8)) / 1000.0), 4);
-                        this.dataTable1.Rows[num]["Measure1PhaseValue"] = BitConverter.ToBoolean(data, 12) ? "нейтраль" : "фаза";
+                        this.measurementTable.Rows[row++]["Measure1PhaseValue"] = Math.Round((BitConverter.ToInt32(data, 0) / 1000.0), 4);
+                        this.measurementTable.Rows[row++]["Measure1PhaseValue"] = Math.Round((BitConverter.ToInt32(data, 4) / 1000.0), 4);
+                        this.measurementTable.Rows[row++]["Measure1PhaseValue"] = Math.Round((BitConverter.ToInt32(data, 8) / 1000.0), 4);
+                        this.measurementTable.Rows[row]["Measure1PhaseValue"] = BitConverter.ToBoolean(data, 12) ? "нейтраль" : "фаза";
                         return;
 
                     case 0x60:
-                        this.dataTable1.Rows[num++]["Measure1PhaseValue"] = BitConverter.ToInt16(data, 0);
-                        this.dataTable1.Rows[num]["Measure1PhaseValue"] = BitConverter.ToInt16(data, 2);
+                        this.measurementTable.Rows[row++]["Measure1PhaseValue"] = BitConverter.ToInt16(data, 0);
+                        this.measurementTable.Rows[row]["Measure1PhaseValue"] = BitConverter.ToInt16(data, 2);
                         return;
                 }
-                this.dataTable1.Rows[num]["Measure1PhaseValue"] = strData;
+                this.measurementTable.Rows[row]["Measure1PhaseValue"] = strData;
             }
         }
 
@@ -165,26 +165,26 @@ namespace MeterTool
                 
                 if (data == null)
                 {
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = "";
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 1] = "";
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 2] = "";
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 3] = "";
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = "";
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 1] = "";
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 2] = "";
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 3] = "";
                 }
                 else
                 {
-                    double num = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 0)) / 1000.0), 3);
-                    double num3 = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 4)) / 1000.0), 3);
-                    double num5 = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 8)) / 1000.0), 3);
-                    double num7 = Math.Round((Convert.ToInt32(BitConverter.ToInt32(data, 12)) / 1000.0), 3);
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = num.ToString();
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 1] = num3.ToString();
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 2] = num5.ToString();
-                    this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 3] = num7.ToString();
+                    double value0 = Math.Round((BitConverter.ToInt32(data, 0) / 1000.0), 3);
+                    double value1 = Math.Round((BitConverter.ToInt32(data, 4) / 1000.0), 3);
+                    double value2 = Math.Round((BitConverter.ToInt32(data, 8) / 1000.0), 3);
+                    double value3 = Math.Round((BitConverter.ToInt32(data, 12) / 1000.0), 3);
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = value0.ToString();
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 1] = value1.ToString();
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 2] = value2.ToString();
+                    this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex + 3] = value3.ToString();
                 }
             }
             else
             {
-                this.dataTable1.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = (data == null) ? "" : strData;
+                this.measurementTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = (data == null) ? "" : strData;
             }
         }
 
@@ -193,15 +193,15 @@ namespace MeterTool
             if (null != strData)
                 strData = strData.ToUpper();
 
-            int num = this.getTableIndex(true, objID, objIDCollection).RowIndex;
+            int row = this.getTableIndex(true, objID, objIDCollection).RowIndex;
 
-            if ((-1 == num )|| (num== dataTable2.Rows.Count)) return;
+            if ((-1 == row )|| (row== meterInfoTable.Rows.Count)) return;
 
             if ((null == data) || (null == strData))
             {
-                dataTable2.Rows[num][1] = "";
+                meterInfoTable.Rows[row][1] = "";
                 if (objID == 96)
-                    dataTable2.Rows[num+1][1] = "";
+                    meterInfoTable.Rows[row+1][1] = "";
                     
             }
             else
@@ -210,19 +210,19 @@ namespace MeterTool
                 switch (objID)
                 {
                     case 0:
-                        this.dataTable2.Rows[num][1] = lib.GetProjectVersionText(BitConverter.ToUInt32(data, 0));
+                        this.meterInfoTable.Rows[row][1] = lib.GetProjectVersionText(BitConverter.ToUInt32(data, 0));
                         return;
 
                     case 96:
-                        this.dataTable2.Rows[num++][1] = BitConverter.ToInt16(data, 0);
-                        this.dataTable2.Rows[num][1] = BitConverter.ToInt16(data, 2);
+                        this.meterInfoTable.Rows[row++][1] = BitConverter.ToInt16(data, 0);
+                        this.meterInfoTable.Rows[row][1] = BitConverter.ToInt16(data, 2);
                         return;
                     case 97:
-                        dataTable2.Rows[num][1] = data[3] + "." + data[2] + "." + data[1];
+                        meterInfoTable.Rows[row][1] = data[3] + "." + data[2] + "." + data[1];
                         return;
                     
                 }
-                dataTable2.Rows[num][1] = strData;
+                meterInfoTable.Rows[row][1] = strData;
             }
         }
         
@@ -616,7 +616,7 @@ namespace MeterTool
 
             if (tableIndex.ColumnIndex == -1 || tableIndex.RowIndex == -1) return;
             
-            this.dataTable3.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = (data == null) ? "" : strData;
+            this.energyTotalTable.Rows[tableIndex.RowIndex][tableIndex.ColumnIndex] = (data == null) ? "" : strData;
         }
     }
 }
