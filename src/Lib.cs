@@ -45,13 +45,13 @@ namespace MeterTool
             rtcTick /= 24;
 
             int day = 0, month = 1, year = 0;
-            int leayyear = 0, year0 = 0, month0 = 1, day0 = 0;
+            int year0 = 0, month0 = 1;
 
             // If rtcTick holds less than one whole day, the loop never runs and year, month and
             // day stay 0, so the DateTime constructor throws.
             while (rtcTick > 0)
             {
-                uint daysOfCurMonth = (uint)DateTime.DaysInMonth((int)(InitYear + year0), month0);
+                uint daysOfCurMonth = (uint)DateTime.DaysInMonth(InitYear + year0, month0);
                 // The test is strict, so a remainder equal to the month length gives that month's
                 // last day rather than day 0 of the next month.
                 if (rtcTick > daysOfCurMonth)
@@ -62,26 +62,14 @@ namespace MeterTool
                     {
                         year0++;
                         month0 = 1;
-                        leayyear = 0;
                         continue;
                     }
-
-                    leayyear += (int)daysOfCurMonth;
                 }
                 else
                 {
-                    leayyear += (int)rtcTick;
-                    day0 = (int)rtcTick;
-                    day = day0;
+                    day = (int)rtcTick;
                     month = month0;
                     year = year0 + InitYear;
-                    int nearleapyear;
-                    if (year0 > 0)
-                    {
-                        nearleapyear = ((year0 - 1) / 4) + 1;
-                    }
-                    else
-                        nearleapyear = 0;
 
                     break;
                 }
@@ -113,7 +101,7 @@ namespace MeterTool
 
             for (int i = 1; i < dt.Month; i++)
             {
-                TotalDays += DateTime.DaysInMonth((int)InitYear + year0, i);
+                TotalDays += DateTime.DaysInMonth(InitYear + year0, i);
             }
 
             TotalDays += dt.Day;
