@@ -149,11 +149,11 @@ namespace MeterTool
                 // 2000. A month or day of 0, or any other out-of-range field, makes the DateTime
                 // constructor throw. The catch then sets the fail flag and leaves the previous
                 // beginEvent value in place.
-                DateTime bev = new DateTime(2000 + data[Shift + 0], data[Shift + 1], data[Shift + 2], // yyyy:mm:dd
+                DateTime event_time = new DateTime(2000 + data[Shift + 0], data[Shift + 1], data[Shift + 2], // yyyy:mm:dd
                 data[Shift + 3], data[Shift + 4], data[Shift + 5], // hh:mm:ss
                                       DateTimeKind.Local);
                 rslt.breakParameters.dtBeginFail = false;
-                rslt.breakParameters.beginEvent = bev;
+                rslt.breakParameters.beginEvent = event_time;
             }
             catch (Exception)
             {
@@ -164,11 +164,11 @@ namespace MeterTool
             {
                 // End time uses the same six-byte layout at offset 6. An invalid date only sets
                 // dtEndFail and does not stop duration or voltage from being decoded.
-                DateTime bev = new DateTime(2000 + data[Shift + 6], data[Shift + 7], data[Shift + 8], // yyyy:mm:dd
+                DateTime event_time = new DateTime(2000 + data[Shift + 6], data[Shift + 7], data[Shift + 8], // yyyy:mm:dd
                 data[Shift + 9], data[Shift + 10], data[Shift + 11], // hh:mm:ss
                                                 DateTimeKind.Local);
                 rslt.breakParameters.dtEndFail = false;
-                rslt.breakParameters.endEvent = bev;
+                rslt.breakParameters.endEvent = event_time;
             }
             catch (Exception)
             {
@@ -185,11 +185,11 @@ namespace MeterTool
             //провал начало
             try
             {
-                DateTime bev = new DateTime(2000 + data[Shift + 0], data[Shift + 1], data[Shift + 2], // yyyy:mm:dd
+                DateTime event_time = new DateTime(2000 + data[Shift + 0], data[Shift + 1], data[Shift + 2], // yyyy:mm:dd
                 data[Shift + 3], data[Shift + 4], data[Shift + 5], // hh:mm:ss
                                                 DateTimeKind.Local);
                 rslt.sagParameters.dtBeginFail = false;
-                rslt.sagParameters.beginEvent = bev;
+                rslt.sagParameters.beginEvent = event_time;
             }
             catch (Exception)
             {
@@ -198,11 +198,11 @@ namespace MeterTool
             //провал конец
             try
             {
-                DateTime bev = new DateTime(2000 + data[Shift + 6], data[Shift + 7], data[Shift + 8], // yyyy:mm:dd
+                DateTime event_time = new DateTime(2000 + data[Shift + 6], data[Shift + 7], data[Shift + 8], // yyyy:mm:dd
                 data[Shift + 9], data[Shift + 10], data[Shift + 11], // hh:mm:ss
                                                 DateTimeKind.Local);
                 rslt.sagParameters.dtEndFail = false;
-                rslt.sagParameters.endEvent = bev;
+                rslt.sagParameters.endEvent = event_time;
             }
             catch (Exception)
             {
@@ -220,11 +220,11 @@ namespace MeterTool
             //перенапряжение начало
             try
             {
-                DateTime bev = new DateTime(2000 + data[Shift + 0], data[Shift + 1], data[Shift + 2], // yyyy:mm:dd
+                DateTime event_time = new DateTime(2000 + data[Shift + 0], data[Shift + 1], data[Shift + 2], // yyyy:mm:dd
                 data[Shift + 3], data[Shift + 4], data[Shift + 5], // hh:mm:ss
                                                 DateTimeKind.Local);
                 rslt.overvoltageParameters.dtBeginFail = false;
-                rslt.overvoltageParameters.beginEvent = bev;
+                rslt.overvoltageParameters.beginEvent = event_time;
             }
             catch (Exception)
             {
@@ -233,11 +233,11 @@ namespace MeterTool
             //перенапряжение конец
             try
             {
-                DateTime bev = new DateTime(2000 + data[Shift + 6], data[Shift + 7], data[Shift + 8], // yyyy:mm:dd
+                DateTime event_time = new DateTime(2000 + data[Shift + 6], data[Shift + 7], data[Shift + 8], // yyyy:mm:dd
                 data[Shift + 9], data[Shift + 10], data[Shift + 11], // hh:mm:ss
                                                 DateTimeKind.Local);
                 rslt.overvoltageParameters.dtEndFail = false;
-                rslt.overvoltageParameters.endEvent = bev;
+                rslt.overvoltageParameters.endEvent = event_time;
             }
             catch (Exception)
             {
@@ -297,16 +297,16 @@ namespace MeterTool
             }
             else
             {
-                for (int chaneleNum = 0; chaneleNum < 3; chaneleNum++)
+                for (int channel = 0; channel < 3; channel++)
                 {
-                    setStructEPQResult(ref rslt[chaneleNum], data, shift);
+                    setStructEPQResult(ref rslt[channel], data, shift);
 
                     if ((data[shift + 54] & (int)VQFlags.BREAK_VOLTAGE) == (int)VQFlags.BREAK_VOLTAGE)
-                        rslt[chaneleNum].activeBreakFlag = true;
+                        rslt[channel].activeBreakFlag = true;
                     if ((data[shift + 54] & (int)VQFlags.SAG_VOLATAGE) == (int)VQFlags.SAG_VOLATAGE)
-                        rslt[chaneleNum].activeSagFlag = true;
+                        rslt[channel].activeSagFlag = true;
                     if ((data[shift + 54] & (int)VQFlags.OVER_VOLTAGE) == (int)VQFlags.OVER_VOLTAGE)
-                        rslt[chaneleNum].activeOverVoltageFlag = true;
+                        rslt[channel].activeOverVoltageFlag = true;
 
 
                     // Advances to the next channel block of 3 * 18 record bytes plus one flag
@@ -315,17 +315,17 @@ namespace MeterTool
                     shift += 18 * 3 + 1;
 
                     //провал остаточное напряжение
-                    tableEPQ.Rows[1][chaneleNum + 1] = rslt[chaneleNum].sagParameters.fixedVoltage.ToString();
+                    tableEPQ.Rows[1][channel + 1] = rslt[channel].sagParameters.fixedVoltage.ToString();
                     //провал длительность
-                    tableEPQ.Rows[2][chaneleNum + 1] = rslt[chaneleNum].sagParameters.duration.ToString();
+                    tableEPQ.Rows[2][channel + 1] = rslt[channel].sagParameters.duration.ToString();
                     //прерывание остаточное напряжение
-                    tableEPQ.Rows[4][chaneleNum + 1] = rslt[chaneleNum].breakParameters.fixedVoltage.ToString();
+                    tableEPQ.Rows[4][channel + 1] = rslt[channel].breakParameters.fixedVoltage.ToString();
                     //прерывание длительность
-                    tableEPQ.Rows[5][chaneleNum + 1] = rslt[chaneleNum].breakParameters.duration.ToString();
+                    tableEPQ.Rows[5][channel + 1] = rslt[channel].breakParameters.duration.ToString();
                     //перенапряжение максимальное значение
-                    tableEPQ.Rows[7][chaneleNum + 1] = rslt[chaneleNum].overvoltageParameters.fixedVoltage.ToString();
+                    tableEPQ.Rows[7][channel + 1] = rslt[channel].overvoltageParameters.fixedVoltage.ToString();
                     //перенапряжение длительность
-                    tableEPQ.Rows[8][chaneleNum + 1] = rslt[chaneleNum].overvoltageParameters.duration.ToString();
+                    tableEPQ.Rows[8][channel + 1] = rslt[channel].overvoltageParameters.duration.ToString();
 
                 }
             }
@@ -351,8 +351,8 @@ namespace MeterTool
             // The frequency deviation is read as signed because it can be negative. For example,
             // -150 * 0.001 = -0.15 Hz. It is written to row 0 of whichever deviation table was
             // last initialised.
-            int Above = BitConverter.ToInt32(data, 0);
-            double FreqDev = Math.Round(Above * EPQDeviationObjects107[0].Scale, 3);
+            int raw_deviation = BitConverter.ToInt32(data, 0);
+            double FreqDev = Math.Round(raw_deviation * EPQDeviationObjects107[0].Scale, 3);
             tableEPQDeviation.Rows[0]["DeviationValue"] = FreqDev.ToString();
         }
         public void setEPQDeviationVoltage1Phase(byte[] data, uint NominalVoltage)
