@@ -85,11 +85,11 @@ namespace MeterTool
                 // empty slot.
                 this.st_light_A[day_index] = 0xFF;
                 this.st_light_R[day_index] = 0xFF;
-                foreach ( Int32 element_place in Months31SchedulerCheck )
+                foreach ( Int32 month_index in Months31SchedulerCheck )
                 {
                     // This runs after the fill so the days that a month does not have hold zeros
                     // rather than 0xFF.
-                    this.schedule_correction31( element_place );
+                    this.schedule_correction31( month_index );
                 }
             }
 
@@ -298,9 +298,9 @@ namespace MeterTool
             // The padding correction is applied again because the grid can write values into days
             // the month does not have.
             Int32[] Months31SchedulerCheck = new Int32[] { 1, 3, 5, 8, 10 };
-            foreach ( Int32 element_place in Months31SchedulerCheck )
+            foreach ( Int32 month_index in Months31SchedulerCheck )
             {
-                this.schedule_correction31( element_place );
+                this.schedule_correction31( month_index );
             }
         }
 
@@ -419,8 +419,7 @@ namespace MeterTool
                 // The dialog returns "hh:mm-m" split on '-', so the first piece is the time and
                 // the second piece is "1" for on.
                 String[] temp_str = form_StLightInputTime.get_form_data.Split( new Char[] { '-' }, StringSplitOptions.RemoveEmptyEntries );
-                Boolean temp_light = ( temp_str[1] == "1" ? true : false );
-                this.set_light_data_in_table( this.gridTableStreetLights.SelectedCells, temp_str[0], temp_light );
+                this.set_light_data_in_table( this.gridTableStreetLights.SelectedCells, temp_str[0], temp_str[1] == "1" );
             }
         }
 
@@ -540,8 +539,8 @@ namespace MeterTool
                         request[0] = (Byte)i;   // номер части расписания
                         // Int64 selects the Array.Copy overload that takes long indexes. The
                         // product i × 124 itself is still computed in Int32.
-                        Int64 count = i * 124;
-                        Array.Copy( this.st_light_A, count, request, 1, 124 );
+                        Int64 source_offset = i * 124;
+                        Array.Copy( this.st_light_A, source_offset, request, 1, 124 );
                         // The same request buffer is refilled on every pass. The frame is built
                         // from AsBytes inside the loop, before the next part overwrites the
                         // buffer.
@@ -559,8 +558,8 @@ namespace MeterTool
                     {
                         // 0-я секция считается начальной
                         request[0] = (Byte)i;   // номер части расписания
-                        Int64 count = i * 124;
-                        Array.Copy( this.st_light_R, count, request, 1, 124 );
+                        Int64 source_offset = i * 124;
+                        Array.Copy( this.st_light_R, source_offset, request, 1, 124 );
                         this.MtrObjects[55].Value = request;
                         this.queue.Enqueue( this.MakeFrame( new Object[]{
 							0x13, // команда записи тарифного расписания
@@ -602,8 +601,8 @@ namespace MeterTool
                     {
                         // 0-я секция считается начальной
                         request[0] = (Byte)i;   // номер части расписания
-                        Int64 count = i * 124;
-                        Array.Copy( this.st_light_A, count, request, 1, 124 );
+                        Int64 source_offset = i * 124;
+                        Array.Copy( this.st_light_A, source_offset, request, 1, 124 );
                         this.MtrObjects[54].Value = request;
                         this.queue.Enqueue( this.MakeFrame( new Object[]{
 							0x13, // команда записи тарифного расписания
@@ -618,8 +617,8 @@ namespace MeterTool
                     {
                         // 0-я секция считается начальной
                         request[0] = (Byte)i;   // номер части расписания
-                        Int64 count = i * 124;
-                        Array.Copy( this.st_light_R, count, request, 1, 124 );
+                        Int64 source_offset = i * 124;
+                        Array.Copy( this.st_light_R, source_offset, request, 1, 124 );
                         this.MtrObjects[55].Value = request;
                         this.queue.Enqueue( this.MakeFrame( new Object[]{
 							0x13, // команда записи тарифного расписания
