@@ -59,7 +59,7 @@ namespace MeterTool {
                     // Each day row takes 16 bytes of the month buffer: 8 slots of 2 bytes (high,
                     // low). Example: row 2, slot 3 gives offset 2*16 + 3*2 = 38, so bytes 38 and
                     // 39.
-                    int offset = ((row * 16) + (slot * 2));
+                    int offset = ((row * FrmMain.st_light_day_schedule_size) + (slot * 2));
                     byte high = value[offset];
                     byte low = value[(offset + 1)];
                     // A byte of 255 in either half marks an unused slot, shown as "-". This
@@ -104,7 +104,7 @@ namespace MeterTool {
             for (int row = 0; (row < gridTableStreetLights.Rows.Count); row = (row + 1)) {
                 for (int slot = 0; (slot < 8); slot = (slot + 1)) {
                     string cell = st_light.Rows[row][(slot + 1)].ToString();
-                    int offset = ((row * 16) + (slot * 2));
+                    int offset = ((row * FrmMain.st_light_day_schedule_size) + (slot * 2));
                     byte high = ((byte)(255));
                     byte low = ((byte)(255));
                     if ((cell != "-")) {

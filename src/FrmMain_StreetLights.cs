@@ -667,15 +667,15 @@ namespace MeterTool
                             // Slot byte 0 packs the mode in bits 7..6 and the hours in bits 5..0;
                             // byte 1 holds the minutes. Example: 0x52, 0x1E gives mode 1, 18
                             // hours, 30 minutes, written as "18:30-1".
-                            mode = (Byte)( ( this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16/*8 зон по 2 байта*/ ) + j * 2 )] & 0xC0 ) >> 6 );
-                            hours = (Byte)( this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 )] & 0x3F );
-                            minutes = this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 + 1 )];
+                            mode = (Byte)( ( this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * st_light_day_schedule_size ) + j * 2 )] & 0xC0 ) >> 6 );
+                            hours = (Byte)( this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * st_light_day_schedule_size ) + j * 2 )] & 0x3F );
+                            minutes = this.st_light_A[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * st_light_day_schedule_size ) + j * 2 + 1 )];
                         }
                         else
                         {
-                            mode = (Byte)( ( this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16/*8 зон по 2 байта*/ ) + j * 2 )] & 0xC0 ) >> 6 );
-                            hours = (Byte)( this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 )] & 0x3F );
-                            minutes = this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * 16 ) + j * 2 + 1 )];
+                            mode = (Byte)( ( this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * st_light_day_schedule_size ) + j * 2 )] & 0xC0 ) >> 6 );
+                            hours = (Byte)( this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * st_light_day_schedule_size ) + j * 2 )] & 0x3F );
+                            minutes = this.st_light_R[( month_idx * st_light_month_schedule_size ) + ( ( day_idx * st_light_day_schedule_size ) + j * 2 + 1 )];
                         }
                         // A slot counts as empty if the mode is 3, the hours are 63 or the minutes
                         // are 255. An all-0xFF slot meets all three and is written as "xx:xx-x".
@@ -871,13 +871,13 @@ namespace MeterTool
                             {
                                 if ( this.cboStreetLightsPulseOutput.SelectedIndex == 0 )
                                 {
-                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = 0xFF;
-                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 )] = 0xFF;
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
                                 }
                                 else
                                 {
-                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = 0xFF;
-                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 )] = 0xFF;
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 ) + 1] = 0xFF;
                                 }
                             }
                             else
@@ -928,13 +928,13 @@ namespace MeterTool
                                     // An "on" slot sets bit 0x40, which is mode 1 in bits 7..6, so
                                     // saving and loading the file round-trips. The hours are
                                     // stored as parsed and are not checked against 23.
-                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
-                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
+                                    this.st_light_A[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
                                 }
                                 else
                                 {
-                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
-                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * 16/*8 зон по 2 байта*/ ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 )] = ( Mode ? (Byte)( Hours | 0x40 ) : Hours );
+                                    this.st_light_R[( Month * st_light_month_schedule_size ) + ( Day * st_light_day_schedule_size ) + ( ( j - 1 ) * 2 ) + 1] = Minutes;
                                 }
                             }
                         }
