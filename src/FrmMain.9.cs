@@ -300,13 +300,13 @@ namespace MeterTool {
                 lines[3] = ("Версия ПО счетчика: " + (MtrObjects[33].AsString + ";"));
                 lines[4] = column_header_name;
                 for (int line_index = header_lines; (line_index < (data_table.Rows.Count + header_lines)); line_index = (line_index + 1)) {
-                    string s = "";
+                    string line = "";
                     for (int i = 0; (i < data_table.Columns.Count); i = (i + 1)) {
                         // Every field is followed by ";", so each line ends with a trailing
                         // separator.
-                        s = (s + (data_table.Rows[(line_index - header_lines)][i].ToString() + ";"));
+                        line = (line + (data_table.Rows[(line_index - header_lines)][i].ToString() + ";"));
                     }
-                    lines[line_index] = s;
+                    lines[line_index] = line;
                 }
                 // Encoding.Default writes the file in the system ANSI code page, so the Cyrillic
                 // headers depend on the locale of the machine.
@@ -442,8 +442,8 @@ namespace MeterTool {
                     btnGetDiagramData.Enabled = (chkRepeatGetDiagramData.Enabled = get_diagramm_data_enable());
                 }
             }
-            // Meter type 0 leaves only the phase-A diagrams enabled.
-            if ((((int)(meterInfo.meterType)) == 0)) {
+            // A single-phase meter leaves only the phase-A diagrams enabled.
+            if ((meterInfo.meterType == MeterType.SinglePhase)) {
                 chkDiagramApparentPowerPhaseB.Enabled = false;
                 chkDiagramApparentPowerPhaseC.Enabled = false;
                 chkDiagramApparentPowerSum.Enabled = false;
@@ -497,8 +497,8 @@ namespace MeterTool {
             try {
                 Graphics gr = e.Graphics;
                 Pen pen = new Pen(Color.Black, 1);
-                System.Drawing.Drawing2D.AdjustableArrowCap ARROW = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 5);
-                pen.CustomEndCap = ARROW;
+                System.Drawing.Drawing2D.AdjustableArrowCap arrow = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 5);
+                pen.CustomEndCap = arrow;
                 // The reference axes are drawn at 90°, 330° and 210°, which puts them 120° apart.
                 gr.DrawLine(pen, BeginPoint.X, BeginPoint.Y, BeginPoint.X, (BeginPoint.Y - PointCount));
                 double x1 = (BeginPoint.X + PointCount * Math.Cos(degree_to_radian(330)));
