@@ -75,7 +75,7 @@ namespace MeterTool
         {
             // Width 5 and height 7; the arrowhead at the end of the line makes each line read as a
             // vector.
-            AdjustableArrowCap aAdjustableArrowCap = new AdjustableArrowCap(5, 7);
+            AdjustableArrowCap arrowCap = new AdjustableArrowCap(5, 7);
 
             this.diagram_id = diagram_id;
             this.name = name;
@@ -88,7 +88,7 @@ namespace MeterTool
             // Starts at the origin. A change through the EndPoint setter is visible to every
             // InterfaceDiagram, since the items are shared.
             end_point = new Point(0, 0);
-            pen.CustomEndCap = aAdjustableArrowCap;
+            pen.CustomEndCap = arrowCap;
 
         }
     }

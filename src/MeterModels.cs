@@ -831,12 +831,12 @@ namespace MeterTool
             // 1. "307.111" has the runs 307 and 111 and yields 1. "307.323D" yields 3, and
             // "307.12RPF2Wi" yields 2. A name with no digit leaves matches empty, and index -1
             // then throws.
-            string val = matches[matches.Count - 1].Value;
-            while (val.Length > 1) val = val.Remove(0, 1);
+            string lastNumber = matches[matches.Count - 1].Value;
+            while (lastNumber.Length > 1) lastNumber = lastNumber.Remove(0, 1);
             // corpuseType itself is compared with that digit, so each housing's position in the
             // selection must equal the digit it carries in model names. An index below 0 or above
             // 9 never equals a single digit and matches nothing.
-            if (corpuseType != Int16.Parse(val)) return false;
+            if (corpuseType != Int16.Parse(lastNumber)) return false;
             return true;
         }
 
