@@ -112,7 +112,7 @@ namespace MeterTool
                     queue.Enqueue(MakeFrame((byte)1, (byte)204));
                 }
                 // Only the record count of each journal is asked here: its reply queues the
-                // records, newest first (FrmMain.4.cs).
+                // records, newest first (FrmMain.HandlePacket.cs).
                 for (int i = 0; i < event_chkboxes.Length; i++)
                 {
                     if (event_chkboxes[i].Checked)
