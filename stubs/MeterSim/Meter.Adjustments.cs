@@ -29,9 +29,8 @@ namespace MeterSim
         private void InitAdjustments()
         {
             // Calibration tables: Int32 words, the transfer coefficients of a new meter near 16384.
-            foreach (byte id in new byte[] { 12, 70, 81, 136 })
+            foreach (byte table in new byte[] { 12, 70, 81, 136 })
             {
-                byte table = id;
                 for (int at = 0; at + 4 <= Objects[table].Length; at += 4)
                     BitConverter.GetBytes(16384 + at / 4).CopyTo(Objects[table], at);
                 Writers[table] = data => SessionLevel < 2 ? ErrAccess : StoreIf(table, data, data.Length == Objects[table].Length);

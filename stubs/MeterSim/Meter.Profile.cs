@@ -55,9 +55,8 @@ namespace MeterSim
             ChainProfile(13, r => ProfileList(r) < 0 ? null : ProfileRecordReply(r));
             ChainProfile(16, r => ProfileList(r) < 0 ? null : ProfileSearch(r));
             ChainProfile(18, r => r.Length < 2 || r[1] != 52 ? null : PowerMaximumReply(r));
-            foreach (byte list in new byte[] { 16, 12 })
+            foreach (byte id in new byte[] { 16, 12 })
             {
-                byte id = list;
                 Func<byte[], byte> other;
                 Writers.TryGetValue(id, out other);
                 Writers[id] = data =>
