@@ -2734,7 +2734,7 @@ namespace MeterTool
                                         drop_Command = false;
                                         retrans = 0;
                                         SetCaption();
-                                        gsm_current_command = gsm_command.AT;
+                                        gsm_current_command = gsm_command.ATD;
                                     }
                                     return;
                                 }

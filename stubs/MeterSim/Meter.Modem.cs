@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Threading;
 
 namespace MeterSim
 {
@@ -20,6 +21,12 @@ namespace MeterSim
         public int ModemDialMode;
         public string ModemBearer = "", ModemDialled;
 
+        /// <summary>Above 0: ATD first answers DIALING, and CONNECT comes this many ms later.</summary>
+        public int ModemDialingDelay;
+
+        /// <summary>Sends bytes on the link unasked; set by the server that serves the link.</summary>
+        public Action<byte[]> LinkSend;
+
         private readonly StringBuilder modemLine = new StringBuilder();
 
         private void InitModem()
@@ -27,6 +34,7 @@ namespace MeterSim
             Settings["modem"] = v => Modem = v == "1" || v == "on";
             Settings["modem-busy"] = v => ModemBusyNumber = v;
             Settings["modem-no-carrier"] = v => ModemNoCarrierNumber = v;
+            Settings["modem-dialing"] = v => ModemDialingDelay = int.Parse(v);
             RawHandlers.Add(ModemReceive);
         }
 
@@ -107,6 +115,11 @@ namespace MeterSim
                     return "\r\nNO CARRIER\r\n";
                 ModemCall = ModemOnline = true;
                 ModemDialled = number;
+                if (ModemDialingDelay > 0)
+                {
+                    new Thread(() => { Thread.Sleep(ModemDialingDelay); LinkSend(Result("CONNECT 9600")); }) { IsBackground = true }.Start();
+                    return "\r\nDIALING\r\n";
+                }
                 return "\r\nCONNECT 9600\r\n";
             }
             if (command == "H" || command == "H0")

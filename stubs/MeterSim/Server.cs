@@ -48,6 +48,8 @@ namespace MeterSim
         {
             byte[] chunk = new byte[1024];
             int n;
+            foreach (Meter meter in meters)
+                meter.LinkSend = bytes => stream.Write(bytes, 0, bytes.Length);
             while (!stopped && (n = stream.Read(chunk, 0, chunk.Length)) > 0)
             {
                 byte[] received = new byte[n];

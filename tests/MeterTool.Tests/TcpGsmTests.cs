@@ -164,13 +164,17 @@ namespace MeterTool.Tests
             }
         }
 
-        [Fact]
-        public void GsmDialSessionReadHangUp()
+        /// <summary>The modem answers ATD with CONNECT at once, or first with DIALING and CONNECT later.</summary>
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1000)]
+        public void GsmDialSessionReadHangUp(int dialing)
         {
             using (Rig rig = new Rig())
             {
+                rig.Meter.ModemDialingDelay = dialing;
                 Dial(rig, "5551234", "7,0,1");
-                Assert.True(rig.Get<bool>("gsm_connection_active"));
+                Assert.True(rig.WaitFor(() => rig.Get<bool>("gsm_connection_active")));
                 Assert.True(rig.Meter.ModemOnline);
                 Assert.Equal("5551234", rig.Meter.ModemDialled);
                 Assert.Equal("7,0,1", rig.Meter.ModemBearer);
